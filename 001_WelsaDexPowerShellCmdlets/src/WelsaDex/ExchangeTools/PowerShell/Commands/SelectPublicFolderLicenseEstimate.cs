@@ -1,0 +1,70 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Management.Automation;
+using WelsaDex.Folders;
+using WelsaDex.ExchangeTools.PowerShell.Data;
+
+namespace WelsaDex.ExchangeTools.PowerShell.Commands
+{
+    /// <summary>
+    /// Get an estimate for the number of required licenses for a list of Public Folders.
+    /// </summary>
+    [Cmdlet(VerbsCommon.Select, "PublicFolderLicenseEstimate", SupportsShouldProcess = false, ConfirmImpact = ConfirmImpact.Medium)]
+    [Description("Represents the estimated required licenses for a public folder.")]
+    public class SelectPublicFolderLicenseEstimate : PSCmdlet
+    {
+        /// <summary>
+        /// All Public Folder mailbox data.
+        /// </summary>
+        [Parameter(Mandatory = true, ValueFromPipelineByPropertyName = true, ValueFromPipeline = true, Position = 0, HelpMessage = "All Public Folder mailbox data")]
+        public PublicFolderData[] PublicFolderData { get; set; }
+
+        #region Protected Methods
+
+        /// <summary>
+        /// Pre-processing steps. Here the parameters of the CmdLet are validated prior to actual command execution.
+        /// </summary>
+        protected override void BeginProcessing()
+        {
+            if (!Utils.HasData(PublicFolderData))
+            {
+                throw new System.ArgumentException("No public folder mailbox data provided");
+            }
+        }
+
+        /// <summary>
+        /// Process the record provided by the pipeline.
+        /// </summary>
+        protected override void ProcessRecord()
+        {
+            // Each record produces one estimate covering only the folders bound for that record.
+            Errors.AssertHasData(PublicFolderData);
+
+            var folderDataDictionary = new Dictionary<string, LicenseEstimatorFolderData>();
+
+            // Prepare the FolderData so it can be used by the Estimator
+            PublicFolderData.ForEach((fd) =>
+            {
+                // Keyed by Identity, so a repeated Identity keeps the last folder's size, and a
+                // null Identity throws.
+                folderDataDictionary[fd.Identity] = new LicenseEstimatorFolderData()
+                {
+                    FullPath = fd.Identity,
+                    FolderSize = fd.FolderSize
+                };
+            });
+            
+            var estimator = new LicenseEstimator(folderDataDictionary);
+
+            // 10 × 1024³ bytes = 10 GiB.
+            long mailboxSizeLimitBytes = 10737418240;
+            int estimatedLicenses;
+
+            estimatedLicenses = estimator.EstimateLicenses(mailboxSizeLimitBytes, true);
+
+            // Return the estimate
+            WriteObject(estimatedLicenses);
+        }
+        #endregion Protected Methods
+    }
+}

@@ -1,0 +1,33 @@
+namespace ManagementProxy.ManagementService
+{
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://services.example/smtplogic/1")]
+public class PropertyReference : PropertyBase {
+        
+        private Cardinality cardinalityField;
+        
+        private System.Guid[] valueField;
+        
+        public Cardinality Cardinality {
+            get {
+                return this.cardinalityField;
+            }
+            set {
+                this.cardinalityField = value;
+            }
+        }
+        
+        public System.Guid[] Value {
+            get {
+                return this.valueField;
+            }
+            set {
+                this.valueField = value;
+            }
+        }
+    }
+}

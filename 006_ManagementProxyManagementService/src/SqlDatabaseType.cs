@@ -1,0 +1,32 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+
+namespace ManagementProxy.ManagementService
+{
+    /// <remarks/>
+    [Serializable]
+    [GeneratedCode("wsdl", "4.0.30319.33440")]
+    [XmlType(Namespace = "http://welsadex.com/jalvazo/1")]
+    public enum SqlDatabaseType
+    {
+        Master,
+        Msdb,
+        Lookup,
+        Test,
+        Organization,
+        Activation,
+        BurgerMaster,
+        Goldmine,
+        InsightPub,
+        MigrationWiz,
+        MigrationWiz_Watermark,
+        ASPNETSessionState,
+        InsightNormalization,
+        ObsoleteCloudArchive,
+        Dashboard,
+        CustomerRelation,
+        DevMetricsContext,
+        Reporting,
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+
+namespace ManagementProxy.ManagementService
+{
+    /// <remarks/>
+    [Serializable]
+    [GeneratedCode("wsdl", "4.0.30319.33440")]
+    [XmlType(Namespace = "http://welsadex.com/jalvazo/1")]
+    public enum TaskOutputDisplayType
+    {
+        Default,
+        EndUser,
+        Group,
+        Endpoint,
+        Device,
+        Customer,
+        ProxyJob,
+        ProjectStats,
+        Gateway,
+        Resource,
+        Computer,
+        VirtualMachine,
+        Text,
+        Integer,
+        Switch,
+        Password,
+        DateTime,
+        SelectBox,
+        CheckBox,
+        TextArea,
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+
+namespace ManagementProxy.ManagementService
+{
+    /// <remarks/>
+    [Serializable]
+    [GeneratedCode("wsdl", "4.0.30319.33440")]
+    [XmlType(Namespace = "http://welsadex.com/jalvazo/1")]
+    public enum VirtualPlatformType
+    {
+        None,
+        Unknown,
+        VMware,
+        HyperV,
+        VirtualBox,
+        Azure,
+    }
+}
