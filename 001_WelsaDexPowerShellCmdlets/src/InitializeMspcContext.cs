@@ -82,7 +82,7 @@ namespace WelsaDex.Powershell.Cmdlets
             if (Clear)
             {
                 // Resets $global:mspc to $Null
-                PowerShell.Create(RunspaceMode.CurrentRunspace)
+                System.Management.Automation.PowerShell.Create(RunspaceMode.CurrentRunspace)
                     .AddScript(string.Format("{0} = $Null", MSPC_VARIABLE_NAME))
                     .Invoke();
 
@@ -92,7 +92,7 @@ namespace WelsaDex.Powershell.Cmdlets
             }
 
             // Check if there is an existing mspc variable, if so the context is already created
-            var mspc = PowerShell.Create(RunspaceMode.CurrentRunspace)
+            var mspc = System.Management.Automation.PowerShell.Create(RunspaceMode.CurrentRunspace)
                     .AddScript(string.Format("{0}", MSPC_VARIABLE_NAME))
                     .Invoke().First()?.BaseObject as MSPCContext;
 
@@ -198,7 +198,7 @@ namespace WelsaDex.Powershell.Cmdlets
             WriteObject(mspc);
 
             // initialize a global variable with the mspc context object if it doesn't exist.
-            PowerShell.Create(RunspaceMode.CurrentRunspace)
+            System.Management.Automation.PowerShell.Create(RunspaceMode.CurrentRunspace)
                 .AddScript(string.Format("param($mspcContext) if(!{0})", MSPC_VARIABLE_NAME) +
                     @"{
                 New-Variable -Scope global -Name mspc -Value $mspcContext

@@ -68,7 +68,7 @@ namespace WelsaDex
             if (!String.IsNullOrEmpty(this.trace))
             {
                 // Log out the start of the trace.
-                Log.WithContext(this.context, postToCloud: false).Write(Log.ConvertLevel(this.eventLogLevel), "Start - {trace}", this.trace);
+                Log.WithContext(this.context).Write(Log.ConvertLevel(this.eventLogLevel), "Start - {trace}", this.trace);
             }
             // create a new Stopwatch and start it.
             this.stopWatch = new Stopwatch();
@@ -153,7 +153,7 @@ namespace WelsaDex
                     this.context["ElapsedMillisecondsNumber"] = this.ElapsedMilliseconds.ToString();
                     // The elapsed time is both stored in the context and passed as a message
                     // argument, so it appears twice in the entry.
-                    Log.WithContext(this.context, postToCloud: false).Write(Log.ConvertLevel(this.eventLogLevel), "End - {trace} - {ElapsedMilliseconds} ms.", trace, this.ElapsedMilliseconds); ;
+                    Log.WithContext(this.context).Write(Log.ConvertLevel(this.eventLogLevel), "End - {trace} - {ElapsedMilliseconds} ms.", trace, this.ElapsedMilliseconds); ;
                 }
             }
             this.disposed = true;

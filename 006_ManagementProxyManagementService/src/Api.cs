@@ -115,8 +115,6 @@ namespace ManagementProxy.ManagementService {
         }
     }
     
-    public delegate void ExecuteCompletedEventHandler(object sender, ExecuteCompletedEventArgs e);
-    
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

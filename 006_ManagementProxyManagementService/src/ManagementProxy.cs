@@ -1803,6 +1803,45 @@ namespace ManagementProxy.ManagementService {
         
         /// <remarks/>
         ZoneCannotBeUpdatedForPCH,
+        
+        /// <remarks/>
+        AccessDenied,
+        
+        /// <remarks/>
+        StrikeLimitReached,
+        
+        /// <remarks/>
+        ApiAccessDisabled,
+        
+        /// <remarks/>
+        Unsupported,
+        
+        /// <remarks/>
+        DeleteFailed,
+        
+        /// <remarks/>
+        UpdateFailed,
+        
+        /// <remarks/>
+        NotFoundInDatabase,
+        
+        /// <remarks/>
+        CreateFailed,
+        
+        /// <remarks/>
+        PrivilegedAccessRequired,
+        
+        /// <remarks/>
+        PropertyMissing,
+        
+        /// <remarks/>
+        BridgeProviderMissing,
+        
+        /// <remarks/>
+        DuplicatedEntityNotAllowed,
+        
+        /// <remarks/>
+        Throttled,
     }
     
     /// <remarks/>

@@ -10,6 +10,8 @@ namespace WelsaDex.Api
         Boolean = 2,
         Long = 3,
         Double = 4,
-        DateTime = 5
+        DateTime = 5,
+        Integer = Long,
+        Decimal = Double
     }
 }

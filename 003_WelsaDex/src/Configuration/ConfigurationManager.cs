@@ -68,7 +68,7 @@ namespace WelsaDex.Configuration
                     .Fatal("Application setting {key} not found in Read<T>. Terminating process.", key);
                 // Also written to the Windows Application event log, because the process is killed
                 // right after and buffered Serilog output may never be flushed.
-                System.Diagnostics.EventLog.WriteEntry("Application", $"Application setting {key} not found in Read<T>. Terminating process.", EventLogEntryType.Error);
+                LogInit.LogToWindows($"Application setting {key} not found in Read<T>. Terminating process.", eventType: EventLogEntryType.Error);
                 Process.GetCurrentProcess().Kill();
             }
 
@@ -284,7 +284,7 @@ namespace WelsaDex.Configuration
                         .ForContext("settingsType", definedSettings.GetType(), true)
                         .ForContext("welsaDexSettings", welsaDexSettings, true)
                         .Fatal("Application setting {key} not found in RetrieveValueFromSettings. Terminating process.", key);
-                    System.Diagnostics.EventLog.WriteEntry("Application", $"Application setting {key} not found in RetrieveValueFromSettings. Terminating process.", EventLogEntryType.Error);
+                    LogInit.LogToWindows($"Application setting {key} not found in RetrieveValueFromSettings. Terminating process.", eventType: EventLogEntryType.Error);
                     Process.GetCurrentProcess().Kill();
                 }
             }
@@ -324,7 +324,7 @@ namespace WelsaDex.Configuration
 
             if (Utils.IsNull(context) || Utils.IsNull(context.Configuration))
             {
-                configurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+                configurationFile = System.Configuration.ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).FilePath;
             }
             else
             {
@@ -350,7 +350,7 @@ namespace WelsaDex.Configuration
             //  Is this a dev configuration?
             var isDev = Read<bool>("IsDev").Value;
             if (IsWebConfig(context))
-                return isDev ? (ApplicationSettingsBase)Webdev.Default : Web.Default;
+                return isDev ? (ApplicationSettingsBase)Webdev.Default : WelsaDex.Properties.Web.Default;
             
             return isDev ? (ApplicationSettingsBase)Appdev.Default : App.Default;
         }

@@ -31,13 +31,6 @@ namespace WelsaDex.Diagnostics
         private static readonly FieldInfo StackTraceStringFieldInfo =
             typeof (Exception).GetField("_stackTraceString", BindingFlags.Instance | BindingFlags.NonPublic);
 
-        /// <summary>
-        /// Read by reflection because the file name is needed before any filtering, and it is
-        /// compared only by prefix and substring.
-        /// </summary>
-        private static readonly FieldInfo NameOfTheFileNotFound =
-            typeof (FileNotFoundException).GetField("_fileName", BindingFlags.NonPublic | BindingFlags.Instance);
-
         // this is a quick and dirty mechanism for stopping re-entrancy in calls
         [ThreadStatic] private static bool reentryGuard;
 
@@ -119,10 +112,10 @@ namespace WelsaDex.Diagnostics
 
                 // Do not log missing XmlSerializers assemblies, the framework probes for them and falls back
                 var fileNotFound = exception as FileNotFoundException;
-                // Only FileNotFoundException carries the private _fileName field read here.
+                // The file name is compared only by prefix and substring.
                 if (fileNotFound != null)
                 {
-                    var fileName = NameOfTheFileNotFound.GetValue(fileNotFound) as string;
+                    var fileName = fileNotFound.FileName;
                     if (fileName != null
                         && (fileName.StartsWith("System.XmlSerializers,") || fileName.Contains(".XmlSerializers")))
                     {

@@ -15,10 +15,8 @@ namespace WelsaDex.Diagnostics
     using System.Security.Cryptography;
     using WelsaDex.Properties;
     using Configuration;
-    using Model.SaaS;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
-    using Serilog.Sinks.RollingFileAlternate;
 
     /// <summary>
     /// Main configuration class for logging. Only contains public methods necessary to configure logging outside of this assembly. Singleton.
@@ -290,7 +288,7 @@ namespace WelsaDex.Diagnostics
 
                 // File size and retained file count come from application settings. Events below
                 // restrictedToMinimumLevel are not written to the file.
-                loggerConfiguration.WriteTo.RollingFileAlternate(this.currentLogFolder, loggingFileName, restrictedToMinimumLevel, outputTemplate: "{Timestamp} [{ContextId}] <{ProcessId}:{ThreadId}:{threadName}> {Level}: {Message}{NewLine}{Properties:j}{NewLine}", formatProvider: null, fileSizeLimitBytes: Properties.Base.Default.LogFileSizeLimitBytes, retainedFileCountLimit: Properties.Base.Default.LogRetainedFileCountLimit);
+                loggerConfiguration.WriteTo.File(Path.Combine(this.currentLogFolder, loggingFileName + "-.log"), restrictedToMinimumLevel, outputTemplate: "{Timestamp} [{ContextId}] <{ProcessId}:{ThreadId}:{threadName}> {Level}: {Message}{NewLine}{Properties:j}{NewLine}", formatProvider: null, fileSizeLimitBytes: Properties.Base.Default.LogFileSizeLimitBytes, rollOnFileSizeLimit: true, rollingInterval: RollingInterval.Day, retainedFileCountLimit: Properties.Base.Default.LogRetainedFileCountLimit);
             }
             catch (Exception e)
             {

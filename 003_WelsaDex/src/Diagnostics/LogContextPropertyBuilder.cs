@@ -28,7 +28,7 @@ namespace WelsaDex.Diagnostics
             if (!LogInit.SerilogEnabled) return null;
 
             var properties = this.properties.ToArray();
-            return LogContext.Push(properties);
+            return Serilog.Context.LogContext.Push(properties);
         }
     }
 }

@@ -247,7 +247,7 @@ namespace WelsaDex.Diagnostics
             // process. Such failures are caught here and do not reach the caller.
             try
             {
-                EventLog eventLog = new EventLog();
+                System.Diagnostics.EventLog eventLog = new System.Diagnostics.EventLog();
                 eventLog.Log = "Application";
                 eventLog.Source = source;
 

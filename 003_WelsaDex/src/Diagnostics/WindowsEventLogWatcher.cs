@@ -73,7 +73,7 @@ namespace WelsaDex.Diagnostics
             LoggerConfiguration eventLogLoggerConfiguration = new LoggerConfiguration()
                 .Enrich.WithProperty("machine", Environment.MachineName); // need this enricher, otherwise log shipping explodes
 
-            logExtensionInstance.AddShippingToConfiguration(eventLogLoggerConfiguration, eventType: "eventlog", logShippingMinimumLevel: LogEventLevel.Information);
+            logExtensionInstance.AddShippingToConfiguration(eventLogLoggerConfiguration, "eventlog", LogEventLevel.Information);
             
             this.eventLogWelsaDexLogger = new WelsaDexLogger(eventLogLoggerConfiguration);
 

@@ -236,6 +236,7 @@ namespace WelsaDex.Migration
 			TaskAction? taskAction,
 			TaskItem? taskItem,
 			bool skipped = false)
+			: base(null)
 		{
 			try
 			{

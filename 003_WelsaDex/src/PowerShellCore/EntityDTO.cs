@@ -13,6 +13,11 @@ namespace WelsaDex.PowerShellCore
 
         #region Methods
         /// <summary>
+        /// Builds the service object that carries this DTO's values.
+        /// </summary>
+        public abstract object CreateInternalObject();
+
+        /// <summary>
         /// Hook called after an entity is created; it does nothing unless overridden.
         /// </summary>
         public virtual void AfterCreate(object entity)

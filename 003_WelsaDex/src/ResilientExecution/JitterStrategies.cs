@@ -1,7 +1,6 @@
 namespace WelsaDex.ResilientExecution
 {
     using System;
-    using Validation;
 
     /// <summary>
     /// Class to provide the different jitter wait times strategies.

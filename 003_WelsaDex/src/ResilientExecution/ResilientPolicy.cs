@@ -14,7 +14,7 @@ namespace WelsaDex.ResilientExecution
     public class ResilientPolicy
     {
         #region Constructor
-        public ResilientPolicy(Policy syncPolicy, Policy asyncPolicy)
+        public ResilientPolicy(ISyncPolicy syncPolicy, IAsyncPolicy asyncPolicy)
         {
             Errors.AssertNotNull(syncPolicy, nameof(syncPolicy));
             Errors.AssertNotNull(asyncPolicy, nameof(asyncPolicy));
@@ -28,12 +28,12 @@ namespace WelsaDex.ResilientExecution
         /// <summary>
         /// Synchronous policy.
         /// </summary>
-        public Policy SyncPolicy { get; }
+        public ISyncPolicy SyncPolicy { get; }
 
         /// <summary>
         /// Asynchronous policy.
         /// </summary>
-        public Policy AsyncPolicy { get; }
+        public IAsyncPolicy AsyncPolicy { get; }
         #endregion // Properties
 
         #region Methods

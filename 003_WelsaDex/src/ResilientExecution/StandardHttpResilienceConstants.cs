@@ -2,7 +2,6 @@ namespace WelsaDex.ResilientExecution
 {
     using System.Diagnostics.CodeAnalysis;
     using System.Net.Http.Headers;
-    using Validation;
 
     /// <summary>
     /// Class for storing all the constants related to the different retry strategies

@@ -5,11 +5,8 @@ namespace WelsaDex.Serialization
     using System.IO;
     using System.Text;
     using Diagnostics;
-    using Exceptions;
-    using Extensions;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Serialization;
-    using Validation;
 
     /// <summary>
     /// A class that allows serialization and deserialization of JSON serialized objects.

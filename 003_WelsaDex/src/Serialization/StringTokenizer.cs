@@ -4,7 +4,6 @@ namespace WelsaDex.Serialization
     using System.Collections.Generic;
     using System.Linq;
     using System.Text.RegularExpressions;
-    using Validation;
 
     /// <summary>
     /// Allows tokenization and join of strings

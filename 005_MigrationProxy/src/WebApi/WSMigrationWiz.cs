@@ -606,6 +606,19 @@ namespace MigrationProxy.WebApi {
         ProjectNameMustBeUnique,
         UnableToEditMigratedPCHLineItem,
         ZoneCannotBeUpdatedForPCH,
+        AccessDenied,
+        StrikeLimitReached,
+        ApiAccessDisabled,
+        Unsupported,
+        DeleteFailed,
+        UpdateFailed,
+        NotFoundInDatabase,
+        CreateFailed,
+        PrivilegedAccessRequired,
+        PropertyMissing,
+        BridgeProviderMissing,
+        DuplicatedEntityNotAllowed,
+        Throttled,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.33440")]

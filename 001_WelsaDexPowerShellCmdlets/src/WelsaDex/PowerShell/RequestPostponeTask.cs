@@ -6,7 +6,7 @@ namespace WelsaDex.PowerShell
     /// <summary>
     /// Represents a cmdlet to postpone the current script task in its script. 
     /// </summary>
-    [Cmdlet(VerbsCommon.Request, "PostponeTask")]
+    [Cmdlet(VerbsLifecycle.Request, "PostponeTask")]
     [Description("A dummy command to postpone a script task in its script.")]
     public class RequestPostponeTask : PSCmdlet
     {

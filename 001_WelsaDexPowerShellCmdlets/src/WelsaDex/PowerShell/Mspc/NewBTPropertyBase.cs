@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using ManagementProxy.ManagementService;
-using Welsadex.PowerShell.Utils;
 using System.Management.Automation;
 using WelsaDex.Powershell.Cmdlets;
 using WelsaDex.Api;
