@@ -2,10 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Management.Automation;
-using WelsaDex.PowerShell.Cmdlets;
 using ManagementProxy.ManagementService;
 using WelsaDex.PowerShell.DTOs.BT;
-using Welsadex.PowerShell.Utils;
 
 namespace WelsaDex.Powershell.Cmdlets
 {

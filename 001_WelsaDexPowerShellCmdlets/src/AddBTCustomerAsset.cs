@@ -4,8 +4,6 @@ using System.Linq;
 using System.ServiceModel;
 using System.Xml.Serialization;
 using WelsaDex.PowerShellCore;
-using Welsadex;
-using GoogleMigration = WelsaDex.MigrationProxy;
 using WelsaDex.PowerShell.DTOs.BT;
 
 namespace WelsaDex.Powershell.Cmdlets

@@ -134,7 +134,7 @@ namespace WelsaDex.Powershell.Cmdlets
             request.Entities = new Entity[] { item.CreateInternalObject() };
             // Single() throws if the service returns zero or several entities. The "as" cast
             // yields null if the returned entity is of another type.
-            CustomerDeviceUserReadinessIssue createdItem = this.ExecuteRequest(request).Entities.Single() as CustomerDeviceUserReadinessIssue;
+            CustomerDeviceUserReadinessIssue createdItem = ((CreateResponse)this.ExecuteRequest(request)).Entities.Single() as CustomerDeviceUserReadinessIssue;
 
             // The second argument enumerates collections, so a single DTO is written as one object
             // in the pipeline.

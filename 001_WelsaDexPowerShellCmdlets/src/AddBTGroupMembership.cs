@@ -5,11 +5,7 @@ namespace WelsaDex.Powershell.Cmdlets
     using System.Linq;
     using System.Management.Automation;
     using System.Management.Automation.Host;
-    using ManagementProxy = WelsaDex.PowerShell.ManagementProxy;
     using WelsaDex.PowerShell.DTOs.BT;
-    using WelsaDex.PowerShell.SecurityTokenExchangeProxy;
-    using ServiceLibrary = WelsaDex.ServiceLibrary;
-    using CloudUserConverter = WelsaDex.PowerShell.CloudUserConverter;
 
     /// <summary>
     /// Defines the association between CustomerEndUsers and CustomerGroups.

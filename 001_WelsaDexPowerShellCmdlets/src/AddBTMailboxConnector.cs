@@ -169,7 +169,7 @@ namespace WelsaDex.Powershell.Cmdlets
         /// Provides a way to read and write the import configuration.
         /// </summary>
         [Parameter(Mandatory = true, HelpMessage = "Provides a way to read and write the import configuration.", DontShow = false)]
-        public Configuration ImportConfiguration;
+        public ManagementProxy.ManagementService.Configuration ImportConfiguration;
 
         /// <summary>
         /// Export type.
@@ -181,7 +181,7 @@ namespace WelsaDex.Powershell.Cmdlets
         /// Provides a way to read and write the export configuration.
         /// </summary>
         [Parameter(Mandatory = true, HelpMessage = "Provides a way to read and write the export configuration.", DontShow = false)]
-        public Configuration ExportConfiguration;
+        public ManagementProxy.ManagementService.Configuration ExportConfiguration;
 
         /// <summary>
         /// Provides a way to read and write the audit log configuration.

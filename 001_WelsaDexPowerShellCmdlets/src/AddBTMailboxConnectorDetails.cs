@@ -9,7 +9,6 @@ namespace WelsaDex.Powershell.Cmdlets
     using Newtonsoft.Json;
     using System.ComponentModel;
     using System.Management.Automation.Host;
-    using MigrationProxy.WebApi;
     #endregion
 
     /// <summary>

@@ -4,7 +4,6 @@ using System.Management.Automation;
 using System.ComponentModel;
 using System.Security.Cryptography;
 using WelsaDex.PowerShell.DTOs.BT;
-using WelsaDex.PowerShell.Core.Cmdlets;
 using WelsaDex.PowerShellCore;
 using WelsaDex.PowerShell;
 using ManagementProxy.ManagementService;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Management.Automation;
 using System.ComponentModel;
-using WelsaDex.CloudServices;
 using WelsaDex.PowerShell.DTOs.BT;
 
 namespace WelsaDex.Powershell.Cmdlets
@@ -99,7 +98,7 @@ namespace WelsaDex.Powershell.Cmdlets
             createRequest.Entities = new global::ManagementProxy.ManagementService.Entity[] { teamDTO.CreateInternalObject() };
 
             //Get Response
-            var createResponse = this.ExecuteRequest(createRequest);
+            var createResponse = (global::ManagementProxy.ManagementService.CreateResponse)this.ExecuteRequest(createRequest);
             // Single throws unless the response holds exactly one entity, which matches the one
             // entity sent; if that entity is not a Team, the cast gives null.
             var createdTeam = createResponse.Entities.Single() as global::ManagementProxy.ManagementService.Team;

@@ -2,7 +2,6 @@
 
 namespace WelsaDex.Powershell.Cmdlets
 {
-    using WelsaDex.PowerShell.Commands.Base;
     using System;
     using System.Management.Automation;
     using System.ComponentModel;

@@ -4,7 +4,6 @@ using System.Management.Automation.Host;
 using ObteNix;
 
 using MigrationProxy.WebApi;
-using ManagementProxy.WebApi;
 
 
 namespace WelsaDex.Powershell.Cmdlets

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Management.Automation;
 
-using WelsaDex.PowerShell.Cmdlets;
 using MigrationProxy.WebApi;
 
 namespace WelsaDex.Powershell.Cmdlets

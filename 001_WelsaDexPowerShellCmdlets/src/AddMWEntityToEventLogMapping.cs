@@ -7,7 +7,6 @@ namespace WelsaDex.Powershell.Cmdlets
 
 	using ObteNix;
 	using MigrationProxyDataType = global::MigrationProxy.WebApi;
-	using ManagementProxyDataType = global::ManagementProxy.WebApi;
 
 	/// <summary>
 	/// The creation PowerShell generator for entity `EntityToEventLogMapping`.

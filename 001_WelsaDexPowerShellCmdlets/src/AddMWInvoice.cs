@@ -1,10 +1,6 @@
 using System;
 using System.Management.Automation;
 using System.ComponentModel;
-using WelsaDex.Sherlock;
-using WelsaDex.PS.Utils;
-using WelsaDex.PS.Utils.Internal;
-using WelsaDex.PS.CommonCsCLR;
 using MigrationProxy.WebApi;
 namespace WelsaDex.Powershell.Cmdlets
 {

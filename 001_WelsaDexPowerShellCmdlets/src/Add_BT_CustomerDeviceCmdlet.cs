@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Management.Automation;
-using ManagementProxy;
+using ManagementService = ManagementProxy.ManagementService;
 
 //name and namespace of the Cmdlet. Note that in the cmdlet class name: Verb[ActivityAction] + Noun[<System area>_<Noun>]
 namespace WelsaDex.Powershell.Cmdlets

@@ -1,16 +1,11 @@
 using System.ComponentModel;
 using System.Linq;
 using System.Management.Automation;
-using WelsaDex.MigrationErrors;
-using WelsaDex.MigrationErrors.Objects.Exceptions;
-using WelsaDex.MigrationErrors.Web;
 using WelsaDex.PowerShell.DTOs;
 using WelsaDex.PowerShell.DTOs.BT;
 using WelsaDex.PowerShellCore;
 using ManagementProxy.ManagementService;
 using Newtonsoft.Json;
-using ContentType = MigrationProxy.WebApiProxy.Commands.ContentType;
-using WebApiResponse = MigrationProxy.WebApiProxy.Commands.WebApiResponse;
 
 namespace WelsaDex.Powershell.Cmdlets
 {

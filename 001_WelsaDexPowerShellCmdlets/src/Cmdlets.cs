@@ -28,7 +28,7 @@ namespace WelsaDex.Powershell.Cmdlets
         public string ForwardTo;
 
         [Parameter(Position = 4, Mandatory = true)]
-        public GoogleEmailForwardAction Action;
+        public MigrationProxy.WebApi.GoogleEmailForwardAction Action;
 
         #region Parameters List
 

@@ -7,7 +7,6 @@ using System.Management.Automation.Host;
 using System.Collections.ObjectModel;
 using ManagementProxy.ManagementService;
 using WelsaDex.PowerShell.DTOs.BT;
-using WelsaDex.LinqUtils;
 
 namespace WelsaDex.Powershell.Cmdlets
 {

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Management.Automation.Host;
 using ManagementProxy.ManagementService;
 using WelsaDex.PowerShell.DTOs.BT;
-using WelsaDex.LinqUtils;
 using WelsaDex.PowerShellCore;
 
 namespace WelsaDex.Powershell.Cmdlets

@@ -1,9 +1,7 @@
 namespace WelsaDex.Powershell.Cmdlets
 {
-    using WelsaDex.Powershell.Interfaces;
     using WelsaDex.PowerShell;
     using WelsaDex.PowerShell.DTOs;
-    using WelsaDex.PowerShell.Cmdlets;
     using ObteNix;
     using ManagementProxy.ManagementService;
     using System;

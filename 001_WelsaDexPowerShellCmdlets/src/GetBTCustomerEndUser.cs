@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Management.Automation;
-using AppsMspDataModel;
 using WelsaDex.PowerShellCore;
 
 namespace WelsaDex.Powershell.Cmdlets

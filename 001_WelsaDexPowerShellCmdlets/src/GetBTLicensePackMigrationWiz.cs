@@ -693,9 +693,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.Guid,
                     parameterName: "Id",
-                    filterByType: "Guid",
-                    filterByName: "Id",
-                    filterByValue: Id
+                    propertyType: "Guid",
+                    propertyName: "Id",
+                    parameterValues: Id
                 ));
             }
             // IsDeleted is a single string, not an array, so it is wrapped in a one-item array to
@@ -707,9 +707,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.Boolean,
                     parameterName: "IsDeleted",
-                    filterByType: "Boolean",
-                    filterByName: "IsDeleted",
-                    filterByValue: new object[] { IsDeleted }
+                    propertyType: "Boolean",
+                    propertyName: "IsDeleted",
+                    parameterValues: new object[] { IsDeleted }
                 ));
             }
             if (MyInvocation.BoundParameters.ContainsKey("CreateDate"))
@@ -717,9 +717,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.DateTime,
                     parameterName: "CreateDate",
-                    filterByType: "DateTime",
-                    filterByName: "CreateDate",
-                    filterByValue: CreateDate
+                    propertyType: "DateTime",
+                    propertyName: "CreateDate",
+                    parameterValues: CreateDate
                 ));
             }
             // Ascending and descending switches for the same field each add their own Order, so
@@ -745,9 +745,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.DateTime,
                     parameterName: "UpdateDate",
-                    filterByType: "DateTime",
-                    filterByName: "UpdateDate",
-                    filterByValue: UpdateDate
+                    propertyType: "DateTime",
+                    propertyName: "UpdateDate",
+                    parameterValues: UpdateDate
                 ));
             }
             if (MyInvocation.BoundParameters.ContainsKey("SortBy_UpdateDate_Ascending"))
@@ -772,9 +772,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.Guid,
                     parameterName: "UserId",
-                    filterByType: "Guid",
-                    filterByName: "UserId",
-                    filterByValue: UserId
+                    propertyType: "Guid",
+                    propertyName: "UserId",
+                    parameterValues: UserId
                 ));
             }
             if (MyInvocation.BoundParameters.ContainsKey("AccountId"))
@@ -783,9 +783,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.Guid,
                     parameterName: "AccountId",
-                    filterByType: "Guid",
-                    filterByName: "AccountId",
-                    filterByValue: AccountId
+                    propertyType: "Guid",
+                    propertyName: "AccountId",
+                    parameterValues: AccountId
                 ));
             }
             if (MyInvocation.BoundParameters.ContainsKey("InvoiceId"))
@@ -794,9 +794,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.Guid,
                     parameterName: "InvoiceId",
-                    filterByType: "Guid",
-                    filterByName: "InvoiceId",
-                    filterByValue: InvoiceId
+                    propertyType: "Guid",
+                    propertyName: "InvoiceId",
+                    parameterValues: InvoiceId
                 ));
             }
             if (MyInvocation.BoundParameters.ContainsKey("MasterLicensePackId"))
@@ -805,9 +805,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.Guid,
                     parameterName: "MasterLicensePackId",
-                    filterByType: "Guid",
-                    filterByName: "MasterLicensePackId",
-                    filterByValue: MasterLicensePackId
+                    propertyType: "Guid",
+                    propertyName: "MasterLicensePackId",
+                    parameterValues: MasterLicensePackId
                 ));
             }
             if (MyInvocation.BoundParameters.ContainsKey("LicenseKey"))
@@ -816,9 +816,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.Guid,
                     parameterName: "LicenseKey",
-                    filterByType: "Guid",
-                    filterByName: "LicenseKey",
-                    filterByValue: LicenseKey
+                    propertyType: "Guid",
+                    propertyName: "LicenseKey",
+                    parameterValues: LicenseKey
                 ));
             }
             if (MyInvocation.BoundParameters.ContainsKey("PortalId"))
@@ -827,9 +827,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.Guid,
                     parameterName: "PortalId",
-                    filterByType: "Guid",
-                    filterByName: "PortalId",
-                    filterByValue: PortalId
+                    propertyType: "Guid",
+                    propertyName: "PortalId",
+                    parameterValues: PortalId
                 ));
             }
             if (MyInvocation.BoundParameters.ContainsKey("AffiliateUserId"))
@@ -838,9 +838,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.Guid,
                     parameterName: "AffiliateUserId",
-                    filterByType: "Guid",
-                    filterByName: "AffiliateUserId",
-                    filterByValue: AffiliateUserId
+                    propertyType: "Guid",
+                    propertyName: "AffiliateUserId",
+                    parameterValues: AffiliateUserId
                 ));
             }
             if (MyInvocation.BoundParameters.ContainsKey("AffiliateAccountId"))
@@ -849,9 +849,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.Guid,
                     parameterName: "AffiliateAccountId",
-                    filterByType: "Guid",
-                    filterByName: "AffiliateAccountId",
-                    filterByValue: AffiliateAccountId
+                    propertyType: "Guid",
+                    propertyName: "AffiliateAccountId",
+                    parameterValues: AffiliateAccountId
                 ));
             }
             if (MyInvocation.BoundParameters.ContainsKey("AffiliateGrantDate"))
@@ -859,9 +859,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.DateTime,
                     parameterName: "AffiliateGrantDate",
-                    filterByType: "DateTime",
-                    filterByName: "AffiliateGrantDate",
-                    filterByValue: AffiliateGrantDate
+                    propertyType: "DateTime",
+                    propertyName: "AffiliateGrantDate",
+                    parameterValues: AffiliateGrantDate
                 ));
             }
             if (MyInvocation.BoundParameters.ContainsKey("SortBy_AffiliateGrantDate_Ascending"))
@@ -885,9 +885,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.DateTime,
                     parameterName: "ExpireDate",
-                    filterByType: "DateTime",
-                    filterByName: "ExpireDate",
-                    filterByValue: ExpireDate
+                    propertyType: "DateTime",
+                    propertyName: "ExpireDate",
+                    parameterValues: ExpireDate
                 ));
             }
             if (MyInvocation.BoundParameters.ContainsKey("SortBy_ExpireDate_Ascending"))
@@ -914,9 +914,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.Enum,
                     parameterName: "LicenseType",
-                    filterByType: "ManagementProxy.ManagementService.LicenseType, ManagementProxy, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null",
-                    filterByName: "LicenseType",
-                    filterByValue: LicenseType
+                    propertyType: "ManagementProxy.ManagementService.LicenseType, ManagementProxy, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null",
+                    propertyName: "LicenseType",
+                    parameterValues: LicenseType
                 ));
             }
             if (MyInvocation.BoundParameters.ContainsKey("ProductSkuId"))
@@ -925,9 +925,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.Guid,
                     parameterName: "ProductSkuId",
-                    filterByType: "Guid",
-                    filterByName: "ProductSkuId",
-                    filterByValue: ProductSkuId
+                    propertyType: "Guid",
+                    propertyName: "ProductSkuId",
+                    parameterValues: ProductSkuId
                 ));
             }
             // Count fields such as Purchased are filtered as Int64 even though their value type is
@@ -938,9 +938,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.Guid,
                     parameterName: "Purchased",
-                    filterByType: "Int64",
-                    filterByName: "Purchased",
-                    filterByValue: Purchased
+                    propertyType: "Int64",
+                    propertyName: "Purchased",
+                    parameterValues: Purchased
                 ));
             }
             if (MyInvocation.BoundParameters.ContainsKey("SortBy_Purchased_Ascending"))
@@ -965,9 +965,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.Guid,
                     parameterName: "Refunded",
-                    filterByType: "Int64",
-                    filterByName: "Refunded",
-                    filterByValue: Refunded
+                    propertyType: "Int64",
+                    propertyName: "Refunded",
+                    parameterValues: Refunded
                 ));
             }
             if (MyInvocation.BoundParameters.ContainsKey("SortBy_Refunded_Ascending"))
@@ -992,9 +992,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.Guid,
                     parameterName: "Granted",
-                    filterByType: "Int64",
-                    filterByName: "Granted",
-                    filterByValue: Granted
+                    propertyType: "Int64",
+                    propertyName: "Granted",
+                    parameterValues: Granted
                 ));
             }
             if (MyInvocation.BoundParameters.ContainsKey("SortBy_Granted_Ascending"))
@@ -1019,9 +1019,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.Guid,
                     parameterName: "Revoked",
-                    filterByType: "Int64",
-                    filterByName: "Revoked",
-                    filterByValue: Revoked
+                    propertyType: "Int64",
+                    propertyName: "Revoked",
+                    parameterValues: Revoked
                 ));
             }
             if (MyInvocation.BoundParameters.ContainsKey("SortBy_Revoked_Ascending"))
@@ -1046,9 +1046,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.Guid,
                     parameterName: "Used",
-                    filterByType: "Int64",
-                    filterByName: "Used",
-                    filterByValue: Used
+                    propertyType: "Int64",
+                    propertyName: "Used",
+                    parameterValues: Used
                 ));
             }
             if (MyInvocation.BoundParameters.ContainsKey("SortBy_Used_Ascending"))
@@ -1073,9 +1073,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.Guid,
                     parameterName: "Accelerated",
-                    filterByType: "Int64",
-                    filterByName: "Accelerated",
-                    filterByValue: Accelerated
+                    propertyType: "Int64",
+                    propertyName: "Accelerated",
+                    parameterValues: Accelerated
                 ));
             }
             if (MyInvocation.BoundParameters.ContainsKey("SortBy_Accelerated_Ascending"))
@@ -1101,9 +1101,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.Boolean,
                     parameterName: "Upgraded",
-                    filterByType: "Boolean",
-                    filterByName: "Upgraded",
-                    filterByValue: new object[] { Upgraded }
+                    propertyType: "Boolean",
+                    propertyName: "Upgraded",
+                    parameterValues: new object[] { Upgraded }
                 ));
             }
             // Text fields such as Restriction, Notification and Notes follow the same pattern: the
@@ -1114,9 +1114,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.Guid,
                     parameterName: "Restriction",
-                    filterByType: "String",
-                    filterByName: "Restriction",
-                    filterByValue: Restriction
+                    propertyType: "String",
+                    propertyName: "Restriction",
+                    parameterValues: Restriction
                 ));
             }
             if (MyInvocation.BoundParameters.ContainsKey("SortBy_Restriction_Ascending"))
@@ -1141,9 +1141,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.Guid,
                     parameterName: "Notification",
-                    filterByType: "String",
-                    filterByName: "Notification",
-                    filterByValue: Notification
+                    propertyType: "String",
+                    propertyName: "Notification",
+                    parameterValues: Notification
                 ));
             }
             if (MyInvocation.BoundParameters.ContainsKey("SortBy_Notification_Ascending"))
@@ -1168,9 +1168,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.Guid,
                     parameterName: "Notes",
-                    filterByType: "String",
-                    filterByName: "Notes",
-                    filterByValue: Notes
+                    propertyType: "String",
+                    propertyName: "Notes",
+                    parameterValues: Notes
                 ));
             }
             if (MyInvocation.BoundParameters.ContainsKey("SortBy_Notes_Ascending"))
@@ -1195,9 +1195,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.Guid,
                     parameterName: "ExchangeRateId",
-                    filterByType: "Guid",
-                    filterByName: "ExchangeRateId",
-                    filterByValue: ExchangeRateId
+                    propertyType: "Guid",
+                    propertyName: "ExchangeRateId",
+                    parameterValues: ExchangeRateId
                 ));
             }
             if (MyInvocation.BoundParameters.ContainsKey("WorkgroupOrganizationId"))
@@ -1206,9 +1206,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.Guid,
                     parameterName: "WorkgroupOrganizationId",
-                    filterByType: "Guid",
-                    filterByName: "WorkgroupOrganizationId",
-                    filterByValue: WorkgroupOrganizationId
+                    propertyType: "Guid",
+                    propertyName: "WorkgroupOrganizationId",
+                    parameterValues: WorkgroupOrganizationId
                 ));
             }
             if (MyInvocation.BoundParameters.ContainsKey("QuoteId"))
@@ -1217,9 +1217,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(RetrieveFiltersForParameter(
                     parameterValueType: GetCmdletFilterParameterValueType.Guid,
                     parameterName: "QuoteId",
-                    filterByType: "Guid",
-                    filterByName: "QuoteId",
-                    filterByValue: QuoteId
+                    propertyType: "Guid",
+                    propertyName: "QuoteId",
+                    parameterValues: QuoteId
                 ));
             }
             // At most one Order is ever sent: every SortBy_ switch that is bound adds an Order, so
@@ -1301,7 +1301,7 @@ namespace WelsaDex.Powershell.Cmdlets
             // method only builds the first request and the mapping from entity to DTO.
             RetrieveEntities<ManagementProxy.ManagementService.LicensePackMigrationWiz, WelsaDex.PowerShell.DTOs.BT.LicensePackMigrationWizDTO>(
                 retrieveRequest: request,
-                entityToDTOFunc: entity => new WelsaDex.PowerShell.DTOs.BT.LicensePackMigrationWizDTO(entity),
+                generateDTO: entity => new WelsaDex.PowerShell.DTOs.BT.LicensePackMigrationWizDTO(entity),
                 retrieveAll: RetrieveAll,
                 pageSize: PageSize,
                 shouldUnmaskProperties: ShouldUnmaskProperties

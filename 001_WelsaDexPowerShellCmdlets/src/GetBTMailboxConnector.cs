@@ -1,5 +1,4 @@
-using WelsaDex.Core;
-using ManagementProxy;
+using ManagementService = ManagementProxy.ManagementService;
 using ManagementProxy.ManagementService;
 using WelsaDex.PowerShell.DTOs.BT;
 using System;

@@ -446,255 +446,255 @@ namespace WelsaDex.Powershell.Cmdlets
 				// Path segments run from the first related entity down to the field to filter on.
 				// Here the path is OrganizationMember, then Workgroup, then the Created field. The
 				// root entity is given separately as OrganizationMember.
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Created" }, "DateTime", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCreated);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Created" }, "DateTime", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCreated);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupUpdated"))
 			{
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Updated" }, "DateTime", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupUpdated);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Updated" }, "DateTime", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupUpdated);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCreatedBySystemUserId"))
 			{
 				WorkgroupCreatedBySystemUserId = WorkgroupCreatedBySystemUserId.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "CreatedBySystemUserId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCreatedBySystemUserId);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "CreatedBySystemUserId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCreatedBySystemUserId);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupWorkgroupOrganizationId"))
 			{
 				WorkgroupWorkgroupOrganizationId = WorkgroupWorkgroupOrganizationId.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "WorkgroupOrganizationId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupWorkgroupOrganizationId);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "WorkgroupOrganizationId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupWorkgroupOrganizationId);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupName"))
 			{
 				WorkgroupName = WorkgroupName.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Name" }, "String", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupName);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Name" }, "String", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupName);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupDefaultPaymentProfileId"))
 			{
 				WorkgroupDefaultPaymentProfileId = WorkgroupDefaultPaymentProfileId.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "DefaultPaymentProfileId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupDefaultPaymentProfileId);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "DefaultPaymentProfileId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupDefaultPaymentProfileId);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupHasHadPaymentProfile"))
 			{
 				// The Boolean join filters take a single string, so it is wrapped in a one-element
 				// array as the filter builder expects.
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "HasHadPaymentProfile" }, "Boolean", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, new string[] { WorkgroupHasHadPaymentProfile });
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "HasHadPaymentProfile" }, "Boolean", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, new string[] { WorkgroupHasHadPaymentProfile });
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupExchangeRateId"))
 			{
 				WorkgroupExchangeRateId = WorkgroupExchangeRateId.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "ExchangeRateId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupExchangeRateId);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "ExchangeRateId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupExchangeRateId);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCouponReedemingStatus"))
 			{
 				// isComplex is true only for enum-typed fields, and these are the only join
 				// filters given an assembly-qualified type name.
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "CouponReedemingStatus" }, "ManagementProxy.ManagementService.DistributorCouponReedemingStatus, ManagementProxy, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: true, keyString: null, WorkgroupCouponReedemingStatus);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "CouponReedemingStatus" }, "ManagementProxy.ManagementService.DistributorCouponReedemingStatus, ManagementProxy, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: true, dependentEntityPropertyName: null, WorkgroupCouponReedemingStatus);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupHasOptOutDistributorSuggestion"))
 			{
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "HasOptOutDistributorSuggestion" }, "Boolean", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, new string[] { WorkgroupHasOptOutDistributorSuggestion });
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "HasOptOutDistributorSuggestion" }, "Boolean", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, new string[] { WorkgroupHasOptOutDistributorSuggestion });
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupNetTermsPaymentDays"))
 			{
 				WorkgroupNetTermsPaymentDays = WorkgroupNetTermsPaymentDays.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "NetTermsPaymentDays" }, "Int32", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupNetTermsPaymentDays);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "NetTermsPaymentDays" }, "Int32", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupNetTermsPaymentDays);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupPlanType"))
 			{
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "PlanType" }, "ManagementProxy.ManagementService.WorkgroupPlanType, ManagementProxy, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: true, keyString: null, WorkgroupPlanType);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "PlanType" }, "ManagementProxy.ManagementService.WorkgroupPlanType, ManagementProxy, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: true, dependentEntityPropertyName: null, WorkgroupPlanType);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupSkipChargesUntil"))
 			{
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "SkipChargesUntil" }, "DateTime", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupSkipChargesUntil);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "SkipChargesUntil" }, "DateTime", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupSkipChargesUntil);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupBillingStatus"))
 			{
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "BillingStatus" }, "ManagementProxy.ManagementService.WorkgroupBillingStatus, ManagementProxy, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: true, keyString: null, WorkgroupBillingStatus);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "BillingStatus" }, "ManagementProxy.ManagementService.WorkgroupBillingStatus, ManagementProxy, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: true, dependentEntityPropertyName: null, WorkgroupBillingStatus);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupTrialPlanType"))
 			{
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "TrialPlanType" }, "ManagementProxy.ManagementService.WorkgroupPlanType, ManagementProxy, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: true, keyString: null, WorkgroupTrialPlanType);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "TrialPlanType" }, "ManagementProxy.ManagementService.WorkgroupPlanType, ManagementProxy, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: true, dependentEntityPropertyName: null, WorkgroupTrialPlanType);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupTrialPlanEndDate"))
 			{
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "TrialPlanEndDate" }, "DateTime", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupTrialPlanEndDate);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "TrialPlanEndDate" }, "DateTime", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupTrialPlanEndDate);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupBillingGracePeriodEndDate"))
 			{
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "BillingGracePeriodEndDate" }, "DateTime", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupBillingGracePeriodEndDate);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "BillingGracePeriodEndDate" }, "DateTime", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupBillingGracePeriodEndDate);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerCreated"))
 			{
 				// Three segments mean two hops: OrganizationMember to Workgroup, then Workgroup to
 				// Customer. Each hop must exist in entityToOtherEntityKeyDictionary.
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "Created" }, "DateTime", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerCreated);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "Created" }, "DateTime", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerCreated);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerUpdated"))
 			{
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "Updated" }, "DateTime", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerUpdated);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "Updated" }, "DateTime", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerUpdated);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerSystemUserId"))
 			{
 				WorkgroupCustomerSystemUserId = WorkgroupCustomerSystemUserId.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "SystemUserId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerSystemUserId);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "SystemUserId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerSystemUserId);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerOrganizationId"))
 			{
 				WorkgroupCustomerOrganizationId = WorkgroupCustomerOrganizationId.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "OrganizationId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerOrganizationId);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "OrganizationId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerOrganizationId);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerPrimaryDomain"))
 			{
 				WorkgroupCustomerPrimaryDomain = WorkgroupCustomerPrimaryDomain.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "PrimaryDomain" }, "String", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerPrimaryDomain);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "PrimaryDomain" }, "String", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerPrimaryDomain);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerCompanyName"))
 			{
 				WorkgroupCustomerCompanyName = WorkgroupCustomerCompanyName.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "CompanyName" }, "String", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerCompanyName);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "CompanyName" }, "String", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerCompanyName);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerCountryName"))
 			{
 				WorkgroupCustomerCountryName = WorkgroupCustomerCountryName.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "CountryName" }, "String", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerCountryName);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "CountryName" }, "String", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerCountryName);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerStateProvinceName"))
 			{
 				WorkgroupCustomerStateProvinceName = WorkgroupCustomerStateProvinceName.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "StateProvinceName" }, "String", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerStateProvinceName);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "StateProvinceName" }, "String", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerStateProvinceName);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerCityName"))
 			{
 				WorkgroupCustomerCityName = WorkgroupCustomerCityName.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "CityName" }, "String", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerCityName);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "CityName" }, "String", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerCityName);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerIndustryType"))
 			{
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "IndustryType" }, "ManagementProxy.ManagementService.Industries, ManagementProxy, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: true, keyString: null, WorkgroupCustomerIndustryType);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "IndustryType" }, "ManagementProxy.ManagementService.Industries, ManagementProxy, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: true, dependentEntityPropertyName: null, WorkgroupCustomerIndustryType);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerCompanySizeBucket"))
 			{
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "CompanySizeBucket" }, "ManagementProxy.ManagementService.CustomerSizeRange, ManagementProxy, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: true, keyString: null, WorkgroupCustomerCompanySizeBucket);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "CompanySizeBucket" }, "ManagementProxy.ManagementService.CustomerSizeRange, ManagementProxy, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: true, dependentEntityPropertyName: null, WorkgroupCustomerCompanySizeBucket);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerShortId"))
 			{
 				WorkgroupCustomerShortId = WorkgroupCustomerShortId.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ShortId" }, "String", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerShortId);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ShortId" }, "String", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerShortId);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerIsArchived"))
 			{
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "IsArchived" }, "Boolean", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, new string[] { WorkgroupCustomerIsArchived });
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "IsArchived" }, "Boolean", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, new string[] { WorkgroupCustomerIsArchived });
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerCustomerSubscriptionRenewalPolicy"))
 			{
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "CustomerSubscriptionRenewalPolicy" }, "ManagementProxy.ManagementService.CustomerSubscriptionRenewalPolicy, ManagementProxy, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: true, keyString: null, WorkgroupCustomerCustomerSubscriptionRenewalPolicy);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "CustomerSubscriptionRenewalPolicy" }, "ManagementProxy.ManagementService.CustomerSubscriptionRenewalPolicy, ManagementProxy, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: true, dependentEntityPropertyName: null, WorkgroupCustomerCustomerSubscriptionRenewalPolicy);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerLastAccessed"))
 			{
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "LastAccessed" }, "DateTime", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerLastAccessed);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "LastAccessed" }, "DateTime", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerLastAccessed);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerIsDefaultCustomer"))
 			{
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "IsDefaultCustomer" }, "Boolean", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, new string[] { WorkgroupCustomerIsDefaultCustomer });
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "IsDefaultCustomer" }, "Boolean", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, new string[] { WorkgroupCustomerIsDefaultCustomer });
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerIsDemoCustomer"))
 			{
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "IsDemoCustomer" }, "Boolean", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, new string[] { WorkgroupCustomerIsDemoCustomer });
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "IsDemoCustomer" }, "Boolean", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, new string[] { WorkgroupCustomerIsDemoCustomer });
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerWorkgroupId"))
 			{
 				WorkgroupCustomerWorkgroupId = WorkgroupCustomerWorkgroupId.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "WorkgroupId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerWorkgroupId);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "WorkgroupId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerWorkgroupId);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerProjectStatsCreated"))
 			{
 				// Four segments reach ProjectStats through Workgroup and Customer. Customer and
 				// ProjectStats are linked on OrganizationId, not on a customer Id.
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ProjectStats", "Created" }, "DateTime", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerProjectStatsCreated);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ProjectStats", "Created" }, "DateTime", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerProjectStatsCreated);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerProjectStatsUpdated"))
 			{
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ProjectStats", "Updated" }, "DateTime", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerProjectStatsUpdated);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ProjectStats", "Updated" }, "DateTime", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerProjectStatsUpdated);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerProjectStatsSystemUserId"))
 			{
 				WorkgroupCustomerProjectStatsSystemUserId = WorkgroupCustomerProjectStatsSystemUserId.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ProjectStats", "SystemUserId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerProjectStatsSystemUserId);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ProjectStats", "SystemUserId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerProjectStatsSystemUserId);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerProjectStatsOrganizationId"))
 			{
 				WorkgroupCustomerProjectStatsOrganizationId = WorkgroupCustomerProjectStatsOrganizationId.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ProjectStats", "OrganizationId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerProjectStatsOrganizationId);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ProjectStats", "OrganizationId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerProjectStatsOrganizationId);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerProjectStatsName"))
 			{
 				WorkgroupCustomerProjectStatsName = WorkgroupCustomerProjectStatsName.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ProjectStats", "Name" }, "String", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerProjectStatsName);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ProjectStats", "Name" }, "String", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerProjectStatsName);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerProjectStatsStatus"))
 			{
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ProjectStats", "Status" }, "ManagementProxy.ManagementService.ProjectStatus, ManagementProxy, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: true, keyString: null, WorkgroupCustomerProjectStatsStatus);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ProjectStats", "Status" }, "ManagementProxy.ManagementService.ProjectStatus, ManagementProxy, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: true, dependentEntityPropertyName: null, WorkgroupCustomerProjectStatsStatus);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerProjectStatsApplicationServiceId"))
 			{
 				WorkgroupCustomerProjectStatsApplicationServiceId = WorkgroupCustomerProjectStatsApplicationServiceId.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ProjectStats", "ApplicationServiceId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerProjectStatsApplicationServiceId);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ProjectStats", "ApplicationServiceId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerProjectStatsApplicationServiceId);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerProjectStatsIsNotGenerated"))
 			{
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ProjectStats", "IsNotGenerated" }, "Boolean", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, new string[] { WorkgroupCustomerProjectStatsIsNotGenerated });
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ProjectStats", "IsNotGenerated" }, "Boolean", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, new string[] { WorkgroupCustomerProjectStatsIsNotGenerated });
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerProjectStatsApplicationServiceType"))
 			{
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ProjectStats", "ApplicationServiceType" }, "ManagementProxy.ManagementService.ProductType, ManagementProxy, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: true, keyString: null, WorkgroupCustomerProjectStatsApplicationServiceType);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ProjectStats", "ApplicationServiceType" }, "ManagementProxy.ManagementService.ProductType, ManagementProxy, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: true, dependentEntityPropertyName: null, WorkgroupCustomerProjectStatsApplicationServiceType);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerProjectStatsExternalProjectId"))
 			{
 				WorkgroupCustomerProjectStatsExternalProjectId = WorkgroupCustomerProjectStatsExternalProjectId.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ProjectStats", "ExternalProjectId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerProjectStatsExternalProjectId);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ProjectStats", "ExternalProjectId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerProjectStatsExternalProjectId);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerProjectStatsOfferingInstanceId"))
 			{
 				WorkgroupCustomerProjectStatsOfferingInstanceId = WorkgroupCustomerProjectStatsOfferingInstanceId.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ProjectStats", "OfferingInstanceId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerProjectStatsOfferingInstanceId);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ProjectStats", "OfferingInstanceId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerProjectStatsOfferingInstanceId);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerExtendedPropertyCreated"))
 			{
 				// ExtendedProperty is linked to Customer by ReferenceEntityId, which is compared
 				// with Customer.Id.
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ExtendedProperty", "Created" }, "DateTime", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerExtendedPropertyCreated);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ExtendedProperty", "Created" }, "DateTime", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerExtendedPropertyCreated);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerExtendedPropertyUpdated"))
 			{
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ExtendedProperty", "Updated" }, "DateTime", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerExtendedPropertyUpdated);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ExtendedProperty", "Updated" }, "DateTime", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerExtendedPropertyUpdated);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerExtendedPropertySystemUserId"))
 			{
 				WorkgroupCustomerExtendedPropertySystemUserId = WorkgroupCustomerExtendedPropertySystemUserId.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ExtendedProperty", "SystemUserId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerExtendedPropertySystemUserId);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ExtendedProperty", "SystemUserId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerExtendedPropertySystemUserId);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerExtendedPropertyReferenceEntityType"))
 			{
 				WorkgroupCustomerExtendedPropertyReferenceEntityType = WorkgroupCustomerExtendedPropertyReferenceEntityType.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ExtendedProperty", "ReferenceEntityType" }, "String", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerExtendedPropertyReferenceEntityType);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ExtendedProperty", "ReferenceEntityType" }, "String", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerExtendedPropertyReferenceEntityType);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerExtendedPropertyReferenceEntityId"))
 			{
 				WorkgroupCustomerExtendedPropertyReferenceEntityId = WorkgroupCustomerExtendedPropertyReferenceEntityId.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ExtendedProperty", "ReferenceEntityId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerExtendedPropertyReferenceEntityId);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ExtendedProperty", "ReferenceEntityId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerExtendedPropertyReferenceEntityId);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerExtendedPropertyName"))
 			{
 				WorkgroupCustomerExtendedPropertyName = WorkgroupCustomerExtendedPropertyName.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ExtendedProperty", "Name" }, "String", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerExtendedPropertyName);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ExtendedProperty", "Name" }, "String", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerExtendedPropertyName);
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerExtendedPropertyIsEncrypted"))
 			{
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ExtendedProperty", "IsEncrypted" }, "Boolean", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, new string[] { WorkgroupCustomerExtendedPropertyIsEncrypted });
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ExtendedProperty", "IsEncrypted" }, "Boolean", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, new string[] { WorkgroupCustomerExtendedPropertyIsEncrypted });
 			}
 			if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupCustomerExtendedPropertyWorkgroupOrganizationId"))
 			{
 				WorkgroupCustomerExtendedPropertyWorkgroupOrganizationId = WorkgroupCustomerExtendedPropertyWorkgroupOrganizationId.Select((obj) => (obj is PSObject) ? ((PSObject)obj).BaseObject : obj).ToArray();
-				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ExtendedProperty", "WorkgroupOrganizationId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, processedFilters: null, isComplex: false, keyString: null, WorkgroupCustomerExtendedPropertyWorkgroupOrganizationId);
+				this.ProcessFilterParameterForJoin(new List<string>() { "Workgroup", "Customer", "ExtendedProperty", "WorkgroupOrganizationId" }, "Guid", "OrganizationMember", this.entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary: null, isEnum: false, dependentEntityPropertyName: null, WorkgroupCustomerExtendedPropertyWorkgroupOrganizationId);
 			}
 			// At most one sort switch may be given, because every SortBy_ switch that is present
 			// adds its own Order. Two switches, even for the same field in opposite directions,
@@ -771,11 +771,11 @@ namespace WelsaDex.Powershell.Cmdlets
 			// Each entity is projected into a DTO for output. unmaskProperties decides whether
 			// masked values such as passwords are returned in clear.
 			this.RetrieveEntities<OrganizationMember, OrganizationMemberDTO>(
-				request: request,
-				projectionFunc: (entity) => { return new OrganizationMemberDTO(entity); },
-				getAll: this.RetrieveAll,
-				stepCount: this.PageSize,
-				unmaskProperties: ShouldUnmaskProperties
+				retrieveRequest: request,
+				generateDTO: (entity) => { return new OrganizationMemberDTO(entity); },
+				retrieveAll: this.RetrieveAll,
+				pageSize: this.PageSize,
+				shouldUnmaskProperties: ShouldUnmaskProperties
 			);
 		}
 	}

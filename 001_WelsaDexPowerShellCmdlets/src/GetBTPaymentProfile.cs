@@ -7,7 +7,6 @@ namespace WelsaDex.Powershell.Cmdlets
     using System.Management.Automation;
     using WelsaDex;
     using WelsaDex.PowerShell.DTOs.BT;
-    using WelsaDex.PowerShell.DTOs.Core;
     using WelsaDex.PowerShellCore;
     using ObteNix;
     using ManagementProxy.ManagementService;
@@ -181,9 +180,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(this.RetrieveFiltersForParameter(
                     GetCmdletFilterParameterValueType.EntityType,
                     parameterName: "Id",
-                    entityType: "Guid",
+                    propertyType: "Guid",
                     propertyName: "Id",
-                    propertyValues: this.Id));
+                    parameterValues: this.Id));
             }
 
             if (this.MyInvocation.BoundParameters.ContainsKey("IsDeleted"))
@@ -193,9 +192,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(this.RetrieveFiltersForParameter(
                     GetCmdletFilterParameterValueType.ValueType,
                     parameterName: "IsDeleted",
-                    entityType: "Boolean",
+                    propertyType: "Boolean",
                     propertyName: "IsDeleted",
-                    propertyValues: new object[]{ this.IsDeleted }));
+                    parameterValues: new object[]{ this.IsDeleted }));
             }
 
             if (this.MyInvocation.BoundParameters.ContainsKey("Created"))
@@ -205,9 +204,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(this.RetrieveFiltersForParameter(
                     GetCmdletFilterParameterValueType.Operator,
                     parameterName: "Created",
-                    entityType: "DateTime",
+                    propertyType: "DateTime",
                     propertyName: "Created",
-                    propertyValues: this.Created));
+                    parameterValues: this.Created));
             }
 
             if (this.MyInvocation.BoundParameters.ContainsKey("SortBy_Created_Ascending"))
@@ -235,9 +234,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(this.RetrieveFiltersForParameter(
                     GetCmdletFilterParameterValueType.Operator,
                     parameterName: "Updated",
-                    entityType: "DateTime",
+                    propertyType: "DateTime",
                     propertyName: "Updated",
-                    propertyValues: this.Updated));
+                    parameterValues: this.Updated));
             }
 
             if (this.MyInvocation.BoundParameters.ContainsKey("SortBy_Updated_Ascending"))
@@ -267,9 +266,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(this.RetrieveFiltersForParameter(
                     GetCmdletFilterParameterValueType.EntityType,
                     parameterName: "Version",
-                    entityType: "Int32",
+                    propertyType: "Int32",
                     propertyName: "Version",
-                    propertyValues: this.Version));
+                    parameterValues: this.Version));
             }
 
             if (this.MyInvocation.BoundParameters.ContainsKey("SortBy_Version_Ascending"))
@@ -299,9 +298,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(this.RetrieveFiltersForParameter(
                     GetCmdletFilterParameterValueType.EntityType,
                     parameterName: "SystemUserId",
-                    entityType: "Guid",
+                    propertyType: "Guid",
                     propertyName: "SystemUserId",
-                    propertyValues: this.SystemUserId));
+                    parameterValues: this.SystemUserId));
             }
 
             if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupOrganizationId"))
@@ -311,9 +310,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(this.RetrieveFiltersForParameter(
                     GetCmdletFilterParameterValueType.EntityType,
                     parameterName: "WorkgroupOrganizationId",
-                    entityType: "Guid",
+                    propertyType: "Guid",
                     propertyName: "WorkgroupOrganizationId",
-                    propertyValues: this.WorkgroupOrganizationId));
+                    parameterValues: this.WorkgroupOrganizationId));
             }
 
             if (this.MyInvocation.BoundParameters.ContainsKey("PaymentMethodType"))
@@ -323,9 +322,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(this.RetrieveFiltersForParameter(
                     GetCmdletFilterParameterValueType.EnumToEnum,
                     parameterName: "PaymentMethodType",
-                    entityType: "ManagementProxy.ManagementService.PaymentMethod, ManagementProxy, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null",
+                    propertyType: "ManagementProxy.ManagementService.PaymentMethod, ManagementProxy, Version=0.0.0.0, Culture=neutral, PublicKeyToken=null",
                     propertyName: "PaymentMethodType",
-                    propertyValues: this.PaymentMethodType));
+                    parameterValues: this.PaymentMethodType));
             }
 
             if (this.MyInvocation.BoundParameters.ContainsKey("IsShippingAddressValid"))
@@ -334,9 +333,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 filters.AddRange(this.RetrieveFiltersForParameter(
                     GetCmdletFilterParameterValueType.ValueType,
                     parameterName: "IsShippingAddressValid",
-                    entityType: "Boolean",
+                    propertyType: "Boolean",
                     propertyName: "IsShippingAddressValid",
-                    propertyValues: new object[]{ this.IsShippingAddressValid }));
+                    parameterValues: new object[]{ this.IsShippingAddressValid }));
             }
 
             // This check runs after all filters and sort switches are read. Any two SortBy_

@@ -7,7 +7,6 @@ using System.Security;
 using System.Management.Automation;
 using WelsaDex.PowerShell.DTOs.BT;
 using ManagementService = ManagementProxy.ManagementService;
-using MigrationService = MigrationProxy.MigrationService;
 
 namespace WelsaDex.Powershell.Cmdlets
 {

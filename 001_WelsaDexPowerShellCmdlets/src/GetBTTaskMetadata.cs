@@ -1,4 +1,3 @@
-using WelsaDex.Powershell.Exceptions;
 using ObteNix;
 using System;
 using System.Collections.Generic;

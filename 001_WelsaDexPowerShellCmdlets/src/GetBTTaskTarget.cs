@@ -3,10 +3,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Management.Automation;
-using WelsaDex.Core;
 using WelsaDex.Powershell;
 using ObteNix;
-using ManagementProxy;
+using ManagementService = ManagementProxy.ManagementService;
 using ManagementProxy.ManagementService;
 
 namespace WelsaDex.Powershell.Cmdlets

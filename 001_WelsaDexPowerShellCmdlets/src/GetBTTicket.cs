@@ -146,5 +146,22 @@ namespace WelsaDex.Powershell.Cmdlets
 
             return response.Ticket;
         }
+
+        /// <summary>
+        /// Rebinds the supplied ticket to the organization and workgroup ids; a workgroup id asks
+        /// for a workgroup-scoped ticket.
+        /// </summary>
+        Ticket BindTicket()
+        {
+            BindOrganizationRequest request = new BindOrganizationRequest()
+            {
+                Ticket = this.Ticket,
+                OrganizationId = OrganizationId,
+                WorkgroupId = WorkgroupId,
+                BindToWorkgroup = Guid.Empty != WorkgroupId
+            };
+
+            return ((BindOrganizationResponse)this.ExecuteRequest(request)).Ticket;
+        }
     }
 }

@@ -1,5 +1,4 @@
 using WelsaDex.PowerShell.DTOs.BT;
-using WelsaDex.Utils;
 using ManagementProxy.ManagementService;
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,6 @@ using System.Management.Automation.Host;
 using ObteNix;
 
 using MigrationProxy.WebApi;
-using ManagementProxy.WebApi;
 
 namespace WelsaDex.Powershell.Cmdlets
 {

@@ -2,7 +2,6 @@
 
 using System;
 using System.Linq;
-using MigrationProxy = WelsaDex.MigrationProxy;
 
 namespace WelsaDex.Powershell.Cmdlets
 {
@@ -186,11 +185,11 @@ namespace WelsaDex.Powershell.Cmdlets
         /// </summary>
         protected override void InternalProcess()
         {
-            WelsaDex.MigrationProxy.WebApi.SearchCondition searchCondition;
-            var searchFilters = new System.Collections.Generic.List<WelsaDex.MigrationProxy.WebApi.SearchFilter>();
-            var searchOrders = new System.Collections.Generic.List<WelsaDex.MigrationProxy.WebApi.SearchOrder>();
-            var retrieveRequest = new WelsaDex.MigrationProxy.WebApi.RetrieveRequest();
-            WelsaDex.MigrationProxy.WebApi.RetrieveResponse retrieveResponse;
+            MigrationProxy.WebApi.SearchCondition searchCondition;
+            var searchFilters = new System.Collections.Generic.List<MigrationProxy.WebApi.SearchFilter>();
+            var searchOrders = new System.Collections.Generic.List<MigrationProxy.WebApi.SearchOrder>();
+            var retrieveRequest = new MigrationProxy.WebApi.RetrieveRequest();
+            MigrationProxy.WebApi.RetrieveResponse retrieveResponse;
 
             // Filters are added only for parameters the caller actually bound. Checking
             // BoundParameters instead of null keeps an unbound parameter out of the query, while
@@ -220,12 +219,12 @@ namespace WelsaDex.Powershell.Cmdlets
             // checked once all parameters have been read.
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("SortBy_CreateDate_Ascending"))
             {
-                searchOrders.Add(new WelsaDex.MigrationProxy.WebApi.SearchOrder() { PropertyName = "CreateDate", IsAscending = true });
+                searchOrders.Add(new MigrationProxy.WebApi.SearchOrder() { PropertyName = "CreateDate", IsAscending = true });
             }
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("SortBy_CreateDate_Descending"))
             {
-                searchOrders.Add(new WelsaDex.MigrationProxy.WebApi.SearchOrder() { PropertyName = "CreateDate", IsAscending = false });
+                searchOrders.Add(new MigrationProxy.WebApi.SearchOrder() { PropertyName = "CreateDate", IsAscending = false });
             }
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("UpdateDate"))
@@ -235,12 +234,12 @@ namespace WelsaDex.Powershell.Cmdlets
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("SortBy_UpdateDate_Ascending"))
             {
-                searchOrders.Add(new WelsaDex.MigrationProxy.WebApi.SearchOrder() { PropertyName = "UpdateDate", IsAscending = true });
+                searchOrders.Add(new MigrationProxy.WebApi.SearchOrder() { PropertyName = "UpdateDate", IsAscending = true });
             }
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("SortBy_UpdateDate_Descending"))
             {
-                searchOrders.Add(new WelsaDex.MigrationProxy.WebApi.SearchOrder() { PropertyName = "UpdateDate", IsAscending = false });
+                searchOrders.Add(new MigrationProxy.WebApi.SearchOrder() { PropertyName = "UpdateDate", IsAscending = false });
             }
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("Code"))
@@ -251,12 +250,12 @@ namespace WelsaDex.Powershell.Cmdlets
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("SortBy_Code_Ascending"))
             {
-                searchOrders.Add(new WelsaDex.MigrationProxy.WebApi.SearchOrder() { PropertyName = "Code", IsAscending = true });
+                searchOrders.Add(new MigrationProxy.WebApi.SearchOrder() { PropertyName = "Code", IsAscending = true });
             }
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("SortBy_Code_Descending"))
             {
-                searchOrders.Add(new WelsaDex.MigrationProxy.WebApi.SearchOrder() { PropertyName = "Code", IsAscending = false });
+                searchOrders.Add(new MigrationProxy.WebApi.SearchOrder() { PropertyName = "Code", IsAscending = false });
             }
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("Label"))
@@ -267,12 +266,12 @@ namespace WelsaDex.Powershell.Cmdlets
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("SortBy_Label_Ascending"))
             {
-                searchOrders.Add(new WelsaDex.MigrationProxy.WebApi.SearchOrder() { PropertyName = "Label", IsAscending = true });
+                searchOrders.Add(new MigrationProxy.WebApi.SearchOrder() { PropertyName = "Label", IsAscending = true });
             }
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("SortBy_Label_Descending"))
             {
-                searchOrders.Add(new WelsaDex.MigrationProxy.WebApi.SearchOrder() { PropertyName = "Label", IsAscending = false });
+                searchOrders.Add(new MigrationProxy.WebApi.SearchOrder() { PropertyName = "Label", IsAscending = false });
             }
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("Block"))
@@ -283,12 +282,12 @@ namespace WelsaDex.Powershell.Cmdlets
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("SortBy_Block_Ascending"))
             {
-                searchOrders.Add(new WelsaDex.MigrationProxy.WebApi.SearchOrder() { PropertyName = "Block", IsAscending = true });
+                searchOrders.Add(new MigrationProxy.WebApi.SearchOrder() { PropertyName = "Block", IsAscending = true });
             }
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("SortBy_Block_Descending"))
             {
-                searchOrders.Add(new WelsaDex.MigrationProxy.WebApi.SearchOrder() { PropertyName = "Block", IsAscending = false });
+                searchOrders.Add(new MigrationProxy.WebApi.SearchOrder() { PropertyName = "Block", IsAscending = false });
             }
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("Restriction"))
@@ -299,12 +298,12 @@ namespace WelsaDex.Powershell.Cmdlets
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("SortBy_Restriction_Ascending"))
             {
-                searchOrders.Add(new WelsaDex.MigrationProxy.WebApi.SearchOrder() { PropertyName = "Restriction", IsAscending = true });
+                searchOrders.Add(new MigrationProxy.WebApi.SearchOrder() { PropertyName = "Restriction", IsAscending = true });
             }
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("SortBy_Restriction_Descending"))
             {
-                searchOrders.Add(new WelsaDex.MigrationProxy.WebApi.SearchOrder() { PropertyName = "Restriction", IsAscending = false });
+                searchOrders.Add(new MigrationProxy.WebApi.SearchOrder() { PropertyName = "Restriction", IsAscending = false });
             }
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("UserId"))
@@ -343,12 +342,12 @@ namespace WelsaDex.Powershell.Cmdlets
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("SortBy_Quantity_Ascending"))
             {
-                searchOrders.Add(new WelsaDex.MigrationProxy.WebApi.SearchOrder() { PropertyName = "Quantity", IsAscending = true });
+                searchOrders.Add(new MigrationProxy.WebApi.SearchOrder() { PropertyName = "Quantity", IsAscending = true });
             }
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("SortBy_Quantity_Descending"))
             {
-                searchOrders.Add(new WelsaDex.MigrationProxy.WebApi.SearchOrder() { PropertyName = "Quantity", IsAscending = false });
+                searchOrders.Add(new MigrationProxy.WebApi.SearchOrder() { PropertyName = "Quantity", IsAscending = false });
             }
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("ProductSkuId"))
@@ -365,12 +364,12 @@ namespace WelsaDex.Powershell.Cmdlets
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("SortBy_Validity_Ascending"))
             {
-                searchOrders.Add(new WelsaDex.MigrationProxy.WebApi.SearchOrder() { PropertyName = "Validity", IsAscending = true });
+                searchOrders.Add(new MigrationProxy.WebApi.SearchOrder() { PropertyName = "Validity", IsAscending = true });
             }
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("SortBy_Validity_Descending"))
             {
-                searchOrders.Add(new WelsaDex.MigrationProxy.WebApi.SearchOrder() { PropertyName = "Validity", IsAscending = false });
+                searchOrders.Add(new MigrationProxy.WebApi.SearchOrder() { PropertyName = "Validity", IsAscending = false });
             }
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("ExpireDate"))
@@ -382,12 +381,12 @@ namespace WelsaDex.Powershell.Cmdlets
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("SortBy_ExpireDate_Ascending"))
             {
-                searchOrders.Add(new WelsaDex.MigrationProxy.WebApi.SearchOrder() { PropertyName = "ExpireDate", IsAscending = true });
+                searchOrders.Add(new MigrationProxy.WebApi.SearchOrder() { PropertyName = "ExpireDate", IsAscending = true });
             }
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("SortBy_ExpireDate_Descending"))
             {
-                searchOrders.Add(new WelsaDex.MigrationProxy.WebApi.SearchOrder() { PropertyName = "ExpireDate", IsAscending = false });
+                searchOrders.Add(new MigrationProxy.WebApi.SearchOrder() { PropertyName = "ExpireDate", IsAscending = false });
             }
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("PONumber"))
@@ -398,12 +397,12 @@ namespace WelsaDex.Powershell.Cmdlets
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("SortBy_PONumber_Ascending"))
             {
-                searchOrders.Add(new WelsaDex.MigrationProxy.WebApi.SearchOrder() { PropertyName = "PONumber", IsAscending = true });
+                searchOrders.Add(new MigrationProxy.WebApi.SearchOrder() { PropertyName = "PONumber", IsAscending = true });
             }
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("SortBy_PONumber_Descending"))
             {
-                searchOrders.Add(new WelsaDex.MigrationProxy.WebApi.SearchOrder() { PropertyName = "PONumber", IsAscending = false });
+                searchOrders.Add(new MigrationProxy.WebApi.SearchOrder() { PropertyName = "PONumber", IsAscending = false });
             }
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("IpAddress"))
@@ -414,12 +413,12 @@ namespace WelsaDex.Powershell.Cmdlets
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("SortBy_IpAddress_Ascending"))
             {
-                searchOrders.Add(new WelsaDex.MigrationProxy.WebApi.SearchOrder() { PropertyName = "IpAddress", IsAscending = true });
+                searchOrders.Add(new MigrationProxy.WebApi.SearchOrder() { PropertyName = "IpAddress", IsAscending = true });
             }
 
             if (((System.Collections.Generic.Dictionary<string, object>)this.MyInvocation.BoundParameters).ContainsKey("SortBy_IpAddress_Descending"))
             {
-                searchOrders.Add(new WelsaDex.MigrationProxy.WebApi.SearchOrder() { PropertyName = "IpAddress", IsAscending = false });
+                searchOrders.Add(new MigrationProxy.WebApi.SearchOrder() { PropertyName = "IpAddress", IsAscending = false });
             }
        
             // The request can carry only one sort order. Both switches of the same field count
@@ -432,7 +431,7 @@ namespace WelsaDex.Powershell.Cmdlets
                 throw new System.Exception("Only one SortBy_ switch should be specified.");
             }
 
-            searchCondition = new WelsaDex.MigrationProxy.WebApi.SearchCondition();
+            searchCondition = new MigrationProxy.WebApi.SearchCondition();
             // All filters are combined with AND: a coupon must match every bound parameter.
             // Several values inside one parameter are expanded by RetrieveFiltersForParameter.
             searchCondition.IsOrCondition = false;
@@ -458,7 +457,7 @@ namespace WelsaDex.Powershell.Cmdlets
             {
                 // ShouldUnmaskProperties is passed with each request, so every page uses the same
                 // masking choice.
-                retrieveResponse = this.ExecuteRequest(retrieveRequest, ShouldUnmaskProperties) as WelsaDex.MigrationProxy.WebApi.RetrieveResponse;
+                retrieveResponse = this.ExecuteRequest(retrieveRequest, ShouldUnmaskProperties) as MigrationProxy.WebApi.RetrieveResponse;
 
                 // An empty page is the normal end of data and also covers PageOffset past the last
                 // match; nothing is written in that case. The response is cast with "as", so a
@@ -470,7 +469,7 @@ namespace WelsaDex.Powershell.Cmdlets
 
                 // Entities are written one at a time as each page arrives, so downstream pipeline
                 // commands start before later pages are fetched.
-                foreach (WelsaDex.MigrationProxy.WebApi.Entity localEntity in retrieveResponse.Entities)
+                foreach (MigrationProxy.WebApi.Entity localEntity in retrieveResponse.Entities)
                 {
                     WriteObject(localEntity);
                 }

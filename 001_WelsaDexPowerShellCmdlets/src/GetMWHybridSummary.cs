@@ -9,7 +9,6 @@ using System.Web;
 using MigrationProxy.WebApi;
 
 using ObteNix;
-using ManagementProxy.V1.Cmdlets;
 
 namespace WelsaDex.Powershell.Cmdlets
 {

@@ -6,6 +6,8 @@ using System.Linq;
 using ManagementProxy.ManagementService;
 using WelsaDex.Powershell.Helper;
 using Ticket = MigrationProxy.WebApi.Ticket;
+using ComparisonOperator = ManagementProxy.ManagementService.ComparisonOperator;
+using ScalarRetrieveResponse = ManagementProxy.ManagementService.ScalarRetrieveResponse;
 
 namespace WelsaDex.Powershell.Cmdlets
 {

@@ -11,7 +11,6 @@ namespace WelsaDex.Powershell.Cmdlets
 
 	using ObteNix;
 	using MigrationProxyDataType = global::MigrationProxy.WebApi;
-	using ManagementProxyDataType = global::ManagementProxy.WebApi;
 
 	/// <summary>
 	/// The retrieval PowerShell generator for entity `HybridEndpoint`.

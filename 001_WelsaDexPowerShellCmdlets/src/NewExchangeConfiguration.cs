@@ -1,6 +1,5 @@
 namespace WelsaDex.Powershell.Cmdlets
 {
-    using WelsaDex.LinqUtils;
     using MigrationProxy.WebApi;
     using System;
     using System.ComponentModel;

@@ -8,7 +8,6 @@ namespace WelsaDex.Powershell.Cmdlets
     using System.Management.Automation.Host;
     using System.Security;
     using WelsaDex.PowerShell.DTOs.BT;
-    using WelsaDex.PowerShell.DTOs.Enums;
     using ObteNix;
     using ManagementProxy.ManagementService;
 

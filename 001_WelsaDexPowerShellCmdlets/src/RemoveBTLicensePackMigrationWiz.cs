@@ -5,9 +5,7 @@ using System.Linq;
 using System.Management.Automation;
 using System.Management.Automation.Host;
 using System.Collections.ObjectModel;
-using WelsaDex.CloudServices.Authentication;
 using WelsaDex.PowerShell.DTOs;
-using ManagementProxy = WelsaDex.CloudServices.ManagementProxy;
 
 namespace WelsaDex.Powershell.Cmdlets
 {

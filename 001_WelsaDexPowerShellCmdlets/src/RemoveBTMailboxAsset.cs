@@ -10,7 +10,6 @@ namespace WelsaDex.Powershell.Cmdlets
     using System.ComponentModel;
     using System.Management.Automation.Host;
     using System.Collections.ObjectModel;
-    using MigrationProxy.WebApi;
     using System.Collections.Generic;
     #endregion
 

@@ -10,8 +10,6 @@ namespace WelsaDex.Powershell.Cmdlets
     using System.Management.Automation;
     using System.Management.Automation.Host;
 
-	using WelsaDex.PowerShell.Multinational;
-	using WelsaDex.Powershell.Util;
 
     using PTM_mc = ManagementProxy.ManagementService;
     using PTMP_DTO = WelsaDex.PowerShell.DTOs.BT;

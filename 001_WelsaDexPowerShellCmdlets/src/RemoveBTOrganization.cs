@@ -8,7 +8,6 @@ using System.ComponentModel;
 using System.Security.Cryptography;
 using System.Xml.Linq;
 using WelsaDex.PowerShell.DTOs.BT;
-using WelsaDex.PowerShell.Core.Cmdlets;
 using WelsaDex.PowerShellCore;
 using WelsaDex.PowerShell;
 using ManagementProxy.ManagementService;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Management.Automation;
 using System.Management.Automation.Host;
 using System.ComponentModel;
-using WelsaDex.CloudServices;
 
 namespace WelsaDex.Powershell.Cmdlets
 {

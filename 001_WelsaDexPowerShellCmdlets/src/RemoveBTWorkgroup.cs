@@ -8,8 +8,6 @@ using System.ServiceModel;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using WelsaDex.PowerShellCore;
-using Welsadex;
-using GoogleMigration = WelsaDex.MigrationProxy;
 using WelsaDex.PowerShell.DTOs.BT;
 
 namespace WelsaDex.Powershell.Cmdlets

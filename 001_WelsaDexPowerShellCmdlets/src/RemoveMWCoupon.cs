@@ -5,10 +5,6 @@ using System.Management.Automation;
 using System.Management.Automation.Host;
 using System.ComponentModel;
 using System.Collections.ObjectModel;
-using WelsaDex.Sherlock;
-using WelsaDex.PS.Utils;
-using WelsaDex.PS.Utils.Internal;
-using WelsaDex.PS.CommonCsCLR;
 using MigrationProxy.WebApi;
 namespace WelsaDex.Powershell.Cmdlets
 {

@@ -2,7 +2,6 @@
 
 namespace WelsaDex.Powershell.Cmdlets
 {
-    using WelsaDex.PowerShell.Commands.Base;
     using System;
     using System.Collections.Generic;
     using System.Management.Automation;

@@ -10,7 +10,6 @@ using System.Web;
 using MigrationProxy.WebApi;
 
 using ObteNix;
-using ManagementProxy.V1.Cmdlets;
 
 namespace WelsaDex.Powershell.Cmdlets
 {

@@ -51,5 +51,25 @@ namespace WelsaDex.Powershell.Cmdlets
         [ValidatePattern(EMAIL_REQUIRED_PATTERN)]
         public string[] DestinationEmailAddresses { get; set; }
         #endregion
+
+        #region base cmdlet methods
+        protected override void InternalProcess()
+        {
+            // Verify that the ticket and the customer ID are valid
+            Errors.AssertNotNull(Ticket, "WelsaDex ticket not set.");
+            Errors.Assert(Guid.Empty != CustomerId, "A valid customer id is needed.");
+
+            var request = new SendDmaDeploymentEmailsRequest()
+            {
+                Ticket = this.Ticket,
+                CustomerId = this.CustomerId,
+                EmailSubject = this.EmailSubject,
+                SenderEmailAddress = this.SenderEmailAddress,
+                DestinationEmailAddresses = this.DestinationEmailAddresses
+            };
+            // Execute the request
+            ExecuteRequest(request);
+        }
+        #endregion
     }
 }

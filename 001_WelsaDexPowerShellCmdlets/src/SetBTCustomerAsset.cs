@@ -7,7 +7,6 @@ namespace WelsaDex.Powershell.Cmdlets
     using System.Management.Automation;
     using System.Security;
     using WelsaDex.PowerShell.DTOs.BT;
-    using WelsaDex.PowerShell.DTOs.Enums;
     using ObteNix;
     using ManagementProxy.ManagementService;
 

@@ -236,7 +236,7 @@ namespace WelsaDex.Powershell.Cmdlets
                 // keeps the device's current value.
                 if (((System.Collections.Generic.Dictionary<string, object>)(MyInvocation.BoundParameters)).ContainsKey("IsDeleted"))
                 {
-                    ((EntityDTO)device).IsDeleted = IsDeleted;
+                    device.IsDeleted = IsDeleted;
                 }
 
 
@@ -244,13 +244,13 @@ namespace WelsaDex.Powershell.Cmdlets
                 // keeps that value off the device.
                 if (((System.Collections.Generic.Dictionary<string, object>)(MyInvocation.BoundParameters)).ContainsKey("Created"))
                 {
-                    ((EntityDTO)device).Created = Created;
+                    device.Created = Created;
                 }
 
 
                 if (((System.Collections.Generic.Dictionary<string, object>)(MyInvocation.BoundParameters)).ContainsKey("Updated"))
                 {
-                    ((EntityDTO)device).Updated = Updated;
+                    device.Updated = Updated;
                 }
 
 
@@ -258,7 +258,7 @@ namespace WelsaDex.Powershell.Cmdlets
                 // device is sent unchanged.
                 if (((System.Collections.Generic.Dictionary<string, object>)(MyInvocation.BoundParameters)).ContainsKey("Version"))
                 {
-                    ((EntityDTO)device).Version = Version;
+                    device.Version = Version;
                 }
 
 

@@ -7,11 +7,7 @@ namespace WelsaDex.Powershell.Cmdlets
     using System.Management.Automation;
     using System.Management.Automation.Host;
     using WelsaDex.PowerShellCore;
-    using ManagementProxy = WelsaDex.PowerShell.ManagementProxy;
     using WelsaDex.PowerShell.DTOs.BT;
-    using WelsaDex.PowerShell.SecurityTokenExchangeProxy;
-    using ServiceLibrary = WelsaDex.ServiceLibrary;
-    using CloudUserConverter = WelsaDex.PowerShell.CloudUserConverter;
 
     /// <summary>
     /// Represents an MSPC customer end user.

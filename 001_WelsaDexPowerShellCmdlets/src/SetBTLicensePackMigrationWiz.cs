@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Management.Automation;
-using WelsaDex.CloudServices.Authentication;
 using WelsaDex.PowerShell.DTOs;
-using ManagementProxy = WelsaDex.CloudServices.ManagementProxy;
 using WelsaDex.PowerShell.DTOs.BT;
 
 namespace WelsaDex.Powershell.Cmdlets

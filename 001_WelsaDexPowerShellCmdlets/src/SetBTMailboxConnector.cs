@@ -5,8 +5,6 @@ namespace WelsaDex.Powershell.Cmdlets
     using System.Management.Automation;
     using System.ComponentModel;
 
-    using WelsaDex.PowerShell.Multinational;
-    using WelsaDex.Powershell.Util;
     using PTM_mc = ManagementProxy.ManagementService;
     using PTMP_DTO = WelsaDex.PowerShell.DTOs.BT;
 

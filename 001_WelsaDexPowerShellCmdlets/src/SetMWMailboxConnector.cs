@@ -63,11 +63,11 @@ namespace WelsaDex.Powershell.Cmdlets
         [Parameter(Mandatory = false, HelpMessage = "Import type.")]
         public MailboxConnectorTypes ImportType;
         [Parameter(Mandatory = false, HelpMessage = "Provides a way to read and write the import configuration.")]
-        public Configuration ImportConfiguration;
+        public MigrationProxy.WebApi.Configuration ImportConfiguration;
         [Parameter(Mandatory = false, HelpMessage = "Export type.")]
         public MailboxConnectorTypes ExportType;
         [Parameter(Mandatory = false, HelpMessage = "Provides a way to read and write the export configuration.")]
-        public Configuration ExportConfiguration;
+        public MigrationProxy.WebApi.Configuration ExportConfiguration;
         [Parameter(Mandatory = false, HelpMessage = "Provides a way to read and write the audit log configuration.")]
         public SqlAuditLogConfiguration AuditLogConfiguration;
         [Parameter(Mandatory = false, HelpMessage = "The hybrid preferences.")]

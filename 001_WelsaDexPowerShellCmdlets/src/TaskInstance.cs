@@ -4,21 +4,8 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Management.Automation;
 using System.Management.Automation.Host;
-using WelsaDex.LinqUtils;
 using WelsaDex.PowerShell.DTOs.BT;
-using WelsaDex.PowerShell.DTOs.MCLOUD;
-using WelsaDex.PowerShell.DTOs.BT_INTERNAL;
-using WelsaDex.PowerShell.DTOs.MAv2;
-using WelsaDex.PowerShell.DTOs.NSA;
-using WelsaDex.PowerShell.DTOs.ASM;
-using WelsaDex.PowerShell.DTOs.EXCH;
-using WelsaDex.PowerShell.DTOs.ARCHIVE;
-using WelsaDex.PowerShell.DTOs.BT_AF;
-using WelsaDex.PowerShell.DTOs.MCLOUD2;
-using WelsaDex.PowerShell.DTOs.BT_ADS;
-using WelsaDex.PowerShell.DTOs.BT_ACA;
 using ManagementProxy.ManagementService;
-using MigrationProxy.WebApp;
 
 namespace WelsaDex.Powershell.Cmdlets
 {

@@ -85,6 +85,7 @@ namespace ManagementProxy.ManagementService {
         public System.DateTime? DueBy { get; set; }
         [XmlElement(IsNullable=true)]
         public int? DueByMinutesFromStart { get; set; }
+        public ExecutionEnvironmentType ExecutionEnvironment { get; set; }
     }
 
     [XmlType(Namespace="http://welsadex.com/jalvazo/1")]

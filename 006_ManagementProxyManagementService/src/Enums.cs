@@ -225,7 +225,19 @@ namespace ManagementProxy.ManagementService {
 
     [XmlType(Namespace="http://welsadex.com/jalvazo/1")]
     public enum MailboxConnectorTypes {
-        None,
+        MailboxConnectorTypeExchangeAutodiscover,
+        ExchangeOnlineAutodiscover,
+        MailboxConnectorTypeExchangeManual,
+        MailboxConnectorTypeGmail,
+        MailboxConnectorTypeNovellGroupWise,
+        MailboxConnectorTypeZimbra,
+        MailboxConnectorTypeIMAP,
+        MailboxConnectorTypeLotusNotes,
+        MailboxConnectorTypePST,
+        MailboxConnectorTypeAzure,
+        MailboxConnectorTypeAzureSecure,
+        MailboxConnectorTypeGoogleDrive,
+        MailboxConnectorTypeOneDrivePro,
     }
 
     [XmlType(Namespace="http://welsadex.com/jalvazo/1")]
@@ -240,7 +252,7 @@ namespace ManagementProxy.ManagementService {
 
     [XmlType(Namespace="http://welsadex.com/jalvazo/1")]
     public enum MailboxQueueStatus {
-        None,
+        Pending,
     }
 
     [XmlType(Namespace="http://welsadex.com/jalvazo/1")]

@@ -7,6 +7,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Text;
@@ -57,7 +58,9 @@ namespace GoogleStandIn
         private static void Handle(HttpListenerContext context)
         {
             HttpListenerRequest request = context.Request;
-            string body = new StreamReader(request.InputStream).ReadToEnd();
+            // The Google client library sends bodies gzip-compressed by default.
+            Stream input = request.Headers["Content-Encoding"] == "gzip" ? new GZipStream(request.InputStream, CompressionMode.Decompress) : request.InputStream;
+            string body = new StreamReader(input).ReadToEnd();
             string[] path = request.Url.AbsolutePath.Trim('/').Split('/').Select(Uri.UnescapeDataString).ToArray();
             int status = 200;
             JsonNode result;

@@ -19,6 +19,10 @@ namespace WelsaDex.Powershell.Cmdlets
         // Misc constants
         protected const string EXTENDED_PROPERTY_ALIAS = "ExtendedProperty_Alias";
 
+        // Parameter set names of BaseCmdLet.Environment and BaseCmdLet.EndpointUrl.
+        public const string EnvironmentParameterSet = "Environment", URLParameterSet = "Url";
+        public const string EnvironmentParameterSetName = EnvironmentParameterSet, EnvironmentUrlParameterSetName = URLParameterSet;
+
         #region Commonly Used Parameters
         [Parameter(Mandatory = true, HelpMessage = "WelsaDex ticket.")]
         public virtual Ticket Ticket { get; set; }
@@ -63,7 +67,7 @@ namespace WelsaDex.Powershell.Cmdlets
         {
             Filter[] filters = null;
 
-            switch (parameterValueType)
+            switch (GetFilterValueType(propertyType, parameterValues))
             {
                 case GetCmdletFilterParameterValueType.Single:
                     // SingleOrDefault throws when more than one value is passed for a Single
@@ -88,11 +92,15 @@ namespace WelsaDex.Powershell.Cmdlets
                     break;
             }
 
-            // Filters stays null only for a value type this switch does not handle, so an unknown
-            // enum member fails here instead of sending a request without filters.
-            Errors.AssertNotNull(filters); // ensure that the derived class passed in a filter ValueType that is valid
+            Errors.AssertNotNull(filters);
 
             return filters;
+        }
+
+        // A single string value takes the Single branch.
+        protected virtual Filter[] RetrieveFiltersForParameter(GetCmdletFilterParameterValueType parameterValueType, string propertyName, string propertyType, string parameterName, string parameterValue)
+        {
+            return new Filter[] { ProcessFilterParameter(propertyName, propertyType, parameterName, parameterValue) };
         }
 
         protected virtual Filter ProcessFilterParameter(string propertyName, string propertyType, string parameterName, string parameterValue)
@@ -753,6 +761,40 @@ namespace WelsaDex.Powershell.Cmdlets
                 {
                     // Offset grows by pageSize, so the request's Count is expected to equal
                     // pageSize, or rows would be skipped or repeated.
+                    retrieveRequest.Offset += pageSize;
+                }
+            } while (retrieveAll && retrievedFullPage);
+        }
+
+        // Like RetrieveEntities, and hands each entity to generateDTO with its extended properties
+        // (null when it has none), retrieved once per page.
+        protected void RetrieveEntitiesWithExtendedProperties<TEntity, TEntityDTO>(RetrieveRequest retrieveRequest, Func<TEntity, ExtendedProperty[], TEntityDTO> generateDTO, bool retrieveAll, int pageSize, bool shouldUnmaskProperties)
+            where TEntity : Entity
+            where TEntityDTO : ExtensibleEntityDTO
+        {
+            Errors.AssertNotNull(retrieveRequest, "retrieveRequest");
+            Errors.AssertNotNull(generateDTO, "generateDTO");
+
+            bool retrievedFullPage;
+            do
+            {
+                retrieveRequest.Columns = new string[] { string.Format("{0}.*", typeof(TEntity).Name) };
+
+                var retrieveResponse = ExecuteRequest(retrieveRequest, shouldUnmaskProperties) as RetrieveResponse;
+                if (!Utils.HasData(retrieveResponse.Entities))
+                {
+                    break;
+                }
+                var extendedPropertyDictionary = RetrieveExtendedPropertyDictionary(retrieveResponse.Entities, shouldUnmaskProperties);
+                foreach (var entity in retrieveResponse.Entities)
+                {
+                    ExtendedProperty[] extendedProperties;
+                    extendedPropertyDictionary.TryGetValue(entity.Id, out extendedProperties);
+                    WriteObject(generateDTO((TEntity)entity, extendedProperties));
+                }
+                retrievedFullPage = (pageSize <= retrieveResponse.Entities.Count());
+                if (retrieveAll && retrievedFullPage)
+                {
                     retrieveRequest.Offset += pageSize;
                 }
             } while (retrieveAll && retrievedFullPage);

@@ -12,6 +12,7 @@ using WelsaDex.Network;
 using WelsaDex.Powershell.Core;
 using WelsaDex.Powershell.Helper;
 using ManagementProxy.ManagementService;
+using ObteNix;
 
 namespace WelsaDex.Powershell.Cmdlets
 {
@@ -87,6 +88,19 @@ namespace WelsaDex.Powershell.Cmdlets
             {
                 this.HandleException(ex);
             }
+        }
+
+        /// <summary>
+        /// The branch of RetrieveFiltersForParameter that fits the values: an assembly-qualified enum
+        /// type name takes Enum, a string array StringArray, one non-bool value of a Boolean property
+        /// Single, and every other value (object arrays, typed values) ObjectArray.
+        /// </summary>
+        protected static GetCmdletFilterParameterValueType GetFilterValueType(string propertyType, object[] parameterValues)
+        {
+            return propertyType.Contains(",") ? GetCmdletFilterParameterValueType.Enum
+                : parameterValues is string[] ? GetCmdletFilterParameterValueType.StringArray
+                : "Boolean" == propertyType && 1 == parameterValues.Length && !(parameterValues[0] is bool) ? GetCmdletFilterParameterValueType.Single
+                : GetCmdletFilterParameterValueType.ObjectArray;
         }
 
         protected virtual bool ParseIsNullOperator(string paramName)

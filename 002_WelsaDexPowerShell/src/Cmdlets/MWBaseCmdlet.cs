@@ -7,7 +7,6 @@ using System.Management.Automation;
 using System.Net;
 using System.Text.RegularExpressions;
 using System.Xml.Serialization;
-using WelsaDex.Core.Powershell;
 using WelsaDex.Powershell.Core;
 using WelsaDex.Powershell.Helper;
 using ObteNix;
@@ -191,7 +190,7 @@ namespace WelsaDex.Powershell.Cmdlets
                 return;
             }
 
-            if (ErrorCode.Throttled != failureResponse.ProcessingError.ErrorCode)
+            if (MigrationProxy.WebApi.ErrorCode.Throttled != failureResponse.ProcessingError.ErrorCode)
             {
                 return;
             }
@@ -222,8 +221,7 @@ namespace WelsaDex.Powershell.Cmdlets
                 backoffTime = backoffTime < 0 ? 0 : backoffTime + 5000;
             }
 
-            // The value is in milliseconds although the text labels it "s".
-            string message = failureResponse.ProcessingError.Message.Replace(backoffMatch.Groups[0].Value, string.Format("Suggested backoff time {0} s", backoffTime));
+            string message = failureResponse.ProcessingError.Message.Replace(backoffMatch.Groups[0].Value, string.Format("Suggested backoff time {0} s", backoffTime / 1000));
             WriteWarning(string.Format("Your request has been throttled. {0}", message));
             throw new InvalidOperationException(message);
         }
@@ -304,13 +302,13 @@ namespace WelsaDex.Powershell.Cmdlets
         }
 
         /// <summary>
-        /// Dispatches on how the parameter's values are shaped. None, or any value without a case,
-        /// leaves searchFilters null and fails the assertion below.
+        /// Dispatches on how the parameter's values are shaped (GetFilterValueType), whatever kind
+        /// the caller names.
         /// </summary>
         protected virtual SearchFilter[] RetrieveFiltersForParameter(GetCmdletFilterParameterValueType parameterValueType, string propertyName, string propertyType, string parameterName, params object[] parameterValues)
         {
             SearchFilter[] searchFilters = null;
-            switch (parameterValueType)
+            switch (GetFilterValueType(propertyType, parameterValues))
             {
                 case GetCmdletFilterParameterValueType.Single:
                     // SingleOrDefault throws if more than one value is passed; a non-string value
@@ -331,6 +329,12 @@ namespace WelsaDex.Powershell.Cmdlets
 
             Errors.AssertNotNull(searchFilters);
             return searchFilters;
+        }
+
+        // A single string value takes the Single branch.
+        protected virtual SearchFilter[] RetrieveFiltersForParameter(GetCmdletFilterParameterValueType parameterValueType, string propertyName, string propertyType, string parameterName, string parameterValue)
+        {
+            return new SearchFilter[] { this.ProcessFilterParameter(propertyName, propertyType, parameterName, parameterValue) };
         }
 
         // given a single string value from filter and convert it to a search filter

@@ -14,7 +14,8 @@ namespace WelsaDex.Powershell.Core
 
         public static string GetErrorMessage(MigrationProxy.WebApi.ProcessingError processingError)
         {
-            return GetErrorMessage(processingError.ErrorCode, processingError.Message, processingError.Property, processingError.Value, processingError.AdditionalProperties, processingError.AdditionalValues);
+            // The two proxies' ErrorCode enums have the same members in the same order.
+            return GetErrorMessage((ErrorCode)processingError.ErrorCode, processingError.Message, processingError.Property, processingError.Value, processingError.AdditionalProperties, processingError.AdditionalValues);
         }
 
         /// <summary>

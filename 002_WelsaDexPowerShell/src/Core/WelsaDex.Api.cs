@@ -8,5 +8,6 @@ namespace WelsaDex.Powershell.Core
         User,
         DistributionList,
         Contact,
+        DistributionGroup = DistributionList,
     }
 }

@@ -499,28 +499,36 @@ namespace MigrationProxy.WebApi {
     public enum ComparisonOperator {
         
         /// <remarks/>
-        Equal,
+        [System.Xml.Serialization.XmlEnumAttribute("Equal")]
+        Equals,
         
         /// <remarks/>
-        Different,
+        [System.Xml.Serialization.XmlEnumAttribute("Different")]
+        NotEquals,
         
         /// <remarks/>
-        Greater,
+        [System.Xml.Serialization.XmlEnumAttribute("Greater")]
+        GreaterThan,
         
         /// <remarks/>
-        GreaterOrEqual,
+        [System.Xml.Serialization.XmlEnumAttribute("GreaterOrEqual")]
+        GreaterThanOrEqual,
         
         /// <remarks/>
-        Less,
+        [System.Xml.Serialization.XmlEnumAttribute("Less")]
+        LessThan,
         
         /// <remarks/>
-        LessOrEqual,
+        [System.Xml.Serialization.XmlEnumAttribute("LessOrEqual")]
+        LessThanOrEqual,
         
         /// <remarks/>
-        Like,
+        [System.Xml.Serialization.XmlEnumAttribute("Like")]
+        Wildcard,
         
         /// <remarks/>
-        NotLike,
+        [System.Xml.Serialization.XmlEnumAttribute("NotLike")]
+        NotWildcard,
         
         /// <remarks/>
         In,

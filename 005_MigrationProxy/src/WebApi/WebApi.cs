@@ -785,6 +785,8 @@ namespace MigrationProxy.WebApi {
                 this.statusField = value;
             }
         }
+
+        public System.Guid UserId { get; set; }
     }
     
     /// <remarks/>

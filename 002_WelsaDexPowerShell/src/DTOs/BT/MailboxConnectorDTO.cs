@@ -261,9 +261,9 @@ namespace WelsaDex.PowerShell.DTOs.BT
         /// The Configuration objects are assigned by reference in both directions. Changes made
         /// through the DTO and through the service object may therefore affect the same instance.
         /// </summary>
-        public Configuration ImportConfiguration { get; set; }
+        public ManagementProxy.ManagementService.Configuration ImportConfiguration { get; set; }
         public MailboxConnectorTypes ExportType { get; set; }
-        public Configuration ExportConfiguration { get; set; }
+        public ManagementProxy.ManagementService.Configuration ExportConfiguration { get; set; }
         public SqlAuditLogConfiguration AuditLogConfiguration { get; set; }
         public MailboxFlags Flags { get; set; }
         public ProcessingRequirements ProcessingRequirement { get; set; }
