@@ -117,7 +117,7 @@ namespace WelsaDex.Powershell.Cmdlets
                     ApplicationName = ApplicationName,
                 });
 
-                User user = service.Users.Get(EmailAddress).Execute();
+                Google.Apis.Admin.Directory.directory_v1.Data.User user = service.Users.Get(EmailAddress).Execute();
 
                 // The flag is always assigned, and it defaults to false, so a call without
                 // -ForceChangePassword clears any pending forced change.

@@ -17,6 +17,7 @@ namespace ManagementProxy.ManagementService {
     [XmlInclude(typeof(RetrieveReportRequest))]
     [XmlInclude(typeof(RetrieveProductSkuIdRequest))]
     [XmlInclude(typeof(ScheduleDeploymentProRequest))]
+    [XmlInclude(typeof(SendDmaDeploymentEmailsRequest))]
     public abstract partial class Request {
         public string ApiVersion { get; set; }
     }
@@ -119,6 +120,14 @@ namespace ManagementProxy.ManagementService {
         public System.Guid CustomerId { get; set; }
         public System.DateTime StartTime { get; set; }
         public System.Guid ProductSkuId { get; set; }
+        public string[] DestinationEmailAddresses { get; set; }
+    }
+
+    [XmlType(Namespace="http://welsadex.com/jalvazo/1")]
+    public partial class SendDmaDeploymentEmailsRequest : AuthenticatedRequest {
+        public System.Guid CustomerId { get; set; }
+        public string EmailSubject { get; set; }
+        public string SenderEmailAddress { get; set; }
         public string[] DestinationEmailAddresses { get; set; }
     }
 

@@ -206,10 +206,12 @@ namespace StandInServer
             {
                 throw new ServiceError("PropertyMustBeSet", "EntityName must be set.", "EntityName");
             }
+            KnownEntity(entityName);
             IEnumerable<Dictionary<string, object>> rows = Table(entityName).Select(e => new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) { { MainKey, e }, { entityName, e } }).ToList();
             foreach (object join in Items(Get(request, "Joins")))
             {
                 string otherName = Get(join, "OtherEntityName") as string;
+                KnownEntity(otherName);
                 string alias = Get(join, "OtherEntityAlias") as string ?? otherName;
                 object joinCondition = Get(join, "Condition");
                 bool outer = Convert.ToString(Get(join, "Type"), CultureInfo.InvariantCulture).IndexOf("Outer", StringComparison.OrdinalIgnoreCase) >= 0;
@@ -223,6 +225,15 @@ namespace StandInServer
             object condition = Get(request, "Condition") ?? Get(request, "SearchCondition");
             IEnumerable<object> selected = rows.Where(r => Matches(condition, r)).Select(r => r[MainKey]);
             return (Get(request, "ApplyDistinct") is true || Items(Get(request, "Joins")).Any() == false ? selected.Distinct() : selected).ToList();
+        }
+
+        private void KnownEntity(string entityName)
+        {
+            Type type = T(entityName ?? string.Empty);
+            if (type == null || type.IsAbstract || type.BaseType == null || !type.IsSubclassOf(T("Entity")))
+            {
+                throw new ServiceError("EntityNotFound", string.Format("There is no entity {0}.", entityName), "EntityName");
+            }
         }
 
         private static IEnumerable<object> Order(IEnumerable<object> entities, object orders)

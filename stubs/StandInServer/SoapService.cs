@@ -29,8 +29,6 @@ namespace StandInServer
         private readonly Settings settings;
         private readonly XmlSerializer requestSerializer;
         private readonly XmlSerializer responseSerializer;
-        private readonly string responseElement;
-        private readonly string responseNamespace;
 
         public string Name { get; }
 
@@ -55,12 +53,10 @@ namespace StandInServer
             importer.IncludeTypes(proxyType);
             XmlReflectionMember[] inMembers = execute.GetParameters().Select(p => new XmlReflectionMember { MemberName = p.Name, MemberType = p.ParameterType, XmlAttributes = new XmlAttributes(p) }).ToArray();
             XmlReflectionMember[] outMembers = { new XmlReflectionMember { MemberName = "ExecuteResult", MemberType = execute.ReturnType, XmlAttributes = new XmlAttributes(execute.ReturnTypeCustomAttributes) } };
-            responseElement = "ExecuteResponse";
-            responseNamespace = bindingNs;
             XmlSerializer[] serializers = XmlSerializer.FromMappings(new XmlMapping[]
             {
                 importer.ImportMembersMapping("Execute", bindingNs, inMembers, true),
-                importer.ImportMembersMapping(responseElement, bindingNs, outMembers, true),
+                importer.ImportMembersMapping("ExecuteResponse", bindingNs, outMembers, true),
             });
             requestSerializer = serializers[0];
             responseSerializer = serializers[1];
@@ -99,12 +95,12 @@ namespace StandInServer
                     parameters = (object[])requestSerializer.Deserialize(reader);
                 }
 
-                object response;
                 lock (gate)
                 {
-                    response = Dispatch(parameters[0]);
+                    // Answered and written under the lock, so no other request changes the stored entities meanwhile.
+                    object response = Dispatch(parameters[0]);
+                    body = Envelope(w => responseSerializer.Serialize(w, new object[] { response }));
                 }
-                body = Envelope(w => responseSerializer.Serialize(w, new object[] { response }));
             }
             catch (Exception ex)
             {
@@ -208,7 +204,7 @@ namespace StandInServer
             Set(ticket, "IsPrivileged", false);
             DateTime now = DateTime.UtcNow;
             Set(ticket, "ExpirationDate", new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second, DateTimeKind.Utc).AddDays(1));
-            Seal(ticket);
+            Set(ticket, "Hash", Hash(ticket));
 
             object response = New(request.GetType().Name.Replace("Request", "Response"));
             Set(response, "Ticket", ticket);
@@ -220,16 +216,10 @@ namespace StandInServer
             object bound = Copy(ticket);
             Set(bound, "OrganizationId", Get(request, "OrganizationId"));
             Set(bound, "WorkgroupId", Get(request, "WorkgroupId"));
-            Seal(bound);
+            Set(bound, "Hash", Hash(bound));
             object response = New("BindOrganizationResponse");
             Set(response, "Ticket", bound);
             return response;
-        }
-
-        private static void Seal(object ticket)
-        {
-            Set(ticket, "Token", null);
-            Set(ticket, "Hash", Hash(ticket));
         }
 
         // The hash signs every other field of the ticket, so a changed or made-up ticket fails the check.
