@@ -26,6 +26,7 @@ namespace StandInServer
                     case "ImportOfferingMetadataRequest": return ImportOfferingMetadata(request);
                     case "RetrieveReportRequest": return RetrieveReport(request);
                     case "GetEntitiesRequest": return GetEntities(request);
+                    case "SetMigrationWizGoogleEmailForwardRequest": return SetEmailForward(request);
                     case "ScheduleDeploymentProRequest":
                     case "SendDmaDeploymentEmailsRequest":
                         // Nothing is sent from here; the reply only confirms that the customer exists.
@@ -39,6 +40,24 @@ namespace StandInServer
             {
                 return Failure(error.ErrorCode, error.Message, error.Property);
             }
+        }
+
+        // The Google mailbox itself is not reached from here: enabling answers with the forwarding target, disabling with neither.
+        private object SetEmailForward(object request)
+        {
+            string forwardTo = Get(request, "ForwardTo") as string;
+            object response = New("SetMigrationWizGoogleEmailForwardResponse");
+            if (Get(request, "Enable") is true && string.IsNullOrWhiteSpace(forwardTo))
+            {
+                Set(response, "ProcessingError", Error("PropertyMustBeSet", "ForwardTo must be set to enable forwarding.", "ForwardTo"));
+            }
+            else if (Get(request, "Enable") is true)
+            {
+                object forwarding = New("AutoForwarding");
+                Set(forwarding, "EmailAddress", forwardTo);
+                Set(response, "AutoForwarding", forwarding);
+            }
+            return response;
         }
 
         private object Reply(string responseName, string property, object value)

@@ -56,7 +56,8 @@ namespace WelsaDex.Tests
             Run($"Import-Module '{module}'; " +
                 $"$mgmt = '{ManagementUrl}'; $migr = '{MigrationUrl}'; " +
                 $"$cred = [pscredential]::new('{UserName}', (ConvertTo-SecureString '{Password}' -AsPlainText -Force)); " +
-                $"$badCred = [pscredential]::new('{UserName}', (ConvertTo-SecureString 'wrong' -AsPlainText -Force))");
+                $"$badCred = [pscredential]::new('{UserName}', (ConvertTo-SecureString 'wrong' -AsPlainText -Force)); " +
+                "$bt = Get-BT_Ticket -Credentials $cred -EndpointUrl $mgmt; $mw = Get-MW_Ticket -Credentials $cred -EndpointUrl $migr").Ok();
         }
 
         /// <summary>The output folder of a project built beside this test assembly (plain or artifacts layout).</summary>

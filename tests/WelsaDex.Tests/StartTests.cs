@@ -20,7 +20,7 @@ namespace WelsaDex.Tests
 
             var wrong = session.Run("Get-BT_Ticket -Credentials $badCred -EndpointUrl $mgmt");
             Assert.Empty(wrong.Output);
-            Assert.NotEmpty(wrong.Errors);
+            Assert.Contains("AccessDenied", wrong.Error);
         }
 
         [Fact]
@@ -31,7 +31,7 @@ namespace WelsaDex.Tests
 
             var wrong = session.Run("Get-MW_Ticket -Credentials $badCred -EndpointUrl $migr");
             Assert.Empty(wrong.Output);
-            Assert.NotEmpty(wrong.Errors);
+            Assert.Contains("AccessDenied", wrong.Error);
         }
 
         [Fact]
