@@ -432,8 +432,8 @@ namespace WelsaDex.Powershell.Cmdlets
             request.Condition = new Condition() { IsOrCondition = false, Filters = filters.ToArray() };
             foreach (var kvp in joinFilters)
             {
-                // A pair (association, main entity) joins the association entity itself.
-                String joinName = kvp.Key.Item2 == request.EntityName ? kvp.Key.Item1 : kvp.Key.Item2;
+                // A pair (association, entity) joins the association entity itself when it is not joined yet.
+                String joinName = kvp.Key.Item2 == request.EntityName || (entityAssociationObjectDictionary.Values.Any(a => a.AssociationEntity == kvp.Key.Item1) && !joins.Any(j => j.OtherEntityName == kvp.Key.Item1)) ? kvp.Key.Item1 : kvp.Key.Item2;
                 String otherEntityName;
                 String otherEntityAlias = null;
                 if (entityAliasToEntityNameDictionary.TryGetValue(joinName, out otherEntityName))

@@ -201,7 +201,7 @@ namespace WelsaDex.Powershell.Cmdlets
             System.Management.Automation.PowerShell.Create(RunspaceMode.CurrentRunspace)
                 .AddScript(string.Format("param($mspcContext) if(!{0})", MSPC_VARIABLE_NAME) +
                     @"{
-                New-Variable -Scope global -Name mspc -Value $mspcContext
+                New-Variable -Scope global -Name mspc -Value $mspcContext -Force
             }")
                 .AddParameter("mspcContext", mspc)
                 .Invoke();

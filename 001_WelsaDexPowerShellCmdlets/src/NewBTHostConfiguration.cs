@@ -14,7 +14,7 @@ namespace WelsaDex.Powershell.Cmdlets
         /// Host name, copied as is.
         /// </summary>
         [Parameter(ParameterSetName = "Field", Mandatory = true, HelpMessage = "Host")]
-        public string Host;
+        public string Host { get; set; }
 
 
         /// <summary>

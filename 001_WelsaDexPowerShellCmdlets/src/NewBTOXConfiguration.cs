@@ -17,7 +17,7 @@ namespace WelsaDex.Powershell.Cmdlets
 		public string Url;
 
 		[Parameter(ParameterSetName = "Field", Mandatory = false, HelpMessage = "Host", DontShow = false)]
-		public string Host;
+		public string Host { get; set; }
 
 		/// <summary>
 		/// Port is a plain Int32, so when it is omitted it stays 0 rather than null and is copied

@@ -158,7 +158,7 @@ namespace WelsaDex.Powershell.Cmdlets
         /// not the PowerShell host UI, so no prompting through this.Host.UI is possible here.
         /// </summary>
         [Parameter(ParameterSetName = "Field", Mandatory = true, HelpMessage = "Host", DontShow = false)]
-        public String Host;
+        public String Host { get; set; }
 
         /// <summary>
         /// Port is a plain Int32, so when omitted it is 0 rather than a protocol default. Whether
@@ -485,7 +485,7 @@ namespace WelsaDex.Powershell.Cmdlets
         /// mandatory while Host and Port may stay null and 0.
         /// </summary>
         [Parameter(ParameterSetName = "Field", Mandatory = false, HelpMessage = "Host", DontShow = false)]
-        public String Host;
+        public String Host { get; set; }
 
         /// <summary>
         /// Defaults to 0 when omitted; no protocol default is substituted.

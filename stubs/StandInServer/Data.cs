@@ -52,9 +52,10 @@ namespace StandInServer
             return value is IEnumerable items && !(value is string) ? items.Cast<object>().Where(i => i != null) : Enumerable.Empty<object>();
         }
 
+        // The key of a stored entity: its Id, or the MailboxId of one without an Id (MailboxStat, one per mailbox).
         private static Guid IdOf(object entity)
         {
-            return Get(entity, "Id") is Guid id ? id : Guid.Empty;
+            return Get(entity, Prop(entity, "Id") == null ? "MailboxId" : "Id") is Guid id ? id : Guid.Empty;
         }
 
         private object Find(string entityName, Guid id)

@@ -80,6 +80,13 @@ namespace StandInServer
                     Reply(context, 200, "text/plain; charset=utf-8", text);
                     return;
                 }
+                if (string.Equals(path, "/last-request", StringComparison.OrdinalIgnoreCase) && context.Request.HttpMethod == "GET")
+                {
+                    // The SOAP body of the last request of one kind (?kind=ScheduleDeploymentProRequest), as the cmdlets sent it.
+                    string body = services.Select(s => s.LastRequests.TryGetValue(context.Request.QueryString["kind"] ?? string.Empty, out string xml) ? xml : null).FirstOrDefault(x => x != null);
+                    Reply(context, body != null ? 200 : 404, body != null ? "text/xml; charset=utf-8" : "text/plain; charset=utf-8", body ?? "No such request was received.");
+                    return;
+                }
                 Reply(context, service != null ? 405 : 404, "text/plain; charset=utf-8", service != null ? "POST a SOAP 1.1 Execute call here." : "Not found.");
             }
             catch (Exception ex)

@@ -36,6 +36,9 @@ namespace StandInServer
 
         public string LastHeaders { get; private set; } = string.Empty;
 
+        // The body of the last request of each kind (ScheduleDeploymentProRequest, ...), so a test can check what the cmdlets sent.
+        public System.Collections.Concurrent.ConcurrentDictionary<string, string> LastRequests { get; } = new System.Collections.Concurrent.ConcurrentDictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+
         public SoapService(string name, string path, Assembly assembly, string typeNamespace, string proxyTypeName, Settings settings)
         {
             Name = name;
@@ -94,6 +97,7 @@ namespace StandInServer
                     reader.MoveToContent();
                     parameters = (object[])requestSerializer.Deserialize(reader);
                 }
+                LastRequests[parameters[0]?.GetType().Name ?? string.Empty] = call.OuterXml;
 
                 lock (gate)
                 {
@@ -213,6 +217,14 @@ namespace StandInServer
 
         private object BindOrganization(object request, object ticket)
         {
+            // A ticket is bound only to a stored organization and workgroup.
+            foreach (string name in new[] { "Organization", "Workgroup" })
+            {
+                if (Get(request, name + "Id") is Guid id && id != Guid.Empty && Find(name, id) == null)
+                {
+                    return Failure(FirstMember("ErrorCode", "NotFoundInDatabase", "EntityInstanceNotFound"), string.Format("No {0} with Id {1} was found.", name, id), name + "Id");
+                }
+            }
             object bound = Copy(ticket);
             Set(bound, "OrganizationId", Get(request, "OrganizationId"));
             Set(bound, "WorkgroupId", Get(request, "WorkgroupId"));

@@ -170,17 +170,19 @@ namespace StandInServer
             return Reply("ImportOfferingMetadataResponse", "OfferingMetadata", metadata);
         }
 
-        // Rows are the stored ReportData of the instance aggregated in (StartAfter, EndBefore), one value per instance column (by KeyName).
+        // Rows are the stored entities a generating parameter of the instance names (EntityName), else the stored ReportData of
+        // the instance, aggregated in (StartAfter, EndBefore), one value per instance column (by KeyName).
         private object RetrieveReport(object request)
         {
             object instance = Stored("ReportInstance", Get(request, "InstanceId"));
+            string source = Items(Get(instance, "GeneratingParameters")).Select(p => Get(p, "EntityName") as string).FirstOrDefault(n => !string.IsNullOrEmpty(n)) ?? "ReportData";
             object[] columns = Items(Get(instance, "Columns")).ToArray();
             Guid customerId = Get(request, "CustomerId") is Guid c ? c : Guid.Empty;
             object startAfter = Get(request, "StartAfter");
             object endBefore = Get(request, "EndBefore");
             object condition = Get(request, "Condition");
-            IEnumerable<object> data = Table("ReportData")
-                .Where(d => Get(d, "ReportInstanceId") is Guid id && id == IdOf(instance))
+            IEnumerable<object> data = Table(source)
+                .Where(d => source != "ReportData" || (Get(d, "ReportInstanceId") is Guid id && id == IdOf(instance)))
                 .Where(d => customerId == Guid.Empty || (Get(d, "CustomerId") is Guid dc && dc == customerId))
                 .Where(d => !(Get(d, "AggregatedOn") is DateTime at) || ((!(startAfter is DateTime sa) || sa == DateTime.MinValue || Query.ToUtc(at) > Query.ToUtc(sa)) && (!(endBefore is DateTime eb) || eb == DateTime.MinValue || Query.ToUtc(at) < Query.ToUtc(eb))))
                 .Where(d => Matches(condition, Row(d)))

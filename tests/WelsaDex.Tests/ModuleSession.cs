@@ -29,8 +29,8 @@ namespace WelsaDex.Tests
         public ModuleSession()
         {
             var dir = new DirectoryInfo(AppContext.BaseDirectory);
-            while (!File.Exists(Path.Combine(dir.FullName, "WelsaDex.slnx"))) dir = dir.Parent;
-            Root = dir.FullName;
+            while (dir != null && !File.Exists(Path.Combine(dir.FullName, "WelsaDex.slnx"))) dir = dir.Parent;
+            Root = dir?.FullName; // none in an artifacts layout (--artifacts-path), where Output() does not need it
 
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();

@@ -387,7 +387,7 @@ namespace WelsaDex.Powershell.Cmdlets
                             object parameterValue = parameterValues[0];
 
                             Errors.AssertNotNull(parameterValue, String.Format("Value of null cannot be passed to the parameter: {0}.", String.Join(string.Empty, parameterNameList)));
-                            filters.Add(ProcessFilterParameter(filterEntityFormatName, propertyType, fullParameterName, parameterValue as string));
+                            filters.Add(ProcessFilterParameter(filterEntityFormatName, propertyType, fullParameterName, Utils.SafeToStringNeutral(parameterValue)));
                         }
                         else
                         {
@@ -433,7 +433,7 @@ namespace WelsaDex.Powershell.Cmdlets
             {
                 // The object[] wrapper picks the other overload; passing the string array directly
                 // would call this method again.
-                this.ProcessFilterParameterForJoin(parameterNameList, propertyType, mainEntity, entityToOtherEntityKeyDictionary, ref joinFilterDictionary, entityAssociationObjectDictionary, false, dependentEntityPropertyName, new object[] { parameterValue });
+                this.ProcessFilterParameterForJoin(parameterNameList, propertyType, mainEntity, entityToOtherEntityKeyDictionary, ref joinFilterDictionary, entityAssociationObjectDictionary, isEnum, dependentEntityPropertyName, new object[] { parameterValue });
             }
         }
 

@@ -28,11 +28,18 @@ namespace ActiveDirectoryCmdlets.CommandLets
         [ValidateSet("BT", "Beta", "Develop", "Release", "Test", "China", "Germany", "Alpha", "Today", "Sandbox-02", "Sandbox-03")]
         public string Environment;
 
+        private string boundUrl;
+
         [Parameter(Mandatory = false, ParameterSetName = "Url")]
         public string Url
         {
+            set { boundUrl = value; }
             get
             {
+                if (!string.IsNullOrWhiteSpace(boundUrl))
+                {
+                    return boundUrl;
+                }
                 // An unset Environment uses the "BT" endpoint.
                 if (string.IsNullOrWhiteSpace(Environment))
                 {

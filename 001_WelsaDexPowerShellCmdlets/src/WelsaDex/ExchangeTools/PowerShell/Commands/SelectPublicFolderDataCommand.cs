@@ -19,7 +19,7 @@ namespace WelsaDex.ExchangeTools.PowerShell.Commands
         protected override void BeginProcessing()
         {
             // Validate parameters
-            if (!Utils.HasData(this.PublicFolderMailboxData))
+            if (!MyInvocation.ExpectingInput && !Utils.HasData(this.PublicFolderMailboxData))
             {
                 throw new ArgumentException("No public folder mailbox data provided");
             }

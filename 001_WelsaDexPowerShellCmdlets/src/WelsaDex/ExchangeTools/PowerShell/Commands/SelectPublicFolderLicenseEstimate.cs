@@ -26,7 +26,7 @@ namespace WelsaDex.ExchangeTools.PowerShell.Commands
         /// </summary>
         protected override void BeginProcessing()
         {
-            if (!Utils.HasData(PublicFolderData))
+            if (!MyInvocation.ExpectingInput && !Utils.HasData(PublicFolderData))
             {
                 throw new System.ArgumentException("No public folder mailbox data provided");
             }
