@@ -108,8 +108,8 @@ namespace WelsaDex.Powershell.Cmdlets
         public SubscriptionEntityReferenceType ReferenceEntityType = default(SubscriptionEntityReferenceType);
 
         /// <summary>
-        /// Hidden like EntityReferenceId; it is copied separately from ReferenceEntityType, so both
-        /// can be set to different values.
+        /// Hidden like EntityReferenceId; a second name of ReferenceEntityType, copied after it, so
+        /// it wins when both are bound.
         /// </summary>
         [HideCmdletHelpDoc(true)]
         [Parameter(Mandatory = false, HelpMessage = "Subscription enttiy reference type.", DontShow = true)]

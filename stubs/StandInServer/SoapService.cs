@@ -217,13 +217,10 @@ namespace StandInServer
 
         private object BindOrganization(object request, object ticket)
         {
-            // A ticket is bound only to a stored organization and workgroup.
-            foreach (string name in new[] { "Organization", "Workgroup" })
+            // A ticket is bound only to a stored workgroup (organizations are any entity's OrganizationId, not all stored).
+            if (Get(request, "WorkgroupId") is Guid workgroupId && workgroupId != Guid.Empty && Find("Workgroup", workgroupId) == null)
             {
-                if (Get(request, name + "Id") is Guid id && id != Guid.Empty && Find(name, id) == null)
-                {
-                    return Failure(FirstMember("ErrorCode", "NotFoundInDatabase", "EntityInstanceNotFound"), string.Format("No {0} with Id {1} was found.", name, id), name + "Id");
-                }
+                return Failure(FirstMember("ErrorCode", "NotFoundInDatabase", "EntityInstanceNotFound"), string.Format("No Workgroup with Id {0} was found.", workgroupId), "WorkgroupId");
             }
             object bound = Copy(ticket);
             Set(bound, "OrganizationId", Get(request, "OrganizationId"));
@@ -297,7 +294,9 @@ namespace StandInServer
             }
             Type type = target.GetType();
             return type.GetProperty(name, BindingFlags.Public | BindingFlags.Instance)
-                ?? type.GetProperties(BindingFlags.Public | BindingFlags.Instance).FirstOrDefault(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase));
+                ?? type.GetProperties(BindingFlags.Public | BindingFlags.Instance).FirstOrDefault(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase))
+                // The name the service knows is the element name on the wire (e.g. EmailSuccessSpecified for EmailSuccessSpecified1).
+                ?? type.GetProperties(BindingFlags.Public | BindingFlags.Instance).FirstOrDefault(p => p.GetCustomAttributes<XmlElementAttribute>().Any(a => a.ElementName == name));
         }
 
         internal static object Get(object target, string name)

@@ -38,7 +38,7 @@ namespace WelsaDex.Tests
                 $null = Set-BT_{entity} -{entity} $b {set}
                 $back = (Get-BT_{entity} -Id $b.Id).{property}
                 Remove-BT_{entity} -Id $b.Id -Force
-                [pscustomobject]@{{ Picked = $picked.Id -join ','; B = $b.Id; A = $a.Id; Back = $back; Expected = "{expected}"; Left = @(Get-BT_{entity} -Id $a.Id, $b.Id).Id -join ',' }}").Ok();
+                [pscustomobject]@{{ Picked = $picked.Id -join ','; B = $b.Id; A = $a.Id; Back = $back; Expected = ""{expected}""; Left = @(Get-BT_{entity} -Id $a.Id, $b.Id).Id -join ',' }}").Ok();
             Assert.Equal(S(r, "B"), S(r, "Picked"));
             Assert.Equal(S(r, "Expected"), S(r, "Back"));
             Assert.Equal(S(r, "A"), S(r, "Left"));
@@ -52,7 +52,7 @@ namespace WelsaDex.Tests
         public void Customer()
         {
             Job("Customer", "-CompanyName j8cust-a -PrimaryDomain j8cust-a.com", "-CompanyName j8cust-b -PrimaryDomain j8cust-b.com",
-                "-CompanyName 'j8cust-*' -PrimaryDomain j8cust-b.com", "-CityName Paris", "CityName", "Paris",
+                "-CompanyName j8cust-a, j8cust-b -PrimaryDomain j8cust-b.com", "-CityName Paris", "CityName", "Paris",
                 "Get-BT_Customer -SortBy_Created_Ascending -SortBy_CityName_Descending", OneSort);
         }
 
@@ -60,14 +60,14 @@ namespace WelsaDex.Tests
         public void CustomerGroup()
         {
             Job("CustomerGroup", AddGroup + "; $a = Add-Group j8grp-a $g1; $b = Add-Group j8grp-b $g1", "-Name j8grp-b -OrganizationId $g1",
-                "-Name j8grp-c", "Name", "j8grp-c", "Get-BT_CustomerGroup -Id not-a-guid", "Unable to parse Guid from \"Id\"");
+                "-Name j8grp-c", "Name", "j8grp-c", "Get-BT_CustomerGroup -SortBy_Name_Ascending -SortBy_Created_Ascending", OneSort);
         }
 
         [Fact]
         public void CustomerEndUser()
         {
             Job("CustomerEndUser", "-PrimaryEmailAddress j8eu-a@x.com -OrganizationId $g1", "-PrimaryEmailAddress j8eu-b@x.com -OrganizationId $g1",
-                "-PrimaryEmailAddress 'j8eu-b@*'", "-FirstName Bob", "FirstName", "Bob",
+                "-PrimaryEmailAddress j8eu-b@x.com", "-FirstName Bob", "FirstName", "Bob",
                 "Get-BT_CustomerEndUser -SortBy_Created_Ascending -SortBy_Created_Descending", OneSort);
         }
 

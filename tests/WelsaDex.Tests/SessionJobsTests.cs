@@ -33,9 +33,9 @@ namespace WelsaDex.Tests
                 "(Get-BT_Ticket -Ticket $p -EndpointUrl $mgmt).IsPrivileged");
             Assert.Equal(new object[] { true, true, true, true, true, false }, r);
 
-            var wrong = session.Run("Get-BT_Ticket -Ticket $bt -EndpointUrl $mgmt -OrganizationId ([guid]::NewGuid())");
+            var wrong = session.Run("Get-BT_Ticket -Ticket $bt -EndpointUrl $mgmt -WorkgroupId ([guid]::NewGuid())");
             Assert.Empty(wrong.Output);
-            Assert.Contains("No Organization with Id", wrong.Error);
+            Assert.Contains("No Workgroup with Id", wrong.Error);
         }
 
         [Fact]
@@ -50,8 +50,8 @@ namespace WelsaDex.Tests
 
             var wrong = session.Run(Setup.Replace("{0}", "j9mw2") + "Get-MW_Ticket -Credentials $cred -WorkgroupId $w.Id -Environment Test");
             Assert.Contains("IncludeSharedProjects must be specified when WorkgroupId is used.", wrong.Error);
-            wrong = session.Run("Get-MW_Ticket -Credentials $cred -WorkgroupId ([guid]::NewGuid()) -IncludeSharedProjects -Environment Test");
-            Assert.Contains("not found.", wrong.Error);
+            wrong = session.Run("Get-MW_Ticket -Credentials $cred -WorkgroupId 00000000-0000-0000-0000-0000000000aa -IncludeSharedProjects -Environment Test");
+            Assert.Contains("Workgroup 00000000-0000-0000-0000-0000000000aa not found.", wrong.Error);
         }
 
         [Fact]

@@ -7,7 +7,7 @@ namespace WelsaDex.Tests
 {
     /// <summary>Jobs with no service: public folders, Azure container names, postponed tasks; and the AD to Office 365 sync up to its hosts.</summary>
     [Collection("module")]
-    public class SpecialJobsTests
+    public class SpecialJobsTests : IDisposable
     {
         private readonly ModuleSession session;
         private readonly string folder = Path.Combine(Path.GetTempPath(), "jsp-" + Guid.NewGuid().ToString("N"));
@@ -25,6 +25,8 @@ namespace WelsaDex.Tests
             });
             session.Run($"$csv = '{Path.Combine(folder, "folders.csv")}'; $dir = '{folder}'").Ok();
         }
+
+        public void Dispose() => Directory.Delete(folder, true);
 
         [Fact]
         public void SplitPublicFoldersIntoMailboxesPacksFoldersByBothGroupingTypes()

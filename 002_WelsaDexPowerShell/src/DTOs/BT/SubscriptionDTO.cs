@@ -48,9 +48,10 @@ namespace WelsaDex.PowerShell.DTOs.BT {
 
         public SubscriptionRenewalPolicy SubscriptionRenewalPolicy { get; set; }
 
-        public Guid EntityReferenceId { get; set; }
+        // Hidden second names of ReferenceEntityId and ReferenceEntityType (the cmdlets filter them as those).
+        public Guid EntityReferenceId { get => ReferenceEntityId; set => ReferenceEntityId = value; }
 
-        public SubscriptionEntityReferenceType SubscriptionEntityReferenceType { get; set; }
+        public SubscriptionEntityReferenceType SubscriptionEntityReferenceType { get => ReferenceEntityType; set => ReferenceEntityType = value; }
 
         public AccessLevel AccessLevel { get; set; }
 
