@@ -124,9 +124,10 @@ namespace WelsaDex.Tests
             Cycle("UserMigrationWiz", "-AccountId $g1 -EmailAddress j11u-1@x.example", "-AccountId $g2 -EmailAddress j11u-2@x.example", "-AccountId $g2",
                 "-FirstName j11u-first", "FirstName", "j11u-first");
 
+        // Set by the hidden second name EntityReferenceId, read back as ReferenceEntityId.
         [Fact]
         public void Subscription() =>
-            Cycle("Subscription", "-ProductSkuId $g1", "-ProductSkuId $g2", "-ProductSkuId $g2", "-ReferenceEntityId $g2", "ReferenceEntityId", "$g2", "Created");
+            Cycle("Subscription", "-ProductSkuId $g1", "-ProductSkuId $g2", "-ProductSkuId $g2", "-EntityReferenceId $g2", "ReferenceEntityId", "$g2", "Created");
 
         [Fact]
         public void PaymentProfile() =>
