@@ -375,29 +375,16 @@ namespace StandInServer
             return Query.TryCoerce(value, type, out object converted) ? converted : value;
         }
 
-        // COUNT, SUM, AVG, MIN and MAX over the selected entities, one result per group when Groups are given.
+        // COUNT over the selected entities, the one aggregate the cmdlets send.
         private object ScalarRetrieve(object request)
         {
             try
             {
                 List<object> entities = Select(request);
-                List<string> groups = Items(Get(request, "Groups")).Select(g => g.ToString()).ToList();
-                List<string> expressions = Items(Get(request, "Expressions")).Select(e => e.ToString()).ToList();
-                IEnumerable<IGrouping<string, object>> grouped = entities.GroupBy(e => string.Join("\u0001", groups.Select(g => Convert.ToString(Value(Row(e), g), CultureInfo.InvariantCulture))));
-                if (groups.Count == 0)
-                {
-                    // Without groups there is one result, also over no entities (COUNT gives 0).
-                    grouped = new[] { new AllGroup(entities) };
-                }
-                IEnumerable<object> results = grouped.Select(g =>
-                {
-                    object result = New("ScalarResult");
-                    Set(result, "Values", expressions.Select(x => Aggregate(x, g.ToList())).ToList());
-                    Set(result, "Groups", groups.Select(name => g.Any() ? Value(Row(g.First()), name) : null).ToList());
-                    return result;
-                }).ToList();
+                object result = New("ScalarResult");
+                Set(result, "Values", Items(Get(request, "Expressions")).Select(x => Count(x.ToString(), entities)).ToList());
                 object response = New("ScalarRetrieveResponse");
-                Set(response, "ScalarResults", Page(results, request).ToList());
+                Set(response, "ScalarResults", new List<object> { result });
                 return response;
             }
             catch (ServiceError error)
@@ -406,47 +393,20 @@ namespace StandInServer
             }
         }
 
-        private sealed class AllGroup : IGrouping<string, object>
-        {
-            private readonly List<object> items;
-
-            public AllGroup(List<object> items) => this.items = items;
-
-            public string Key => string.Empty;
-
-            public IEnumerator<object> GetEnumerator() => items.GetEnumerator();
-
-            IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
-        }
-
         private static Dictionary<string, object> Row(object entity)
         {
             return new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase) { { MainKey, entity }, { entity.GetType().Name, entity } };
         }
 
-        private static object Aggregate(string expression, List<object> entities)
+        private static object Count(string expression, List<object> entities)
         {
-            Match match = Regex.Match(expression ?? string.Empty, @"^\s*(\w+)\s*\(\s*(DISTINCT\s+)?([^)]*?)\s*\)\s*$", RegexOptions.IgnoreCase);
+            Match match = Regex.Match(expression ?? string.Empty, @"^\s*COUNT\s*\(\s*([^)]*?)\s*\)\s*$", RegexOptions.IgnoreCase);
             if (!match.Success)
             {
                 throw new ServiceError("PropertyCannotAggregate", string.Format("The expression {0} is not supported.", expression), expression);
             }
-            string function = match.Groups[1].Value.ToUpperInvariant();
-            string argument = match.Groups[3].Value;
-            List<object> values = argument == "*" ? entities : entities.Select(e => Value(Row(e), argument)).Where(v => v != null).ToList();
-            if (match.Groups[2].Success)
-            {
-                values = values.Distinct().ToList();
-            }
-            switch (function)
-            {
-                case "COUNT": return values.Count;
-                case "SUM": return values.Sum(v => Convert.ToDouble(v, CultureInfo.InvariantCulture));
-                case "AVG": return values.Count == 0 ? (object)null : values.Average(v => Convert.ToDouble(v, CultureInfo.InvariantCulture));
-                case "MIN": return values.OrderBy(v => v, Comparer<object>.Create(Query.Compare)).FirstOrDefault();
-                case "MAX": return values.OrderByDescending(v => v, Comparer<object>.Create(Query.Compare)).FirstOrDefault();
-                default: throw new ServiceError("PropertyCannotAggregate", string.Format("The function {0} is not supported.", function), expression);
-            }
+            string argument = match.Groups[1].Value;
+            return argument == "*" ? entities.Count : entities.Count(e => Value(Row(e), argument) != null);
         }
     }
 }

@@ -25,7 +25,6 @@ namespace StandInServer
                     case "ExportOfferingMetadataRequest": return ExportOfferingMetadata(request);
                     case "ImportOfferingMetadataRequest": return ImportOfferingMetadata(request);
                     case "RetrieveReportRequest": return RetrieveReport(request);
-                    case "GetEntitiesRequest": return GetEntities(request);
                     case "SetMigrationWizGoogleEmailForwardRequest": return SetEmailForward(request);
                     case "ScheduleDeploymentProRequest":
                     case "SendDmaDeploymentEmailsRequest":
@@ -206,32 +205,6 @@ namespace StandInServer
         private static object Unwrap(object value)
         {
             return IsHolder(value) ? Get(value, "Value") : value;
-        }
-
-        // The stored entities of one kind (a page of them) with the extended properties of each, in the same order.
-        private object GetEntities(object request)
-        {
-            string entityName = Get(request, "EntityName") as string;
-            object paging = Get(request, "Paging");
-            IEnumerable<object> entities = Table(entityName).Where(e => !(Get(e, "IsDeleted") is true));
-            if (paging != null)
-            {
-                int offset = Convert.ToInt32(Get(paging, "Offset") ?? Get(paging, "PageOffset") ?? 0, CultureInfo.InvariantCulture);
-                int count = Convert.ToInt32(Get(paging, "Count") ?? Get(paging, "PageSize") ?? 0, CultureInfo.InvariantCulture);
-                entities = entities.Skip(Math.Max(0, offset));
-                entities = count > 0 ? entities.Take(count) : entities;
-            }
-            List<object> results = entities.ToList();
-            object response = New("GetEntitiesResponse");
-            Set(response, "EntityResults", results);
-            System.Reflection.PropertyInfo extended = Prop(response, "ExtendedProperties");
-            Type inner = extended?.PropertyType.IsArray == true ? extended.PropertyType.GetElementType() : null;
-            if (inner != null && inner.IsArray)
-            {
-                extended.SetValue(response, ToArray(inner, results.Select(e => (object)ToArray(inner.GetElementType(),
-                    Table("ExtendedProperty").Where(p => Get(p, "ReferenceEntityId") is Guid r && r == IdOf(e) && !(Get(p, "IsDeleted") is true))))));
-            }
-            return response;
         }
     }
 }
