@@ -207,7 +207,7 @@ namespace WelsaDex.Powershell.Cmdlets
                 // Calculate backoff time left and add it with margin which is 5 seconds
                 backOffTimeLeft = Convert.ToInt64((accessBackOffTime - DateTime.UtcNow).TotalMilliseconds);
                 // A time already passed gives 0 with no margin; 30 s ahead gives 35000 ms, shown
-                // as "35 s".
+                // as "35000 ms", the unit BackoffTimeParser reads.
                 backOffTimeLeft = 0 > backOffTimeLeft ? 0 : backOffTimeLeft + BACKOFF_TIME_MARGIN;
             }
 
@@ -215,8 +215,8 @@ namespace WelsaDex.Powershell.Cmdlets
             string errorMessage = failureResponse.ProcessingError.Message.Replace(
                 match.Groups[0].Value,
                 string.Format(
-                    "Suggested backoff time {0} s.",
-                    backOffTimeLeft / 1000));
+                    "Suggested backoff time {0} ms.",
+                    backOffTimeLeft));
             this.WriteWarning(string.Format("Your request has been throttled. {0}", errorMessage));
             throw new InvalidOperationException(errorMessage);
         }

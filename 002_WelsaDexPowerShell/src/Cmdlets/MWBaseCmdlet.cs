@@ -221,7 +221,7 @@ namespace WelsaDex.Powershell.Cmdlets
                 backoffTime = backoffTime < 0 ? 0 : backoffTime + 5000;
             }
 
-            string message = failureResponse.ProcessingError.Message.Replace(backoffMatch.Groups[0].Value, string.Format("Suggested backoff time {0} s", backoffTime / 1000));
+            string message = failureResponse.ProcessingError.Message.Replace(backoffMatch.Groups[0].Value, string.Format("Suggested backoff time {0} ms", backoffTime));
             WriteWarning(string.Format("Your request has been throttled. {0}", message));
             throw new InvalidOperationException(message);
         }
