@@ -88,22 +88,23 @@ namespace WelsaDex.Tests
         }
 
         [Fact]
-        public void OneStringOfAJoinTakesWildcardsAndOperatorWordsWhileAListMatchesWholeValues()
+        public void OneStringOfAJoinTakesWildcardsOperatorWordsAndNullKeywordsWhileAListMatchesWholeValues()
         {
             var p = Prefix();
             var r = Run(p, @"$w = 1..3 | % { Add-BT_Workgroup -Name ""$p-w$_"" }
-                $null = Add-BT_Customer -CompanyName ""$p alpha one"" -PrimaryDomain ""$p-1.example"" -WorkgroupId $w[0].Id
+                $null = Add-BT_Customer -CompanyName ""$p alpha one"" -PrimaryDomain ""$p-1.example"" -WorkgroupId $w[0].Id -CityName ""$p-city""
                 $null = Add-BT_Customer -CompanyName ""$p-beta"" -PrimaryDomain ""$p-2.example"" -WorkgroupId $w[1].Id
                 $null = Add-BT_Customer -CompanyName ""$p-bexa"" -PrimaryDomain ""$p-3.example"" -WorkgroupId $w[2].Id
                 function W { (Get-BT_Workgroup -Name $w.Name -SortBy_Name_Ascending @args).Name -join ',' }
                 W -CustomerCompanyName ""$p-be*""; W -CustomerCompanyName ""$p-b%ta""; W -CustomerCompanyName ""$p alpha one""
                 W -CustomerCompanyName ""ne $p-beta""; W -CustomerCompanyName ""not $p-be*""; W -CustomerCompanyName ""eq $p-bex*""
                 W -CustomerCompanyName ""NE $p-beta""; W -CustomerCompanyName ""$p-beta"", ""$p-bexa""
+                W -CustomerCityName IsNotNull; W -CustomerCityName isnull
                 (Get-BT_Workgroup -Name ""$p-w*"").Count
                 W -CustomerWorkgroupId ""ne $($w[0].Id)""; E { Get-BT_Workgroup -CustomerWorkgroupId 'ne nope' }; E { Get-BT_Workgroup -CustomerWorkgroupId ""gt $($w[0].Id)"" }");
             Assert.Equal(new[]
             {
-                "$p-w2,$p-w3", "$p-w2", "$p-w1", "$p-w1,$p-w3", "$p-w1", "$p-w3", "", "$p-w2,$p-w3", "0", "$p-w2,$p-w3",
+                "$p-w2,$p-w3", "$p-w2", "$p-w1", "$p-w1,$p-w3", "$p-w1", "$p-w3", "", "$p-w2,$p-w3", "$p-w1", "$p-w2,$p-w3", "0", "$p-w2,$p-w3",
                 "Unable to parse Guid from \"CustomerWorkgroupId\"", "Unable to parse operator from \"CustomerWorkgroupId\"",
             }.Select(s => s.Replace("$p", p)), r);
         }
