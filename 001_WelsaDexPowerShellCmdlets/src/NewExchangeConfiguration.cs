@@ -154,7 +154,7 @@ namespace WelsaDex.Powershell.Cmdlets
     public class NewMWHostConfiguration : PSCmdlet
     {
         /// <summary>
-        /// This field hides PSCmdlet.Host. Inside this class this.Host is the server name string,
+        /// This property hides PSCmdlet.Host. Inside this class this.Host is the server name string,
         /// not the PowerShell host UI, so no prompting through this.Host.UI is possible here.
         /// </summary>
         [Parameter(ParameterSetName = "Field", Mandatory = true, HelpMessage = "Host", DontShow = false)]

@@ -7,17 +7,6 @@ namespace WelsaDex
 {
     public interface IPerformance
     {
-        int GetMemoryLoad();
-        long GetMemoryUsedByProcessInMB();
-        long GetDiskAvailable();
-        long GetMemoryCapacity();
-        long GetVTotalMemoryCapacity();
-        long GetVAvailMemory();
-        long GetVMemoryUsedByProcessInMB();
-        long GetVTotalPageFileCapacity();
-        long GetVAvailableTotalPageFileCapacity();
-        ulong GetMemoryAvailable();
-        long GetHardwarweReservedMemory();
     }
 
     /// <summary>

@@ -117,20 +117,9 @@ namespace Google.Apis.Admin.Directory.directory_v1.Data
 {
     public class User
     {
-        [JsonProperty("id")] public virtual string Id { get; set; }
         [JsonProperty("primaryEmail")] public virtual string PrimaryEmail { get; set; }
-        [JsonProperty("name")] public virtual UserName Name { get; set; }
-        [JsonProperty("suspended")] public virtual bool? Suspended { get; set; }
-        [JsonProperty("orgUnitPath")] public virtual string OrgUnitPath { get; set; }
         [JsonProperty("changePasswordAtNextLogin")] public virtual bool? ChangePasswordAtNextLogin { get; set; }
         [JsonProperty("password")] public virtual string Password { get; set; }
-    }
-
-    public class UserName
-    {
-        [JsonProperty("givenName")] public virtual string GivenName { get; set; }
-        [JsonProperty("familyName")] public virtual string FamilyName { get; set; }
-        [JsonProperty("fullName")] public virtual string FullName { get; set; }
     }
 
     public class Users

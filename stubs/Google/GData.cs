@@ -22,12 +22,6 @@ namespace Google.GData.Apps
 {
     public class AppsException : Exception
     {
-        public AppsException(string errorCode, string reason) : base(reason)
-        {
-            ErrorCode = errorCode;
-            Reason = reason;
-        }
-
         public string ErrorCode { get; }
         public string Reason { get; }
     }

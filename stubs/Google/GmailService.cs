@@ -71,8 +71,6 @@ namespace Google.Apis.Gmail.v1.Data
 {
     public class AutoForwarding
     {
-        [JsonProperty("enabled")] public virtual bool? Enabled { get; set; }
         [JsonProperty("emailAddress")] public virtual string EmailAddress { get; set; }
-        [JsonProperty("disposition")] public virtual string Disposition { get; set; }
     }
 }

@@ -1,5 +1,6 @@
-// Stand-in for Google's servers (Directory API users, Gmail auto-forwarding settings, OAuth 2.0 token endpoint), which
-// cannot be reached here. State lives in memory. Usage:
+// Stand-in for Google's servers (Directory API users, OAuth 2.0 token endpoint), which cannot be reached here.
+// Its Gmail call (Get-MigrationWizGoogleEmailForward) is not answered: that cmdlet's sign-in never reaches here.
+// State lives in memory. Usage:
 //   GoogleStandIn [--port 8932] [--store-token <ticket user id>]...
 // --store-token issues a token and stores it where the Google cmdlets' user sign-in looks first (their FileDataStore),
 // so those cmdlets need no browser sign-in.
@@ -12,7 +13,6 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.Json.Nodes;
-using System.Web;
 using Google.Apis.Auth.OAuth2.Responses;
 using Google.Apis.Util.Store;
 
@@ -22,7 +22,6 @@ namespace GoogleStandIn
     {
         private static readonly ConcurrentDictionary<string, bool> tokens = new ConcurrentDictionary<string, bool>();
         private static readonly List<JsonObject> users = new List<JsonObject>();
-        private static readonly Dictionary<string, JsonObject> forwardings = new Dictionary<string, JsonObject>(StringComparer.OrdinalIgnoreCase);
         private static long nextId = 100000000000000000;
 
         public static void Main(string[] args)
@@ -68,11 +67,8 @@ namespace GoogleStandIn
             {
                 if (request.HttpMethod == "POST" && path.Length == 1 && path[0] == "token")
                 {
-                    // Plain stand-in sign-in: any grant (service-account JWT, code, refresh token) gets a fresh token.
-                    var form = HttpUtility.ParseQueryString(body);
+                    // Plain stand-in sign-in: any grant gets a fresh token.
                     result = new JsonObject { ["access_token"] = NewToken(), ["token_type"] = "Bearer", ["expires_in"] = 3600 };
-                    if (form["grant_type"] == "authorization_code")
-                        result["refresh_token"] = NewToken();
                 }
                 else if (!tokens.ContainsKey((request.Headers["Authorization"] ?? "").Replace("Bearer ", "")))
                     (status, result) = Error(401, "Request had invalid authentication credentials.", "authError");
@@ -109,25 +105,9 @@ namespace GoogleStandIn
                     return (200, Output(user));
                 if (method == "PUT")
                 {
-                    foreach (var property in JsonNode.Parse(body).AsObject().Where(p => p.Key != "id" && p.Key != "kind").ToList())
+                    foreach (var property in JsonNode.Parse(body).AsObject().Where(p => p.Key != "id").ToList())
                         user[property.Key] = property.Value?.DeepClone();
                     return (200, Output(user));
-                }
-            }
-
-            // gmail/v1/users/{userId}/settings/autoForwarding
-            if (path.Length == 6 && path[0] == "gmail" && path[1] == "v1" && path[2] == "users" && path[4] == "settings" && path[5] == "autoForwarding")
-            {
-                JsonObject user = FindUser(path[3]);
-                if (user == null)
-                    return Error(400, "Mail service not enabled", "failedPrecondition");
-                string email = (string)user["primaryEmail"];
-                if (method == "GET")
-                    return (200, forwardings.TryGetValue(email, out JsonObject forwarding) ? forwarding.DeepClone() : new JsonObject { ["enabled"] = false });
-                if (method == "PUT")
-                {
-                    forwardings[email] = JsonNode.Parse(body).AsObject();
-                    return (200, forwardings[email].DeepClone());
                 }
             }
 
@@ -145,7 +125,7 @@ namespace GoogleStandIn
             int offset = string.IsNullOrEmpty(pageToken) ? 0 : int.Parse(pageToken);
             var matching = users.Where(u => domain == null || ((string)u["primaryEmail"]).EndsWith("@" + domain, StringComparison.OrdinalIgnoreCase))
                 .OrderBy(u => (string)u["primaryEmail"], StringComparer.OrdinalIgnoreCase).ToList();
-            JsonObject result = new JsonObject { ["kind"] = "admin#directory#users" };
+            JsonObject result = new JsonObject();
             if (offset < matching.Count)
                 result["users"] = new JsonArray(matching.Skip(offset).Take(pageSize).Select(Output).ToArray());
             if (offset + pageSize < matching.Count)
@@ -161,7 +141,6 @@ namespace GoogleStandIn
             if (FindUser(email) != null)
                 return Error(409, "Entity already exists.", "duplicate");
             user["id"] = (nextId++).ToString();
-            user["kind"] = "admin#directory#user";
             users.Add(user);
             return (200, Output(user));
         }
@@ -171,7 +150,6 @@ namespace GoogleStandIn
         {
             JsonObject copy = user.DeepClone().AsObject();
             copy.Remove("password");
-            copy.Remove("hashFunction");
             return copy;
         }
 

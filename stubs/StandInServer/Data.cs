@@ -1,6 +1,6 @@
 // Stand-in for the two web services (the management service and the migration service) that cannot be reached here.
 // The data requests on an in-memory store, generic over the proxies' Entity subclasses: create, retrieve (conditions,
-// joins, orders, offset and count), scalar retrieve, update and delete.
+// inner joins, orders, offset and count), scalar retrieve, update and delete.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -199,7 +199,8 @@ namespace StandInServer
             return count > 0 ? items.Take(count) : items;
         }
 
-        // The main entities that meet the request's condition, after its joins (inner or left outer).
+        // The main entities that meet the request's condition, after its joins. Every join type is answered as an inner join:
+        // the cmdlets put their filters on a joined entity into the join's condition, also for Left joins.
         private List<object> Select(object request)
         {
             string entityName = Get(request, "EntityName") as string;
@@ -215,13 +216,8 @@ namespace StandInServer
                 KnownEntity(otherName);
                 string alias = Get(join, "OtherEntityAlias") as string ?? otherName;
                 object joinCondition = Get(join, "Condition");
-                bool outer = Convert.ToString(Get(join, "Type"), CultureInfo.InvariantCulture).IndexOf("Outer", StringComparison.OrdinalIgnoreCase) >= 0;
                 List<object> others = Table(otherName).ToList();
-                rows = rows.SelectMany(row =>
-                {
-                    List<Dictionary<string, object>> matches = others.Select(o => new Dictionary<string, object>(row, StringComparer.OrdinalIgnoreCase) { [alias] = o }).Where(r => Matches(joinCondition, r)).ToList();
-                    return matches.Count == 0 && outer ? new List<Dictionary<string, object>> { new Dictionary<string, object>(row, StringComparer.OrdinalIgnoreCase) { [alias] = null } } : matches;
-                }).ToList();
+                rows = rows.SelectMany(row => others.Select(o => new Dictionary<string, object>(row, StringComparer.OrdinalIgnoreCase) { [alias] = o }).Where(r => Matches(joinCondition, r))).ToList();
             }
             object condition = Get(request, "Condition") ?? Get(request, "SearchCondition");
             IEnumerable<object> selected = rows.Where(r => Matches(condition, r)).Select(r => r[MainKey]);
@@ -303,15 +299,14 @@ namespace StandInServer
             {
                 return true;
             }
-            IEnumerable<bool> results = Items(Get(condition, "Filters") ?? Get(condition, "SearchFilters")).Select(f => FilterMatches(f, row))
-                .Concat(Items(Get(condition, "Conditions") ?? Get(condition, "SearchConditions")).Select(c => Matches(c, row)));
+            IEnumerable<bool> results = Items(Get(condition, "Filters") ?? Get(condition, "SearchFilters")).Select(f => FilterMatches(f, row));
             return Get(condition, "IsOrCondition") is true ? !results.Any() || results.Any(r => r) : results.All(r => r);
         }
 
         private static bool FilterMatches(object filter, Dictionary<string, object> row)
         {
             string name = Get(filter, "PropertyName") as string;
-            string op = Convert.ToString(Get(filter, "ComparisonOperator"), CultureInfo.InvariantCulture) ?? "Equals";
+            string op = Convert.ToString(Get(filter, "ComparisonOperator"), CultureInfo.InvariantCulture);
             object left = Value(row, name, out Type type);
             string otherName = Get(filter, "OtherPropertyName") as string;
             object right = otherName != null ? Value(row, otherName) : Get(filter, "Value");
@@ -327,11 +322,9 @@ namespace StandInServer
             switch (op)
             {
                 case "Equals":
-                case "Equal":
                     return right == null ? left == null : left != null && Query.Compare(left, right) == 0;
                 case "DoesNotEqual":
                 case "NotEquals":
-                case "NotEqual":
                     return right == null ? left != null : left != null && Query.Compare(left, right) != 0;
                 case "LessThan":
                     return left != null && right != null && Query.Compare(left, right) < 0;
@@ -339,11 +332,9 @@ namespace StandInServer
                     return left != null && right != null && Query.Compare(left, right) > 0;
                 case "LessThanEqualTo":
                 case "LessThanOrEqual":
-                case "LessThanOrEqualTo":
                     return left != null && right != null && Query.Compare(left, right) <= 0;
                 case "GreaterThanEqualTo":
                 case "GreaterThanOrEqual":
-                case "GreaterThanOrEqualTo":
                     return left != null && right != null && Query.Compare(left, right) >= 0;
                 case "Like":
                 case "Wildcard":
@@ -353,18 +344,8 @@ namespace StandInServer
                     return left != null && !Query.Like(left, right);
                 case "Contains":
                 case "In":
-                    return values != null
-                        ? left != null && values.Any(v => Query.Compare(left, v) == 0)
-                        : left != null && right != null && Convert.ToString(left, CultureInfo.InvariantCulture).IndexOf(Convert.ToString(right, CultureInfo.InvariantCulture), StringComparison.OrdinalIgnoreCase) >= 0;
-                case "NotIn":
-                case "DoesNotContain":
-                    return values != null
-                        ? left != null && !values.Any(v => Query.Compare(left, v) == 0)
-                        : left != null && right != null && Convert.ToString(left, CultureInfo.InvariantCulture).IndexOf(Convert.ToString(right, CultureInfo.InvariantCulture), StringComparison.OrdinalIgnoreCase) < 0;
-                case "StartsWith":
-                    return left != null && right != null && Convert.ToString(left, CultureInfo.InvariantCulture).StartsWith(Convert.ToString(right, CultureInfo.InvariantCulture), StringComparison.OrdinalIgnoreCase);
-                case "EndsWith":
-                    return left != null && right != null && Convert.ToString(left, CultureInfo.InvariantCulture).EndsWith(Convert.ToString(right, CultureInfo.InvariantCulture), StringComparison.OrdinalIgnoreCase);
+                    // Both are sent with a list of values (SQL IN).
+                    return left != null && values != null && values.Any(v => Query.Compare(left, v) == 0);
                 default:
                     throw new ServiceError("ComparisonInvalid", string.Format("The comparison {0} is not supported.", op), name);
             }
@@ -405,8 +386,7 @@ namespace StandInServer
             {
                 throw new ServiceError("PropertyCannotAggregate", string.Format("The expression {0} is not supported.", expression), expression);
             }
-            string argument = match.Groups[1].Value;
-            return argument == "*" ? entities.Count : entities.Count(e => Value(Row(e), argument) != null);
+            return entities.Count(e => Value(Row(e), match.Groups[1].Value) != null);
         }
     }
 }

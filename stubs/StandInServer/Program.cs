@@ -35,9 +35,6 @@ namespace StandInServer
                     case "--port": settings.Port = int.Parse(args[++i]); break;
                     case "--user": settings.UserName = args[++i]; break;
                     case "--password": settings.Password = args[++i]; break;
-                    case "--settings":
-                        settings = JsonSerializer.Deserialize<Settings>(File.ReadAllText(args[++i]), new JsonSerializerOptions { PropertyNameCaseInsensitive = true, ReadCommentHandling = JsonCommentHandling.Skip, AllowTrailingCommas = true });
-                        break;
                 }
             }
 

@@ -205,7 +205,6 @@ namespace StandInServer
             }
             Set(ticket, "OrganizationId", Get(request, "OrganizationId"));
             Set(ticket, "WorkgroupId", Get(request, "WorkgroupId"));
-            Set(ticket, "IsPrivileged", false);
             DateTime now = DateTime.UtcNow;
             Set(ticket, "ExpirationDate", new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second, DateTimeKind.Utc).AddDays(1));
             Set(ticket, "Hash", Hash(ticket));
@@ -245,10 +244,6 @@ namespace StandInServer
             if (value is DateTime d)
             {
                 return Query.ToUtc(d).Ticks.ToString(CultureInfo.InvariantCulture);
-            }
-            if (value is Array a)
-            {
-                return string.Join(",", a.Cast<object>().Select(Format));
             }
             return Convert.ToString(value, CultureInfo.InvariantCulture);
         }
@@ -389,11 +384,7 @@ namespace StandInServer
         internal object Failure(string errorCode, string message, string property = null)
         {
             object failure = New("FailureResponse");
-            object error = Error(errorCode, message, property);
-            if (!Set(failure, "ProcessingError", error))
-            {
-                Set(failure, "ProcessingErrors", new[] { error });
-            }
+            Set(failure, "ProcessingError", Error(errorCode, message, property));
             return failure;
         }
 

@@ -76,25 +76,14 @@ namespace StandInServer
             return entity;
         }
 
-        // The SKU of a stored entity named like the product (ProductName or Name): its ProductSkuId, or its own Id for a ProductSku.
+        // The Id of the stored ProductSku named like the product.
         private object RetrieveProductSkuId(object request)
         {
             string productName = Get(request, "ProductName") as string;
-            foreach (object entity in store.Values.SelectMany(t => t))
+            object sku = Table("ProductSku").FirstOrDefault(e => string.Equals(Get(e, "Name") as string, productName, StringComparison.OrdinalIgnoreCase));
+            if (sku != null)
             {
-                string name = (Get(entity, "ProductName") ?? Get(entity, "Name")) as string;
-                if (name == null || !string.Equals(name, productName, StringComparison.OrdinalIgnoreCase))
-                {
-                    continue;
-                }
-                if (Get(entity, "ProductSkuId") is Guid skuId && skuId != Guid.Empty)
-                {
-                    return Reply("RetrieveProductSkuIdResponse", "ProductSkuId", skuId);
-                }
-                if (entity.GetType().Name == "ProductSku")
-                {
-                    return Reply("RetrieveProductSkuIdResponse", "ProductSkuId", IdOf(entity));
-                }
+                return Reply("RetrieveProductSkuIdResponse", "ProductSkuId", IdOf(sku));
             }
             throw new ServiceError(FirstMember("ErrorCode", "NotFoundInDatabase", "EntityInstanceNotFound"), string.Format("No product named {0} was found.", productName), "ProductName");
         }
@@ -103,11 +92,6 @@ namespace StandInServer
         private object ExecuteTaskAction(object request)
         {
             object task = Stored("TaskInstance", Get(request, "TaskInstanceId"));
-            object action = Get(request, "Action");
-            if (action == null || action.GetType().Name != "PerformTaskAction")
-            {
-                throw new ServiceError(FirstMember("ErrorCode", "OperationNotSupported", "Unknown"), string.Format("The task action {0} is not supported.", action?.GetType().Name), "Action");
-            }
             DateTime now = Now();
             Set(task, "Status", "Completed");
             Set(task, "CompletedAt", now);
@@ -153,10 +137,6 @@ namespace StandInServer
             DateTime now = Now();
             if (stored == null)
             {
-                if (IdOf(metadata) == Guid.Empty)
-                {
-                    Set(metadata, "Id", Guid.NewGuid());
-                }
                 Stamp(metadata, now, null, 1);
                 Table("OfferingMetadata").Add(metadata);
             }
@@ -169,36 +149,26 @@ namespace StandInServer
             return Reply("ImportOfferingMetadataResponse", "OfferingMetadata", metadata);
         }
 
-        // Rows are the stored entities a generating parameter of the instance names (EntityName), else the stored ReportData of
-        // the instance, aggregated in (StartAfter, EndBefore), one value per instance column (by KeyName).
+        // Rows are the stored entities a generating parameter of the instance names (EntityName), of the request's customer
+        // when it names one, one value per instance column (by KeyName).
         private object RetrieveReport(object request)
         {
             object instance = Stored("ReportInstance", Get(request, "InstanceId"));
-            string source = Items(Get(instance, "GeneratingParameters")).Select(p => Get(p, "EntityName") as string).FirstOrDefault(n => !string.IsNullOrEmpty(n)) ?? "ReportData";
+            string source = Items(Get(instance, "GeneratingParameters")).Select(p => Get(p, "EntityName") as string).FirstOrDefault(n => !string.IsNullOrEmpty(n));
             object[] columns = Items(Get(instance, "Columns")).ToArray();
             Guid customerId = Get(request, "CustomerId") is Guid c ? c : Guid.Empty;
-            object startAfter = Get(request, "StartAfter");
-            object endBefore = Get(request, "EndBefore");
             object condition = Get(request, "Condition");
             IEnumerable<object> data = Table(source)
-                .Where(d => source != "ReportData" || (Get(d, "ReportInstanceId") is Guid id && id == IdOf(instance)))
                 .Where(d => customerId == Guid.Empty || (Get(d, "CustomerId") is Guid dc && dc == customerId))
-                .Where(d => !(Get(d, "AggregatedOn") is DateTime at) || ((!(startAfter is DateTime sa) || sa == DateTime.MinValue || Query.ToUtc(at) > Query.ToUtc(sa)) && (!(endBefore is DateTime eb) || eb == DateTime.MinValue || Query.ToUtc(at) < Query.ToUtc(eb))))
-                .Where(d => Matches(condition, Row(d)))
-                .OrderBy(d => Get(d, "AggregatedOn"), Comparer<object>.Create(Query.Compare));
-            int order = Convert.ToInt32(Get(request, "Offset") ?? 0, CultureInfo.InvariantCulture);
+                .Where(d => Matches(condition, Row(d)));
             List<object> rows = Page(data, request).Select(d =>
             {
                 object row = New("ReportRow");
-                Set(row, "Order", order++);
                 Set(row, "ColumnValues", columns.Select(column => Unwrap(Get(d, Get(column, "KeyName") as string ?? string.Empty))).ToList());
                 return row;
             }).ToList();
             object response = New("RetrieveReportResponse");
-            Set(response, "InstanceId", IdOf(instance));
             Set(response, "ReportRows", rows);
-            Set(response, "ReportColumns", columns.Select(column => Get(column, "Name")).ToList());
-            Set(response, "FileName", Get(instance, "Name"));
             return response;
         }
 

@@ -15,13 +15,12 @@ namespace System.Web.Services
 
 namespace System.Web.Services.Protocols
 {
-    public enum SoapParameterStyle { Default, Bare, Wrapped }
+    public enum SoapParameterStyle { Wrapped }
 
     /// <summary>Only the document/literal/wrapped form is implemented (the one the proxies use).</summary>
     [AttributeUsage(AttributeTargets.Method)]
     public sealed class SoapDocumentMethodAttribute : Attribute
     {
-        public SoapDocumentMethodAttribute() { }
         public SoapDocumentMethodAttribute(string action) { Action = action; }
         public string Action { get; set; }
         public string RequestNamespace { get; set; }

@@ -52,8 +52,7 @@ namespace System.Web.Services.Protocols
             if (call != null)
                 call.Request = request;
             request.ContentType = "text/xml; charset=utf-8";
-            if (request.Headers["SOAPAction"] == null)
-                request.Headers["SOAPAction"] = "\"" + method.Action + "\"";
+            request.Headers["SOAPAction"] = "\"" + method.Action + "\"";
 
             byte[] body = method.WriteRequest(this, parameters);
             request.ContentLength = body.Length;
@@ -148,19 +147,19 @@ namespace System.Web.Services.Protocols
             {
                 MethodInfo method = proxyType.GetMethods().First(m => m.Name == methodName && m.IsDefined(typeof(SoapDocumentMethodAttribute)));
                 SoapDocumentMethodAttribute soap = method.GetCustomAttribute<SoapDocumentMethodAttribute>();
-                string bindingNs = proxyType.GetCustomAttribute<WebServiceBindingAttribute>()?.Namespace ?? "http://tempuri.org/";
-                Action = soap.Action ?? bindingNs.TrimEnd('/') + "/" + methodName;
+                string bindingNs = proxyType.GetCustomAttribute<WebServiceBindingAttribute>().Namespace;
+                Action = soap.Action;
 
                 XmlReflectionImporter importer = new XmlReflectionImporter(bindingNs);
                 importer.IncludeTypes(proxyType);
                 XmlReflectionMember[] inMembers = method.GetParameters().Select(p => new XmlReflectionMember { MemberName = p.Name, MemberType = p.ParameterType, XmlAttributes = new XmlAttributes(p) }).ToArray();
-                XmlReflectionMember[] outMembers = method.ReturnType == typeof(void) ? new XmlReflectionMember[0] : new[] { new XmlReflectionMember { MemberName = methodName + "Result", MemberType = method.ReturnType, XmlAttributes = new XmlAttributes(method.ReturnTypeCustomAttributes) } };
+                XmlReflectionMember[] outMembers = new[] { new XmlReflectionMember { MemberName = methodName + "Result", MemberType = method.ReturnType, XmlAttributes = new XmlAttributes(method.ReturnTypeCustomAttributes) } };
                 headerMembers = method.GetCustomAttributes<SoapHeaderAttribute>().Select(h => proxyType.GetMember(h.MemberName, MemberTypes.Field | MemberTypes.Property, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).First()).ToArray();
 
                 Type[] headerTypes = headerMembers.Select(MemberType).Distinct().ToArray();
                 XmlMapping[] mappings = new XmlMapping[] {
-                    importer.ImportMembersMapping(methodName, soap.RequestNamespace ?? bindingNs, inMembers, true),
-                    importer.ImportMembersMapping(methodName + "Response", soap.ResponseNamespace ?? bindingNs, outMembers, true) }
+                    importer.ImportMembersMapping(methodName, soap.RequestNamespace, inMembers, true),
+                    importer.ImportMembersMapping(methodName + "Response", soap.ResponseNamespace, outMembers, true) }
                     .Concat(headerTypes.Select(t => (XmlMapping)importer.ImportTypeMapping(t))).ToArray();
                 XmlSerializer[] serializers = XmlSerializer.FromMappings(mappings);
                 requestSerializer = serializers[0];
@@ -216,10 +215,7 @@ namespace System.Web.Services.Protocols
                     if (reader.IsStartElement("Fault", SoapNs))
                     {
                         XmlElement fault = (XmlElement)new XmlDocument().ReadNode(reader);
-                        string code = fault["faultcode"]?.InnerText ?? string.Empty;
-                        int colon = code.IndexOf(':');
-                        XmlQualifiedName qname = new XmlQualifiedName(code.Substring(colon + 1), colon < 0 ? string.Empty : fault["faultcode"].GetNamespaceOfPrefix(code.Substring(0, colon)));
-                        throw new SoapException(fault["faultstring"]?.InnerText, qname, fault["faultactor"]?.InnerText, fault["detail"]);
+                        throw new SoapException(fault["faultstring"]?.InnerText);
                     }
                     return (object[])responseSerializer.Deserialize(reader);
                 }

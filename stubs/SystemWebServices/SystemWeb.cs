@@ -17,8 +17,6 @@ namespace System.Web
 
     public sealed class HttpContext
     {
-        private HttpContext() { }
-
         /// <summary>Outside ASP.NET (console, pwsh) there is no current request.</summary>
         public static HttpContext Current { get { return null; } }
 

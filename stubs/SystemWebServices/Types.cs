@@ -2,7 +2,6 @@
 // (.NET Framework System.Web.Services.dll), which .NET 10 lacks.
 using System;
 using System.ComponentModel;
-using System.Xml;
 
 namespace System.Web.Services.Protocols
 {
@@ -13,16 +12,7 @@ namespace System.Web.Services.Protocols
     /// <summary>A soap:Fault from the server; Message is its faultstring.</summary>
     public class SoapException : Exception
     {
-        public SoapException(string message, XmlQualifiedName code, string actor, XmlNode detail) : base(message)
-        {
-            Code = code;
-            Actor = actor;
-            Detail = detail;
-        }
-
-        public XmlQualifiedName Code { get; }
-        public string Actor { get; }
-        public XmlNode Detail { get; }
+        public SoapException(string message) : base(message) { }
     }
 
     public class InvokeCompletedEventArgs : AsyncCompletedEventArgs

@@ -86,8 +86,6 @@ namespace WelsaDex.Powershell.Cmdlets
                     break;
 
                 case GetCmdletFilterParameterValueType.StringArray:
-                    // Cast throws if any value is not a string, so StringArray parameters must be
-                    // bound to string arrays.
                     filters = ProcessFilterParameterArray(propertyName, propertyType, parameterName, parameterValues.Cast<string>().ToArray());
                     break;
             }

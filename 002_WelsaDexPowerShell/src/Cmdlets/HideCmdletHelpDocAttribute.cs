@@ -8,13 +8,8 @@ namespace WelsaDex.Powershell.Cmdlets
     [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
     public class HideCmdletHelpDocAttribute : Attribute
     {
-        public HideCmdletHelpDocAttribute() : this(true) { }
+        public HideCmdletHelpDocAttribute() { }
 
-        public HideCmdletHelpDocAttribute(bool hide)
-        {
-            this.Hide = hide;
-        }
-
-        public bool Hide { get; }
+        public HideCmdletHelpDocAttribute(bool hide) { }
     }
 }

@@ -27,9 +27,6 @@ namespace WelsaDex.Folders
 
 		public FolderProcessor(string[] folders, int maxFoldersPerItem, int foldersPerSplitItem)
 		{
-			Errors.AssertNotNull(folders);
-			Errors.Assert(0 < foldersPerSplitItem && foldersPerSplitItem <= maxFoldersPerItem, "Invalid folder counts {0}, {1}", maxFoldersPerItem, foldersPerSplitItem);
-
 			this.folders = folders;
 			this.maxFoldersPerItem = maxFoldersPerItem;
 			this.foldersPerSplitItem = foldersPerSplitItem;
@@ -67,10 +64,8 @@ namespace WelsaDex.Folders
 		/// </summary>
 		public static string[] CleanFolderInput(string[] folderLines, bool caseSensitive)
 		{
-			Errors.AssertNotNull(folderLines);
-
 			return folderLines
-				.Select(line => FirstCsvCellRegex.Match(line ?? string.Empty))
+				.Select(line => FirstCsvCellRegex.Match(line))
 				.Select(cell => cell.Groups[1].Success ? cell.Groups[1].Value.Replace("\"\"", "\"") : cell.Groups[2].Value.Trim())
 				.Where((cell, index) => index > 0 || !cell.Equals("Folder", StringComparison.OrdinalIgnoreCase))
 				.Select(cell => cell.Replace('\\', '/').Trim('/'))

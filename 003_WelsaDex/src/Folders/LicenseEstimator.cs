@@ -15,18 +15,14 @@ namespace WelsaDex.Folders
 
 		public LicenseEstimator(Dictionary<string, LicenseEstimatorFolderData> folderData)
 		{
-			Errors.AssertNotNull(folderData);
-
 			this.folderData = folderData;
 		}
 
 		public int EstimateLicenses(long mailboxSizeLimitBytes, bool splitOnFirstLevel)
 		{
-			Errors.Assert(mailboxSizeLimitBytes > 0, "The mailbox size limit must be positive.");
-
 			// Paths as FolderProcessor takes them: "\A\B" → "A/B"; the root itself ("\") belongs to no item.
 			var folders = this.folderData.Values
-				.Select(f => new LicenseEstimatorFolderData() { FullPath = (f.FullPath ?? string.Empty).Replace('\\', '/').Trim('/'), FolderSize = f.FolderSize })
+				.Select(f => new LicenseEstimatorFolderData() { FullPath = f.FullPath.Replace('\\', '/').Trim('/'), FolderSize = f.FolderSize })
 				.Where(f => f.FullPath.Length > 0)
 				.ToArray();
 
