@@ -10,45 +10,10 @@ namespace WelsaDex.Powershell.Cmdlets
 
     public partial class GetBTCustomerDevice : BTBaseCmdLet
     {
-        /// <summary>
-        /// Maps a (source entity, related entity) pair to the (source field, related field) whose
-        /// values must match to join them. Example: CustomerDevice to CustomerDeviceUser joins a
-        /// device's Id with the user's DeviceId. Each pair appears at most once; a duplicate key
-        /// would make the initializer throw when the cmdlet is constructed.
-        /// </summary>
-        private Dictionary<Tuple<string, string>, Tuple<string, string>> entityToOtherEntityKeyDictionary = new Dictionary<Tuple<string, string>, Tuple<string, string>>() {
-            { Tuple.Create("Customer", "ProjectStats"), Tuple.Create("OrganizationId", "OrganizationId") },
-            { Tuple.Create("Customer", "ExtendedProperty"), Tuple.Create("Id", "ReferenceEntityId") },
-            { Tuple.Create("CustomerDevice", "CustomerDeviceUser"), Tuple.Create("Id", "DeviceId") },
-            { Tuple.Create("CustomerDevice", "CustomerDeviceUserModule"), Tuple.Create("Id", "DeviceId") },
-            { Tuple.Create("CustomerDevice", "ExtendedProperty"), Tuple.Create("Id", "ReferenceEntityId") },
-            { Tuple.Create("CustomerEndUser", "CustomerDeviceUser"), Tuple.Create("Id", "EndUserId") },
-            { Tuple.Create("CustomerEndUser", "CustomerDeviceUserModule"), Tuple.Create("Id", "EndUserId") },
-            { Tuple.Create("CustomerEndUser", "Customer"), Tuple.Create("OrganizationId", "OrganizationId") },
-            { Tuple.Create("CustomerEndUser", "ActiveSubscription"), Tuple.Create("ActiveSubscriptionId", "Id") },
-            { Tuple.Create("CustomerEndUser", "ExtendedProperty"), Tuple.Create("Id", "ReferenceEntityId") },
-            { Tuple.Create("CustomerEndUser", "Subscription"), Tuple.Create("Id", "ReferenceEntityId") },
-            { Tuple.Create("CustomerGroup", "ExtendedProperty"), Tuple.Create("Id", "ReferenceEntityId") },
-            { Tuple.Create("CustomerResource", "ExtendedProperty"), Tuple.Create("Id", "ReferenceEntityId") },
-            { Tuple.Create("Endpoint", "ExtendedProperty"), Tuple.Create("Id", "ReferenceEntityId") },
-            { Tuple.Create("OfferingInstance", "AssignedToUser"), Tuple.Create("AssignedToUserId", "Id") },
-            { Tuple.Create("OfferingInstance", "OfferingMetadata"), Tuple.Create("OfferingMetadataId", "Id") },
-            { Tuple.Create("OfferingInstance", "Customer"), Tuple.Create("OrganizationId", "OrganizationId") },
-            { Tuple.Create("OrganizationMember", "SystemUser"), Tuple.Create("SystemUserId", "Id") },
-            { Tuple.Create("OrganizationMember", "Workgroup"), Tuple.Create("OrganizationId", "WorkgroupOrganizationId") },
-            { Tuple.Create("TeamMembership", "SystemUser"), Tuple.Create("SystemUserId", "Id") },
-            { Tuple.Create("Workgroup", "Customer"), Tuple.Create("Id", "WorkgroupId") },
-        };
-        /// <summary>
-        /// Resolves a related-entity name used as an alias to the entity type actually queried, so
-        /// AssignedToUser is fetched as SystemUser. Names absent here are used as they stand. An
-        /// alias keeps its own join fields in the key map, as ActiveSubscription does with
-        /// ActiveSubscriptionId.
-        /// </summary>
-        private Dictionary<string, string> entityAliasToEntityNameDictionary = new Dictionary<string, string>() {
-            { "ActiveSubscription", "Subscription" },
-            { "AssignedToUser", "SystemUser" },
-        };
+        // The relationship tables of Get-BT_CustomerGroup, which filters across the same entities.
+        private Dictionary<Tuple<string, string>, Tuple<string, string>> entityToOtherEntityKeyDictionary = GetBTCustomerGroup.entityToOtherEntityKeyDictionary;
+        private Dictionary<string, string> entityAliasToEntityNameDictionary = GetBTCustomerGroup.entityAliasToEntityNameDictionary;
+        private Dictionary<Tuple<string, string>, EntityAssociationObject> entityAssociationObjectDictionary = GetBTCustomerGroup.entityAssociationObjectDictionary;
 
         #region Parameters
 
@@ -61,17 +26,6 @@ namespace WelsaDex.Powershell.Cmdlets
         #endregion
 
         /// <summary>
-        /// Pairs with no direct key in the table above are many-to-many: they join through the
-        /// association entity that holds both keys (CustomerDeviceUser, GroupMembership).
-        /// </summary>
-        private Dictionary<Tuple<string, string>, EntityAssociationObject> entityAssociationObjectDictionary = new Dictionary<Tuple<string, string>, EntityAssociationObject>() {
-            { Tuple.Create("CustomerDevice", "CustomerEndUser"), new EntityAssociationObject { AssociationEntity = "CustomerDeviceUser", EntityAssociationKey = "DeviceId", EntityKey = "Id", OtherEntityAssociationKey = "EndUserId", OtherEntityKey = "Id" } },
-            { Tuple.Create("CustomerEndUser", "CustomerDevice"), new EntityAssociationObject { AssociationEntity = "CustomerDeviceUser", EntityAssociationKey = "EndUserId", EntityKey = "Id", OtherEntityAssociationKey = "DeviceId", OtherEntityKey = "Id" } },
-            { Tuple.Create("CustomerEndUser", "CustomerGroup"), new EntityAssociationObject { AssociationEntity = "GroupMembership", EntityAssociationKey = "EndUserId", EntityKey = "Id", OtherEntityAssociationKey = "GroupId", OtherEntityKey = "Id" } },
-            { Tuple.Create("CustomerGroup", "CustomerEndUser"), new EntityAssociationObject { AssociationEntity = "GroupMembership", EntityAssociationKey = "GroupId", EntityKey = "Id", OtherEntityAssociationKey = "EndUserId", OtherEntityKey = "Id" } },
-        };
-
-        /// <summary>
         /// Builds one query from the bound parameters only, on the Get-BT_Customer pattern: own
         /// filters and sort, join filters on related entities, the ticket's organization limit,
         /// then paged retrieval with extended properties.
@@ -80,7 +34,6 @@ namespace WelsaDex.Powershell.Cmdlets
         {
             List<Filter> filters = new List<Filter>();
             List<Order> orders = new List<Order>();
-            List<Join> joins = new List<Join>();
             Dictionary<Tuple<String, String>, List<Filter>> joinFilters = new Dictionary<Tuple<String, String>, List<Filter>>();
             // PowerShell can hand over array items wrapped in PSObject; the filter builder needs the base objects.
             object[] Unwrap(object[] values) => values.Select(obj => obj is PSObject ? ((PSObject)obj).BaseObject : obj).ToArray();
@@ -411,52 +364,7 @@ namespace WelsaDex.Powershell.Cmdlets
             if (MyInvocation.BoundParameters.ContainsKey(@"ExtendedPropertyIsEncrypted")) ProcessFilterParameterForJoin(new List<string> { @"ExtendedProperty", @"IsEncrypted" }, @"Boolean", @"CustomerDevice", entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary, false, null, new string[] { ExtendedPropertyIsEncrypted });
             if (MyInvocation.BoundParameters.ContainsKey(@"ExtendedPropertyWorkgroupOrganizationId")) ProcessFilterParameterForJoin(new List<string> { @"ExtendedProperty", @"WorkgroupOrganizationId" }, @"Guid", @"CustomerDevice", entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary, false, null, Unwrap(ExtendedPropertyWorkgroupOrganizationId));
 
-            if (orders.Count > 1)
-            {
-                throw new Exception("Only one SortBy_ switch should be specified.");
-            }
-
-            RetrieveRequest request = new RetrieveRequest
-            {
-                Ticket = GetNonScopedTicket(),
-            };
-
-            if (Guid.Empty != Ticket.OrganizationId)
-            {
-                filters.Add(new Filter() { PropertyName = @"OrganizationId", ComparisonOperator = ComparisonOperator.Equal, Value = Ticket.OrganizationId });
-            }
-
-            request.EntityName = typeof(ManagementProxy.ManagementService.CustomerDevice).Name;
-            request.Offset = PageOffset;
-            request.Count = PageSize;
-            request.Condition = new Condition() { IsOrCondition = false, Filters = filters.ToArray() };
-            foreach (var kvp in joinFilters)
-            {
-                // A pair (association, entity) joins the association entity itself when it is not joined yet.
-                String joinName = kvp.Key.Item2 == request.EntityName || (entityAssociationObjectDictionary.Values.Any(a => a.AssociationEntity == kvp.Key.Item1) && !joins.Any(j => j.OtherEntityName == kvp.Key.Item1)) ? kvp.Key.Item1 : kvp.Key.Item2;
-                String otherEntityName;
-                String otherEntityAlias = null;
-                if (entityAliasToEntityNameDictionary.TryGetValue(joinName, out otherEntityName))
-                {
-                    otherEntityAlias = joinName;
-                }
-                else
-                {
-                    otherEntityName = joinName;
-                }
-
-                joins.Add(new Join() { Type = JoinType.Inner, OtherEntityName = otherEntityName, OtherEntityAlias = otherEntityAlias, Condition = new Condition() { Filters = kvp.Value.ToArray() } });
-            }
-            request.Joins = joins.ToArray();
-            request.Orders = orders.ToArray();
-
-            // Joins to one-to-many entities can return the same row once per match.
-            if (Utils.HasData(request.Joins))
-            {
-                request.ApplyDistinct = true;
-            }
-
-            RetrieveEntitiesWithExtendedProperties<ManagementProxy.ManagementService.CustomerDevice, WelsaDex.PowerShell.DTOs.BT.CustomerDeviceDTO>(request, (entity, extendedProperties) => new WelsaDex.PowerShell.DTOs.BT.CustomerDeviceDTO(entity, extendedProperties), (bool)RetrieveAll, PageSize, ShouldUnmaskProperties);
+            RetrieveEntitiesWithAssociationJoins<ManagementProxy.ManagementService.CustomerDevice, WelsaDex.PowerShell.DTOs.BT.CustomerDeviceDTO>(filters, orders, joinFilters, entityAssociationObjectDictionary, entityAliasToEntityNameDictionary, PageOffset, PageSize, (bool)RetrieveAll, ShouldUnmaskProperties, (entity, extendedProperties) => new WelsaDex.PowerShell.DTOs.BT.CustomerDeviceDTO(entity, extendedProperties));
         }
     }
 }

@@ -14,9 +14,10 @@ namespace WelsaDex.Powershell.Cmdlets
         /// Maps a (source entity, related entity) pair to the (source field, related field) whose
         /// values must match to join them. Example: CustomerDevice to CustomerDeviceUser joins a
         /// device's Id with the user's DeviceId. Each pair appears at most once; a duplicate key
-        /// would make the initializer throw when the cmdlet is constructed.
+        /// would make the initializer throw when the type is first used. Get-BT_CustomerDevice and
+        /// Get-BT_CustomerEndUser read the same tables.
         /// </summary>
-        private Dictionary<Tuple<string, string>, Tuple<string, string>> entityToOtherEntityKeyDictionary = new Dictionary<Tuple<string, string>, Tuple<string, string>>() {
+        internal static Dictionary<Tuple<string, string>, Tuple<string, string>> entityToOtherEntityKeyDictionary = new Dictionary<Tuple<string, string>, Tuple<string, string>>() {
             { Tuple.Create("Customer", "ProjectStats"), Tuple.Create("OrganizationId", "OrganizationId") },
             { Tuple.Create("Customer", "ExtendedProperty"), Tuple.Create("Id", "ReferenceEntityId") },
             { Tuple.Create("CustomerDevice", "CustomerDeviceUser"), Tuple.Create("Id", "DeviceId") },
@@ -45,7 +46,7 @@ namespace WelsaDex.Powershell.Cmdlets
         /// alias keeps its own join fields in the key map, as ActiveSubscription does with
         /// ActiveSubscriptionId.
         /// </summary>
-        private Dictionary<string, string> entityAliasToEntityNameDictionary = new Dictionary<string, string>() {
+        internal static Dictionary<string, string> entityAliasToEntityNameDictionary = new Dictionary<string, string>() {
             { "ActiveSubscription", "Subscription" },
             { "AssignedToUser", "SystemUser" },
         };
@@ -64,7 +65,7 @@ namespace WelsaDex.Powershell.Cmdlets
         /// Pairs with no direct key in the table above are many-to-many: they join through the
         /// association entity that holds both keys (CustomerDeviceUser, GroupMembership).
         /// </summary>
-        private Dictionary<Tuple<string, string>, EntityAssociationObject> entityAssociationObjectDictionary = new Dictionary<Tuple<string, string>, EntityAssociationObject>() {
+        internal static Dictionary<Tuple<string, string>, EntityAssociationObject> entityAssociationObjectDictionary = new Dictionary<Tuple<string, string>, EntityAssociationObject>() {
             { Tuple.Create("CustomerDevice", "CustomerEndUser"), new EntityAssociationObject { AssociationEntity = "CustomerDeviceUser", EntityAssociationKey = "DeviceId", EntityKey = "Id", OtherEntityAssociationKey = "EndUserId", OtherEntityKey = "Id" } },
             { Tuple.Create("CustomerEndUser", "CustomerDevice"), new EntityAssociationObject { AssociationEntity = "CustomerDeviceUser", EntityAssociationKey = "EndUserId", EntityKey = "Id", OtherEntityAssociationKey = "DeviceId", OtherEntityKey = "Id" } },
             { Tuple.Create("CustomerEndUser", "CustomerGroup"), new EntityAssociationObject { AssociationEntity = "GroupMembership", EntityAssociationKey = "EndUserId", EntityKey = "Id", OtherEntityAssociationKey = "GroupId", OtherEntityKey = "Id" } },
@@ -80,7 +81,6 @@ namespace WelsaDex.Powershell.Cmdlets
         {
             List<Filter> filters = new List<Filter>();
             List<Order> orders = new List<Order>();
-            List<Join> joins = new List<Join>();
             Dictionary<Tuple<String, String>, List<Filter>> joinFilters = new Dictionary<Tuple<String, String>, List<Filter>>();
             // PowerShell can hand over array items wrapped in PSObject; the filter builder needs the base objects.
             object[] Unwrap(object[] values) => values.Select(obj => obj is PSObject ? ((PSObject)obj).BaseObject : obj).ToArray();
@@ -357,52 +357,7 @@ namespace WelsaDex.Powershell.Cmdlets
             if (MyInvocation.BoundParameters.ContainsKey(@"ExtendedPropertyIsEncrypted")) ProcessFilterParameterForJoin(new List<string> { @"ExtendedProperty", @"IsEncrypted" }, @"Boolean", @"CustomerGroup", entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary, false, null, new string[] { ExtendedPropertyIsEncrypted });
             if (MyInvocation.BoundParameters.ContainsKey(@"ExtendedPropertyWorkgroupOrganizationId")) ProcessFilterParameterForJoin(new List<string> { @"ExtendedProperty", @"WorkgroupOrganizationId" }, @"Guid", @"CustomerGroup", entityToOtherEntityKeyDictionary, ref joinFilters, entityAssociationObjectDictionary, false, null, Unwrap(ExtendedPropertyWorkgroupOrganizationId));
 
-            if (orders.Count > 1)
-            {
-                throw new Exception("Only one SortBy_ switch should be specified.");
-            }
-
-            RetrieveRequest request = new RetrieveRequest
-            {
-                Ticket = GetNonScopedTicket(),
-            };
-
-            if (Guid.Empty != Ticket.OrganizationId)
-            {
-                filters.Add(new Filter() { PropertyName = @"OrganizationId", ComparisonOperator = ComparisonOperator.Equal, Value = Ticket.OrganizationId });
-            }
-
-            request.EntityName = typeof(ManagementProxy.ManagementService.CustomerGroup).Name;
-            request.Offset = PageOffset;
-            request.Count = PageSize;
-            request.Condition = new Condition() { IsOrCondition = false, Filters = filters.ToArray() };
-            foreach (var kvp in joinFilters)
-            {
-                // A pair (association, entity) joins the association entity itself when it is not joined yet.
-                String joinName = kvp.Key.Item2 == request.EntityName || (entityAssociationObjectDictionary.Values.Any(a => a.AssociationEntity == kvp.Key.Item1) && !joins.Any(j => j.OtherEntityName == kvp.Key.Item1)) ? kvp.Key.Item1 : kvp.Key.Item2;
-                String otherEntityName;
-                String otherEntityAlias = null;
-                if (entityAliasToEntityNameDictionary.TryGetValue(joinName, out otherEntityName))
-                {
-                    otherEntityAlias = joinName;
-                }
-                else
-                {
-                    otherEntityName = joinName;
-                }
-
-                joins.Add(new Join() { Type = JoinType.Inner, OtherEntityName = otherEntityName, OtherEntityAlias = otherEntityAlias, Condition = new Condition() { Filters = kvp.Value.ToArray() } });
-            }
-            request.Joins = joins.ToArray();
-            request.Orders = orders.ToArray();
-
-            // Joins to one-to-many entities can return the same row once per match.
-            if (Utils.HasData(request.Joins))
-            {
-                request.ApplyDistinct = true;
-            }
-
-            RetrieveEntitiesWithExtendedProperties<ManagementProxy.ManagementService.CustomerGroup, WelsaDex.PowerShell.DTOs.BT.CustomerGroupDTO>(request, (entity, extendedProperties) => new WelsaDex.PowerShell.DTOs.BT.CustomerGroupDTO(entity, extendedProperties), (bool)RetrieveAll, PageSize, ShouldUnmaskProperties);
+            RetrieveEntitiesWithAssociationJoins<ManagementProxy.ManagementService.CustomerGroup, WelsaDex.PowerShell.DTOs.BT.CustomerGroupDTO>(filters, orders, joinFilters, entityAssociationObjectDictionary, entityAliasToEntityNameDictionary, PageOffset, PageSize, (bool)RetrieveAll, ShouldUnmaskProperties, (entity, extendedProperties) => new WelsaDex.PowerShell.DTOs.BT.CustomerGroupDTO(entity, extendedProperties));
         }
     }
 }

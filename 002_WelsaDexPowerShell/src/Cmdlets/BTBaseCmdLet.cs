@@ -764,6 +764,64 @@ namespace WelsaDex.Powershell.Cmdlets
             } while (retrieveAll && retrievedFullPage);
         }
 
+        /// <summary>
+        /// The end of the Get cmdlets whose related entities may join through an association entity
+        /// (Get-BT_CustomerDevice, -CustomerEndUser, -CustomerGroup): one sort at most, the ticket's
+        /// organization limit, a join per related entity, then paged retrieval with extended properties.
+        /// </summary>
+        protected void RetrieveEntitiesWithAssociationJoins<TEntity, TEntityDTO>(List<Filter> filters, List<Order> orders, Dictionary<Tuple<string, string>, List<Filter>> joinFilters, Dictionary<Tuple<string, string>, EntityAssociationObject> entityAssociationObjectDictionary, Dictionary<string, string> entityAliasToEntityNameDictionary, int pageOffset, int pageSize, bool retrieveAll, bool shouldUnmaskProperties, Func<TEntity, ExtendedProperty[], TEntityDTO> generateDTO)
+            where TEntity : Entity
+            where TEntityDTO : ExtensibleEntityDTO
+        {
+            if (orders.Count > 1)
+            {
+                throw new Exception("Only one SortBy_ switch should be specified.");
+            }
+
+            RetrieveRequest request = new RetrieveRequest
+            {
+                Ticket = GetNonScopedTicket(),
+            };
+
+            if (Guid.Empty != Ticket.OrganizationId)
+            {
+                filters.Add(new Filter() { PropertyName = @"OrganizationId", ComparisonOperator = ComparisonOperator.Equal, Value = Ticket.OrganizationId });
+            }
+
+            request.EntityName = typeof(TEntity).Name;
+            request.Offset = pageOffset;
+            request.Count = pageSize;
+            request.Condition = new Condition() { IsOrCondition = false, Filters = filters.ToArray() };
+            List<Join> joins = new List<Join>();
+            foreach (var kvp in joinFilters)
+            {
+                // A pair (association, entity) joins the association entity itself when it is not joined yet.
+                String joinName = kvp.Key.Item2 == request.EntityName || (entityAssociationObjectDictionary.Values.Any(a => a.AssociationEntity == kvp.Key.Item1) && !joins.Any(j => j.OtherEntityName == kvp.Key.Item1)) ? kvp.Key.Item1 : kvp.Key.Item2;
+                String otherEntityName;
+                String otherEntityAlias = null;
+                if (entityAliasToEntityNameDictionary.TryGetValue(joinName, out otherEntityName))
+                {
+                    otherEntityAlias = joinName;
+                }
+                else
+                {
+                    otherEntityName = joinName;
+                }
+
+                joins.Add(new Join() { Type = JoinType.Inner, OtherEntityName = otherEntityName, OtherEntityAlias = otherEntityAlias, Condition = new Condition() { Filters = kvp.Value.ToArray() } });
+            }
+            request.Joins = joins.ToArray();
+            request.Orders = orders.ToArray();
+
+            // Joins to one-to-many entities can return the same row once per match.
+            if (Utils.HasData(request.Joins))
+            {
+                request.ApplyDistinct = true;
+            }
+
+            RetrieveEntitiesWithExtendedProperties(request, generateDTO, retrieveAll, pageSize, shouldUnmaskProperties);
+        }
+
         // Like RetrieveEntities, and hands each entity to generateDTO with its extended properties
         // (null when it has none), retrieved once per page.
         protected void RetrieveEntitiesWithExtendedProperties<TEntity, TEntityDTO>(RetrieveRequest retrieveRequest, Func<TEntity, ExtendedProperty[], TEntityDTO> generateDTO, bool retrieveAll, int pageSize, bool shouldUnmaskProperties)
