@@ -109,8 +109,7 @@ namespace WelsaDex
         /// </summary>
         public static string GetFieldName<T>(Expression<Func<T, object>> expression)
         {
-            var body = expression.Body is UnaryExpression unary ? unary.Operand : expression.Body;
-            return ((MemberExpression)body).Member.Name;
+            return StringUtils.GetVariableName(expression);
         }
 
         /// <summary>
