@@ -36,6 +36,8 @@ namespace StandInServer
 
         public string LastHeaders { get; private set; } = string.Empty;
 
+        private DateTime lastExpiration;
+
         // The body of the last request of each kind (ScheduleDeploymentProRequest, ...), so a test can check what the cmdlets sent.
         public System.Collections.Concurrent.ConcurrentDictionary<string, string> LastRequests { get; } = new System.Collections.Concurrent.ConcurrentDictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
@@ -206,7 +208,10 @@ namespace StandInServer
             Set(ticket, "OrganizationId", Get(request, "OrganizationId"));
             Set(ticket, "WorkgroupId", Get(request, "WorkgroupId"));
             DateTime now = DateTime.UtcNow;
-            Set(ticket, "ExpirationDate", new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second, DateTimeKind.Utc).AddDays(1));
+            DateTime expiration = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second, DateTimeKind.Utc).AddDays(1);
+            // Each sign-in expires at least a second after the one before, so no two tickets (hashes included) are alike.
+            lastExpiration = expiration > lastExpiration ? expiration : lastExpiration.AddSeconds(1);
+            Set(ticket, "ExpirationDate", lastExpiration);
             Set(ticket, "Hash", Hash(ticket));
 
             object response = New(request.GetType().Name.Replace("Request", "Response"));

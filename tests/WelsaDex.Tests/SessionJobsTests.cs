@@ -48,6 +48,14 @@ namespace WelsaDex.Tests
             Assert.Contains("<ShouldIncludeSharedProjects>true</ShouldIncludeSharedProjects>", (string)r[1]);
             Assert.Contains($"<AccessControlHeader xmlns=\"http://welsadex.com/migrationwiz/1\"><WorkgroupId>{r[0]}</WorkgroupId>", (string)r[1]);
 
+            // A plain ticket taken right before a shared one keeps sending an empty workgroup and no shared projects.
+            r = Run("j9mw3", "$a = Get-MW_Ticket -Credentials $cred -Environment Test; $s = Get-MW_Ticket -Credentials $cred -WorkgroupId $w.Id -IncludeSharedProjects -Environment Test; " +
+                "$null = Get-MW_MailboxConnector -Ticket $a -Environment Test; $a.Hash -eq $s.Hash; " +
+                "Invoke-RestMethod \"$(([uri]$migr).GetLeftPart('Authority'))/last-headers?service=migration\"");
+            Assert.Equal(false, r[0]);
+            Assert.Contains("<ShouldIncludeSharedProjects>false</ShouldIncludeSharedProjects>", (string)r[1]);
+            Assert.Contains($"<WorkgroupId>{System.Guid.Empty}</WorkgroupId>", (string)r[1]);
+
             var wrong = session.Run(Setup.Replace("{0}", "j9mw2") + "Get-MW_Ticket -Credentials $cred -WorkgroupId $w.Id -Environment Test");
             Assert.Contains("IncludeSharedProjects must be specified when WorkgroupId is used.", wrong.Error);
             wrong = session.Run("Get-MW_Ticket -Credentials $cred -WorkgroupId 00000000-0000-0000-0000-0000000000aa -IncludeSharedProjects -Environment Test");
