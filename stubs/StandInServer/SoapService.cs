@@ -29,14 +29,13 @@ namespace StandInServer
         private readonly Settings settings;
         private readonly XmlSerializer requestSerializer;
         private readonly XmlSerializer responseSerializer;
+        private DateTime lastExpiration;
 
         public string Name { get; }
 
         public string Path { get; }
 
         public string LastHeaders { get; private set; } = string.Empty;
-
-        private DateTime lastExpiration;
 
         // The body of the last request of each kind (ScheduleDeploymentProRequest, ...), so a test can check what the cmdlets sent.
         public System.Collections.Concurrent.ConcurrentDictionary<string, string> LastRequests { get; } = new System.Collections.Concurrent.ConcurrentDictionary<string, string>(StringComparer.OrdinalIgnoreCase);
