@@ -282,7 +282,10 @@ namespace ActiveDirectoryCmdlets.CommandLets
         {
             WriteVerbose("Remote PowerShell Execution...".AddTabsBefore(1));
             WriteVerbose(Utils.Format("PowerShell Command: {0}", command).AddTabsBefore(1));
-            parameters.Keys.ForEach((k) => WriteVerbose(Utils.Format("Parameter: {0} = {1}", k, parameters[k].ToString()).AddTabsBefore(2)));
+            if (parameters != null)
+            {
+                parameters.Keys.ForEach((k) => WriteVerbose(Utils.Format("Parameter: {0} = {1}", k, parameters[k].ToString()).AddTabsBefore(2)));
+            }
 
             // Skipping 2 frames passes over this method and ExecuteOffice365RemotePowerShell, so
             // frame 0 is the method that issued the remote command.
