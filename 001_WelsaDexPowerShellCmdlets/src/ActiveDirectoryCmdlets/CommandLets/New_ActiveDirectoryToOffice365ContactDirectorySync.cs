@@ -62,6 +62,19 @@ namespace ActiveDirectoryCmdlets.CommandLets
                 Constants.ContactAdAttributeNames.MailNickname,
                 Constants.ContactAdAttributeNames.HiddenFromAddressListEnabled,
                 Constants.ContactAdAttributeNames.Surname,
+                Constants.ContactAdAttributeNames.StreetAddress,
+                Constants.ContactAdAttributeNames.City,
+                Constants.ContactAdAttributeNames.State,
+                Constants.ContactAdAttributeNames.PostalCode,
+                Constants.ContactAdAttributeNames.Title,
+                Constants.ContactAdAttributeNames.Company,
+                Constants.ContactAdAttributeNames.Department,
+                Constants.ContactAdAttributeNames.PhysicalDeliveryOfficeName,
+                Constants.ContactAdAttributeNames.Phone,
+                Constants.ContactAdAttributeNames.Fax,
+                Constants.ContactAdAttributeNames.HomePhone,
+                Constants.ContactAdAttributeNames.Mobile,
+                Constants.ContactAdAttributeNames.Pager,
             };
             return this.GetActiveDirectoryObjects(properties, SyncObjectType.Contact);
         }
