@@ -327,10 +327,10 @@ namespace ActiveDirectoryCmdlets.CommandLets
                     case "mailuniversaldistributiongroup":
                         item = this.GetOffice365Object(Constants.Office365Commands.GetDistributionGroup, guid);
                         break;
-                    // Mailbox users are skipped before any lookup. They are never listed, so they
-                    // are never removed by the sync.
+                    // Mailbox users are looked up as users, so they are listed like mail users.
                     case "usermailbox":
-                        continue;
+                        item = this.GetOffice365Object(Constants.Office365Commands.GetUser, guid);
+                        break;
                 }
 
                 // An unlisted recipient type, or a lookup that finds nothing, leaves item null,
