@@ -555,9 +555,9 @@ namespace WelsaDex.Powershell.Cmdlets
                 {
                     entityName = joinKey.Item2;
                 }
-                // A left outer join keeps the join from adding rows of its own; which endpoints
-                // match is decided by the filters the helper placed in the join condition.
-                joins.Add(new ManagementProxy.ManagementService.Join { Type = ManagementProxy.ManagementService.JoinType.LeftOuterJoin, OtherEntityName = entityName, OtherEntityAlias = entityAlias, Condition = new ManagementProxy.ManagementService.Condition { Filters = joinToFilterList.Value.ToArray() } });
+                // An inner join keeps only endpoints with a matching extended property; which
+                // endpoints match is decided by the filters the helper placed in the join condition.
+                joins.Add(new ManagementProxy.ManagementService.Join { Type = ManagementProxy.ManagementService.JoinType.InnerJoin, OtherEntityName = entityName, OtherEntityAlias = entityAlias, Condition = new ManagementProxy.ManagementService.Condition { Filters = joinToFilterList.Value.ToArray() } });
             }
             request.Joins = joins.ToArray();
             request.Orders = orders.ToArray();
