@@ -125,17 +125,27 @@ namespace WelsaDex.ExchangeTools.PowerShell.Commands
             }
         }
 
+        private readonly List<PublicFolderData> allPublicFolders = new List<PublicFolderData>();
+
         protected override void ProcessRecord()
         {
-            // PublicFolders binds from the pipeline, so this runs once per record, and each record
-            // is split independently into its own mailbox list.
-            if (!Utils.HasData(this.PublicFolders))
+            // PublicFolders binds from the pipeline, so this runs once per record; the records are
+            // collected here and split together in EndProcessing.
+            if (Utils.HasData(this.PublicFolders))
+            {
+                this.allPublicFolders.AddRange(this.PublicFolders);
+            }
+        }
+
+        protected override void EndProcessing()
+        {
+            if (!Utils.HasData(this.allPublicFolders))
             {
                 this.WriteWarning("No Public Folders found for splitting.");
                 return;
             }
 
-            List<PublicFolderData> filteredPublicFolders = this.FilterFolders(this.PublicFolders);
+            List<PublicFolderData> filteredPublicFolders = this.FilterFolders(this.allPublicFolders.ToArray());
 
             Errors.AssertNotNull(filteredPublicFolders);
 
@@ -156,13 +166,13 @@ namespace WelsaDex.ExchangeTools.PowerShell.Commands
         {
             if (!Utils.HasData(publicFolderData))
             {
-                // A null result is caught by the AssertNotNull in ProcessRecord, but that branch
-                // cannot run there because ProcessRecord has already checked HasData.
+                // A null result is caught by the AssertNotNull in EndProcessing, but that branch
+                // cannot run there because EndProcessing has already checked HasData.
                 return null;
             }
 
-            // Descending order places each child before its parent, so a non-mail parent is found
-            // only after the mail folders beneath it.
+            // Folders are packed in descending order. The filter below walks that order in reverse,
+            // so each non-mail parent is found before the mail folders beneath it.
             IEnumerable<PublicFolderData> pfDataEnumerable = publicFolderData.OrderByDescending(p =>p.Identity);
             List<PublicFolderData> filteredList = new List<PublicFolderData>();
 
@@ -173,7 +183,7 @@ namespace WelsaDex.ExchangeTools.PowerShell.Commands
             }
 
             string nonMailFolderPath = null;
-            foreach (PublicFolderData pfData in pfDataEnumerable)
+            foreach (PublicFolderData pfData in pfDataEnumerable.Reverse())
             {
                 if (Utils.EqualsNeutral(pfData.Name, "IPM_SUBTREE", System.Globalization.CompareOptions.OrdinalIgnoreCase))
                 {
@@ -183,10 +193,10 @@ namespace WelsaDex.ExchangeTools.PowerShell.Commands
                 if (!pfData.IsMailFolder())
                 {
                     // Only one non-mail prefix is tracked at a time. Mail folders are skipped only
-                    // when they start with the most recent non-mail path plus "/".
+                    // when they start with the most recent non-mail path plus "\".
                     if (string.IsNullOrWhiteSpace(nonMailFolderPath) || !pfData.Identity.StartsWith(nonMailFolderPath))
                     {
-                        nonMailFolderPath = Utils.Format("{0}/", pfData.Identity);
+                        nonMailFolderPath = Utils.Format("{0}\\", pfData.Identity);
                     }
                 }
                 else if (string.IsNullOrWhiteSpace(nonMailFolderPath) || !pfData.Identity.StartsWith(nonMailFolderPath))
@@ -194,6 +204,7 @@ namespace WelsaDex.ExchangeTools.PowerShell.Commands
                     filteredList.Add(pfData);
                 }
             }
+            filteredList.Reverse();
 
             // The "- 1" allows for the IPM_SUBTREE entry, which is always skipped, so the warning
             // appears only when some other folder was dropped.
