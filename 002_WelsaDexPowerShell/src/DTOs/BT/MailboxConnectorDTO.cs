@@ -196,11 +196,11 @@ namespace WelsaDex.PowerShell.DTOs.BT
         /// </summary>
         public Guid UserId { get; set; } = Guid.Empty;
         /// <summary>
-        /// Parsed with the current culture, which must read the string as month/day/year or
-        /// construction throws FormatException. The result is the last second of year 9999, with no
+        /// Parsed with the invariant culture, which reads the string as month/day/year whatever the
+        /// current culture is. The result is the last second of year 9999, with no
         /// sub-second ticks, so it is not equal to DateTime.MaxValue.
         /// </summary>
-        public DateTime ItemEndDate { get; set; } = DateTime.Parse("12/31/9999 11:59:59 PM");
+        public DateTime ItemEndDate { get; set; } = DateTime.Parse("12/31/9999 11:59:59 PM", System.Globalization.CultureInfo.InvariantCulture);
         public long MaximumDataTransferRate { get; set; } = 9223372036854775807; // Long.MaxValue
         /// <summary>
         /// A plain count with no unit in this code. It pairs with MaximumDataTransferRate, whose
