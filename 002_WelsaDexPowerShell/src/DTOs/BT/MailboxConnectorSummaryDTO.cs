@@ -154,7 +154,7 @@ namespace WelsaDex.PowerShell.DTOs.BT
         /// <summary>
         /// Gets or sets the ItemEndDate.
         /// </summary>
-        public System.DateTime ItemEndDate { get; set; } = System.DateTime.Parse("12/31/9999 11:59:59 PM");
+        public System.DateTime ItemEndDate { get; set; } = System.DateTime.Parse("12/31/9999 11:59:59 PM", System.Globalization.CultureInfo.InvariantCulture);
 
         /// <summary>
         /// Gets or sets the ItemStartDate.
@@ -446,8 +446,8 @@ namespace WelsaDex.PowerShell.DTOs.BT
             this.DisabledMailboxExtendedItemTypes = mailboxConnectorSummary.DisabledMailboxExtendedItemTypes;
             this.FolderFilter = mailboxConnectorSummary.FolderFilter;
             // ItemEndDate and ItemStartDate come straight from the service. The end-date
-            // initializer is parsed with the current culture's date format, but that parse only
-            // runs when the parameterless constructor is used.
+            // initializer is parsed with the invariant culture's date format, and its value is
+            // then overwritten here.
             this.ItemEndDate = mailboxConnectorSummary.ItemEndDate;
             this.ItemStartDate = mailboxConnectorSummary.ItemStartDate;
             // MaximumDataTransferRate defaults to long.MaxValue (9223372036854775807) when unset
