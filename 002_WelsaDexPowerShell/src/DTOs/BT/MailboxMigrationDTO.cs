@@ -1,6 +1,7 @@
 using ManagementProxy.ManagementService;
 using WelsaDex.PowerShellCore;
 using System;
+using System.Globalization;
 
 namespace WelsaDex.PowerShell.DTOs.BT
 {
@@ -148,14 +149,14 @@ namespace WelsaDex.PowerShell.DTOs.BT
         public Guid UserId { get; set; } = Guid.Empty;
         /// <summary>
         /// Nullable, yet it starts with a value, so null is sent only when set explicitly. The
-        /// parse uses the current culture and needs month-first order, or construction throws.
+        /// parse uses the invariant culture, so it does not depend on the machine's date order.
         /// </summary>
-        public DateTime? ItemEndDate { get; set; } = DateTime.Parse("12/31/9999 11:59:59 PM");
+        public DateTime? ItemEndDate { get; set; } = DateTime.Parse("12/31/9999 11:59:59 PM", CultureInfo.InvariantCulture);
         /// <summary>
-        /// Parsed from the earliest representable date, so the default equals DateTime.MinValue
-        /// under a month-first culture.
+        /// Parsed from the earliest representable date with the invariant culture, so the default
+        /// equals DateTime.MinValue.
         /// </summary>
-        public DateTime? ItemStartDate { get; set; } = DateTime.Parse("1/1/0001 12:00:00 AM");
+        public DateTime? ItemStartDate { get; set; } = DateTime.Parse("1/1/0001 12:00:00 AM", CultureInfo.InvariantCulture);
         public string Version { get; set; } = "";
         public string Tags { get; set; } = "";
         public string IpAddress { get; set; } = "";
@@ -167,7 +168,7 @@ namespace WelsaDex.PowerShell.DTOs.BT
         /// Not nullable, unlike ItemEndDate. It gets the same last-second-of-9999 default, while
         /// RepairStartDate starts at DateTime.MinValue.
         /// </summary>
-        public DateTime RepairEndDate { get; set; } = DateTime.Parse("12/31/9999 11:59:59 PM");
+        public DateTime RepairEndDate { get; set; } = DateTime.Parse("12/31/9999 11:59:59 PM", CultureInfo.InvariantCulture);
         public MailboxQueueTypes Type { get; set; } = MailboxQueueTypes.Migration;
 
         #region Parameters
