@@ -19,7 +19,7 @@ namespace WelsaDex
             legalName = new string(legalName.Where(c => (c >= 'a' && c <= 'z')
                                                         || (char.IsDigit(c))
                                                         || (c == '-')).ToArray()); // remove illegal chars
-            legalName = legalName.TrimEnd('-'); // the last char should be alphanumeric
+            legalName = legalName.Trim('-'); // the first and last char should be alphanumeric
             legalName = Regex.Replace(legalName, @"-+", "-"); // no consecutive dashes allowed
 
             // check if name is empty before prepending
