@@ -127,7 +127,7 @@ namespace WelsaDex
 			}
 
 			// If we already saw this object, do not recurse into it
-			if (objectDictionary.ContainsKey(obj))
+			if (!obj.GetType().IsValueType && objectDictionary.ContainsKey(obj))
 			{
 				// An object already visited is skipped without printing any line, so repeated
 				// references disappear from the output rather than being marked.
