@@ -299,10 +299,10 @@ namespace WelsaDex
                             var entry = Parse(line.ToString());
                             entries.Add(entry);
 
-                            // Only the first row of a call can be a header. When it is data, the
-                            // default header is inserted at index 0, so entries[0] always holds
-                            // the names used below.
-                            bool isHeader = 1 >= entries.Count;
+                            // Only the first row read by this instance can be a header. When it is
+                            // data, the default header is inserted at index 0. The names used below
+                            // are kept in headerColumns for later calls.
+                            bool isHeader = Utils.IsNull(headerColumns);
                             if (isHeader && ParsedHeader != null)
                             {
                                 isHeader = ParsedHeader(entry);
@@ -312,15 +312,17 @@ namespace WelsaDex
                                     entries.Insert(0, GetDefaultHeader());
                                 }
                             }
+                            if (Utils.IsNull(headerColumns))
+                                headerColumns = entries[0];
 
                             if (!isHeader && ParsedEntry != null)
                             {
                                 var nameValueCollection = new NameValueCollection();
                                 // Values beyond a short row are added as null under their header
                                 // name.
-                                for (var columnIndex = 0; columnIndex < entries[0].Length; columnIndex++)
+                                for (var columnIndex = 0; columnIndex < headerColumns.Length; columnIndex++)
                                 {
-                                    var propertyName = entries[0][columnIndex];
+                                    var propertyName = headerColumns[columnIndex];
                                     string propertyValue = null;
                                     if (columnIndex < entry.Length)
                                         propertyValue = entry[columnIndex];
@@ -337,7 +339,7 @@ namespace WelsaDex
                     }
 
                     // Check whether we're inside quotes
-                    else if (ch == DefaultQuote)
+                    else if (ch == Quote)
                     {
                         lineInsideQuotes = !lineInsideQuotes;
                         line.Append(ch);
@@ -524,6 +526,7 @@ namespace WelsaDex
         /// Kept across Parse calls, so a batch can resume mid-block.
         /// </summary>
         char[] buffer;
+        string[] headerColumns;
         int bufferPos;
         int bufferLength;
     }
