@@ -184,8 +184,11 @@ namespace WelsaDex.Diagnostics
         /// </summary>
         public void Dispose()
         {
-            watcher.Enabled = false;
-            watcher.Dispose();
+            if (watcher != null)
+            {
+                watcher.Enabled = false;
+                watcher.Dispose();
+            }
             Instance?.eventLogWelsaDexLogger?.Dispose();
         }
     }
