@@ -31,7 +31,7 @@ namespace WelsaDex
         /// <summary>
         /// Match pattern for "({number} bytes)" and extracts number as group capture
         /// </summary>
-        public const string ITEM_SIZE_REGEX_PATTERN = @"\((.*) bytes\)";
+        public const string ITEM_SIZE_REGEX_PATTERN = @"\(([^()]*) bytes\)";
 
         /// <summary>
         /// Parses itemsize from the error message and converts it to bytes
