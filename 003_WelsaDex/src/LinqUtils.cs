@@ -372,6 +372,7 @@ namespace WelsaDex
 				catch (Exception exc)
 				{
 					exc.LogError("Cannot compare properties | Property: {propertyName} | Type: {propertyType}", property.Name, type.ToString());
+					return false;
 				}
 			}
 
