@@ -266,12 +266,12 @@ namespace WelsaDex.Migration
 
 		/// <summary>
 		/// Time already charged to inner steps is subtracted, and the result is clamped at zero.
-		/// For example, 500 ms total minus 320 ms consumed gives 180 ms. This reads currentContext,
-		/// which is null when the watch was skipped.
+		/// For example, 500 ms total minus 320 ms consumed gives 180 ms. A skipped watch has no
+		/// currentContext, so nothing is subtracted.
 		/// </summary>
 		public override long ElapsedMilliseconds
 			=> Math.Max(
-				val1: base.ElapsedMilliseconds - currentContext.Consumed,
+				val1: base.ElapsedMilliseconds - (currentContext?.Consumed ?? 0),
 				val2: 0);
 
 		protected override void Dispose(bool disposing)
