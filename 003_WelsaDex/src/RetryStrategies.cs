@@ -29,8 +29,8 @@ namespace WelsaDex
         #region Members
 
         /// <summary>
-        /// Shared by every strategy instance. System.Random is not thread-safe, so concurrent
-        /// retries share this one instance.
+        /// Shared by every strategy instance. System.Random is not thread-safe, so every use
+        /// locks on this one instance.
         /// </summary>
         private static readonly System.Random Random = new System.Random();
         private static readonly string RETRY_AFTER_HEADER_KEY = "Retry-After";
@@ -143,7 +143,8 @@ namespace WelsaDex
                         // Random.Next excludes the upper bound, so the jitter is 15000 to 59999 ms
                         // added to retryInterval. With the default of 10000, the wait is 25 to 70
                         // s.
-                        int randomNumber = Random.Next(LOWER_BOUND_JITTER, UPPER_BOUND_JITTER);
+                        int randomNumber;
+                        lock (Random) { randomNumber = Random.Next(LOWER_BOUND_JITTER, UPPER_BOUND_JITTER); }
                         waitUntilNextRetry = TimeSpan.FromMilliseconds(retryInterval + randomNumber);
                         return ErrorAction.Retry;
                     }
@@ -175,7 +176,8 @@ namespace WelsaDex
                         var curExponentialRetryInterval = Convert.ToInt32(Math.Pow(2, numberOfCompletedRetries)) * 1000;
                         // The wait is initialRetryInterval plus a random part below min(2^n s,
                         // maxRetryInterval). For example, at n = 2 the wait is 30000 to 33999 ms.
-                        var randomNumber = Random.Next(initialRetryInterval, initialRetryInterval + Math.Min(curExponentialRetryInterval, maxRetryInterval));
+                        int randomNumber;
+                        lock (Random) { randomNumber = Random.Next(initialRetryInterval, initialRetryInterval + Math.Min(curExponentialRetryInterval, maxRetryInterval)); }
 
                         exceptionDispatchInfo.SourceException.LogError("{exMessage}, ExponentialRetryStrategy: Retry {numberOfRetries}/{maxNumberOfRetries}", exceptionDispatchInfo.SourceException.GetDefaultMessageRecursive(true), numberOfCompletedRetries, maxNumberOfRetries);
                         waitUntilNextRetry = TimeSpan.FromMilliseconds(randomNumber);
