@@ -1290,12 +1290,11 @@ namespace WelsaDex.Powershell.Cmdlets
 					joinEntityName = entityInfoTuple.Item2;
 				}
 				
-				// A left outer join is used, with the join's filters forming its condition. This
-				// condition is not ANDed into the main filter list; what the service does with it
-				// is up to the service.
+				// An inner join keeps only instances with a matching joined entity; the join's
+				// filters form its condition, which is not ANDed into the main filter list.
 				joins.Add(new Join
 				{
-					Type = JoinType.LeftOuterJoin,
+					Type = JoinType.InnerJoin,
 					OtherEntityName = joinEntityName,
 					OtherEntityAlias = joinAlias,
 					Condition = new Condition {Filters = joinFilter.Value.ToArray()}
