@@ -32,18 +32,28 @@ namespace WelsaDex.ExchangeTools.PowerShell.Commands
             }
         }
 
+        private readonly List<PublicFolderData> allPublicFolderData = new List<PublicFolderData>();
+
         /// <summary>
         /// Process the record provided by the pipeline.
         /// </summary>
         protected override void ProcessRecord()
         {
-            // Each record produces one estimate covering only the folders bound for that record.
+            // PublicFolderData binds from the pipeline, so this runs once per record; the records
+            // are collected here and estimated together in EndProcessing.
             Errors.AssertHasData(PublicFolderData);
+            allPublicFolderData.AddRange(PublicFolderData);
+        }
 
+        /// <summary>
+        /// Estimates the licenses for all the folders bound.
+        /// </summary>
+        protected override void EndProcessing()
+        {
             var folderDataDictionary = new Dictionary<string, LicenseEstimatorFolderData>();
 
             // Prepare the FolderData so it can be used by the Estimator
-            PublicFolderData.ForEach((fd) =>
+            allPublicFolderData.ForEach((fd) =>
             {
                 // Keyed by Identity, so a repeated Identity keeps the last folder's size, and a
                 // null Identity throws.
