@@ -68,6 +68,9 @@ namespace WelsaDex.Tests
             var cfg = "-UserId $g1 -ImportConfiguration ([ManagementProxy.ManagementService.ExchangeConfiguration]::new()) -ExportConfiguration ([ManagementProxy.ManagementService.ExchangeConfiguration]::new())";
             // EmailSuccessSpecified is the wire name of the proxy's EmailSuccessSpecified1.
             Cycle("MailboxConnector", cfg + " -Name j11mc-1", cfg + " -Name j11mc-2 -EmailSuccessSpecified $true", "-UserId $g1 -EmailSuccessSpecified true", "-Name j11mc-1b", "Name", "j11mc-1b");
+            // Under a day-first culture the connectors are read all the same.
+            var r = Run("$c = [cultureinfo]::CurrentCulture; [cultureinfo]::CurrentCulture = 'en-GB'; try { (Get-BT_MailboxConnector @a -Name j11mc-2).Name } finally { [cultureinfo]::CurrentCulture = $c }");
+            Assert.Equal(new object[] { "j11mc-2" }, r);
         }
 
         [Fact]

@@ -33,6 +33,10 @@ namespace WelsaDex.Tests
         {
             var byDefault = session.Run("$r = Split-PublicFoldersIntoMailboxes -MailboxSize 4 -PublicFolders (Import-Csv $csv) -WarningAction SilentlyContinue; $r | % { (($_.PublicFolderList | % Identity | sort) -join ',') + '=' + $_.MailboxSize }").Ok();
             Assert.Equal(new[] { "\\Sales,\\Sales\\EU=4294967296", "\\HR=536870912", "\\Archive=6442450944" }, byDefault.Select(o => (string)o.BaseObject));
+            // Piped one record at a time, the folders are still split together; a mail folder under the non-mail \Cal is left out.
+            var piped = session.Run("$r = @(Import-Csv $csv) + [pscustomobject]@{ Identity = '\\Cal\\Notes'; Name = 'Notes'; ParentPath = '\\Cal'; FolderSize = 1; FolderClass = 'IPF.Note' } | " +
+                "Split-PublicFoldersIntoMailboxes -MailboxSize 4 -WarningAction SilentlyContinue; $r | % { (($_.PublicFolderList | % Identity | sort) -join ',') + '=' + $_.MailboxSize }").Ok();
+            Assert.Equal(byDefault.Select(o => (string)o.BaseObject), piped.Select(o => (string)o.BaseObject));
             var shared = session.Run("$r = ,(Import-Csv $csv) | Split-PublicFoldersIntoMailboxes 4 -GroupingType SharedMailbox -MailboxNamePrefix PF -MailboxNameSuffixIndexStart 1 -WarningAction SilentlyContinue; $r | % { $_.MailboxName + ':' + $_.FolderFilterString }").Ok();
             Assert.Equal(new[] { "PF01:^(?!Sales)", "PF02:^(?!HR) | ^(?!Cal)", "PF03:^(?!Archive$)" }, shared.Select(o => (string)o.BaseObject));
 
@@ -65,9 +69,9 @@ namespace WelsaDex.Tests
         [Fact]
         public void SelectPublicFolderLicenseEstimateCountsLicensesFromCsvOrPipeline()
         {
-            // Sales+EU, HR, Archive and Cal each start one 10 GiB licence; piped, each record gets its own estimate.
+            // Sales+EU, HR, Archive and Cal each start one 10 GiB licence; piped, the records are estimated together.
             Assert.Equal(4, session.Run("Select-PublicFolderLicenseEstimate -PublicFolderData (Import-Csv $csv)").Ok()[0].BaseObject);
-            Assert.Equal("0,1,1,1,1,1", session.Run("(Import-Csv $csv | Select-PublicFolderLicenseEstimate) -join ','").Ok()[0].BaseObject);
+            Assert.Equal("4", session.Run("(Import-Csv $csv | Select-PublicFolderLicenseEstimate) -join ','").Ok()[0].BaseObject);
 
             Assert.Contains("empty array", session.Run("Select-PublicFolderLicenseEstimate -PublicFolderData @()").Error);
         }
@@ -75,8 +79,8 @@ namespace WelsaDex.Tests
         [Fact]
         public void RenameAzureContainerMakesLegalNames()
         {
-            var names = session.Run("Rename-AzureContainer 'My_Container--Name!!'; 'ab', 'UPPER.case', ('x' * 70) | Rename-AzureContainer").Ok();
-            Assert.Equal(new[] { "mycontainer-name", "bt-ab", "uppercase", "" }, names.Select(o => (string)o.BaseObject));
+            var names = session.Run("Rename-AzureContainer 'My_Container--Name!!'; 'ab', 'UPPER.case', ('x' * 70), '_-lead' | Rename-AzureContainer").Ok();
+            Assert.Equal(new[] { "mycontainer-name", "bt-ab", "uppercase", "", "lead" }, names.Select(o => (string)o.BaseObject));
 
             Assert.Contains("name must not be null or white space.", session.Run("Rename-AzureContainer -Name ' '").Error);
         }
