@@ -50,7 +50,7 @@ namespace WelsaDex.Tests
             Environment.SetEnvironmentVariable("ManagementServiceUrlTest", ManagementUrl);
             Environment.SetEnvironmentVariable("MigrationServiceUrlTest", MigrationUrl);
 
-            var module = Path.Combine(Output("WelsaDexPowerShellCmdlets", "001_WelsaDexPowerShellCmdlets"), "WelsaDexPowerShellCmdlets.dll");
+            var module = Path.Combine(Output("WelsaDexPowerShellCmdlets", "WelsaDexPowerShellCmdlets"), "WelsaDexPowerShellCmdlets.dll");
             runspace = RunspaceFactory.CreateRunspace(InitialSessionState.CreateDefault2());
             runspace.Open();
             Run($"Import-Module '{module}'; " +
