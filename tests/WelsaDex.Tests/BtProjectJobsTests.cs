@@ -3,7 +3,7 @@ using Xunit;
 
 namespace WelsaDex.Tests
 {
-    /// <summary>Migration projects, mailboxes, hybrid, billing and subscriptions of the management service (issue 11).</summary>
+    /// <summary>Migration projects, mailboxes, hybrid, billing and subscriptions of the management service.</summary>
     [Collection("module")]
     public class BtProjectJobsTests
     {

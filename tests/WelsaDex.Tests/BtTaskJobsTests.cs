@@ -4,7 +4,7 @@ using Xunit;
 
 namespace WelsaDex.Tests
 {
-    /// <summary>BT jobs: tasks, offerings, reports, workflow rules, properties, templates (issue 10).</summary>
+    /// <summary>BT jobs: tasks, offerings, reports, workflow rules, properties, templates.</summary>
     [Collection("module")]
     public class BtTaskJobsTests
     {

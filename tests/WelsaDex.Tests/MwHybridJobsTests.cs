@@ -4,7 +4,7 @@ using Xunit;
 
 namespace WelsaDex.Tests
 {
-    /// <summary>MW jobs of hybrid entities, invoices, licence packs, coupons, banners, line items, event-log mappings and the sign hash (issue 13).</summary>
+    /// <summary>MW jobs of hybrid entities, invoices, licence packs, coupons, banners, line items, event-log mappings and the sign hash.</summary>
     [Collection("module")]
     public class MwHybridJobsTests
     {

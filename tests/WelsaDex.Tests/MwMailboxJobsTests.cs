@@ -5,7 +5,7 @@ using Xunit;
 
 namespace WelsaDex.Tests
 {
-    /// <summary>MW jobs of mailboxes, connectors, migrations, statistics, errors, storage and CSV jobs (issue 12).</summary>
+    /// <summary>MW jobs of mailboxes, connectors, migrations, statistics, errors, storage and CSV jobs.</summary>
     [Collection("module")]
     public class MwMailboxJobsTests
     {
