@@ -1,5 +1,5 @@
 // Aliased: its namespace WelsaDex.PowerShell would hide PowerShell.Create in this test namespace.
-extern alias part002;
+extern alias WelsaDexPowerShell;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -10,8 +10,8 @@ using System.Reflection;
 using System.Runtime.ExceptionServices;
 using WelsaDex.Configuration;
 using WelsaDex.Diagnostics;
-using part002::WelsaDex.Powershell.Cmdlets;
-using part002::WelsaDex.PowerShell.DTOs.BT;
+using WelsaDexPowerShell::WelsaDex.Powershell.Cmdlets;
+using WelsaDexPowerShell::WelsaDex.PowerShell.DTOs.BT;
 using Xunit;
 
 namespace WelsaDex.Tests
