@@ -17,7 +17,7 @@ using Xunit;
 namespace WelsaDex.Tests
 {
     /// <summary>
-    /// The rules of the common library (003) the cmdlets rest on: retries and their waits, settings, assertions, file
+    /// The rules of the common library (WelsaDex) the cmdlets rest on: retries and their waits, settings, assertions, file
     /// versions, the LINQ helpers the cmdlets call, and the throttling message the bases write for the retry strategy.
     /// In the "module" collection so that its environment changes never overlap the module tests.
     /// </summary>
