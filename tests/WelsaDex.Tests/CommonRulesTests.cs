@@ -139,9 +139,9 @@ namespace WelsaDex.Tests
             copy.CompanyName = "b";
             Assert.Equal(("a", "b"), (customer.CompanyName, copy.CompanyName));
             var names = new[] { "x", "y" };
-            var names2 = (string[])LinqUtils.CloneObject((object)names);
-            names2[0] = "z";
-            Assert.Equal("x,y|z,y", string.Join(",", names) + "|" + string.Join(",", names2));
+            var copiedNames = (string[])LinqUtils.CloneObject((object)names);
+            copiedNames[0] = "z";
+            Assert.Equal("x,y|z,y", string.Join(",", names) + "|" + string.Join(",", copiedNames));
 
             Assert.True("https://LocalHost:8080/cb".CaseInsensitiveContains("localhost"));
             Assert.False("urn:ietf:wg:oauth:2.0:oob".CaseInsensitiveContains("localhost"));
