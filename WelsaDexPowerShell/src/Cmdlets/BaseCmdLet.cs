@@ -160,7 +160,7 @@ namespace WelsaDex.Powershell.Cmdlets
             };
 
             // Up to MAX_RETRY_COUNT retries, with 10000 passed as the delay setting.
-            manager.RetryStrategy = RetryStrategies.PowerShellRetryStrategy(MAX_RETRY_COUNT, 10000, false);
+            manager.RetryStrategy = RetryStrategies.PowerShellRetryStrategy(MAX_RETRY_COUNT, RetryStrategies.CMDLET_SHORT_RETRY_INTERVAL, false);
             manager.Execute();
 
             // Runs after retries, so a response that still failed is turned into an exception

@@ -130,7 +130,7 @@ namespace WelsaDex.Powershell.Cmdlets
                     this.ThrowBackOffException(response);
                 }
             };
-            ((BaseRetryManager)retryManager).RetryStrategy = RetryStrategies.PowerShellRetryStrategy(2, 10000, false);
+            ((BaseRetryManager)retryManager).RetryStrategy = RetryStrategies.PowerShellRetryStrategy(MAX_RETRY_COUNT, RetryStrategies.CMDLET_SHORT_RETRY_INTERVAL, false);
             retryManager.Execute();
 
             // Runs after retries, so a request still throttled on the last attempt ends in the
@@ -218,7 +218,7 @@ namespace WelsaDex.Powershell.Cmdlets
                 // added as margin unless the time has already passed, which gives 0; for example a
                 // retry time 12 s ahead gives 12000 + 5000 = 17000.
                 backoffTime = Convert.ToInt64((retryAfter - DateTime.UtcNow).TotalMilliseconds);
-                backoffTime = backoffTime < 0 ? 0 : backoffTime + 5000;
+                backoffTime = backoffTime < 0 ? 0 : backoffTime + BACKOFF_TIME_MARGIN;
             }
 
             string message = failureResponse.ProcessingError.Message.Replace(backoffMatch.Groups[0].Value, string.Format("Suggested backoff time {0} ms", backoffTime));
