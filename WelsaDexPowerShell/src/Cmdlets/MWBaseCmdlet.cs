@@ -130,7 +130,7 @@ namespace WelsaDex.Powershell.Cmdlets
                     this.ThrowBackOffException(response);
                 }
             };
-            ((BaseRetryManager)retryManager).RetryStrategy = RetryStrategies.PowerShellRetryStrategy(MAX_RETRY_COUNT, RetryStrategies.CMDLET_SHORT_RETRY_INTERVAL, false);
+            retryManager.RetryStrategy = RetryStrategies.PowerShellRetryStrategy(MAX_RETRY_COUNT, RetryStrategies.CMDLET_SHORT_RETRY_INTERVAL, false);
             retryManager.Execute();
 
             // Runs after retries, so a request still throttled on the last attempt ends in the
