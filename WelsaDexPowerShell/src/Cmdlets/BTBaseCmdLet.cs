@@ -138,7 +138,7 @@ namespace WelsaDex.Powershell.Cmdlets
             // For "gt 5" the split gives two parts and the value sits at index 1; for "5" there is
             // one part and the value sits at index 0.
             var paramIndex = valueContext.Length - 1;           // Index of the parameter value. If only a parameter, 0. Else, 1.
-            var retVal = true;
+            var matched = true;
 
 
             switch (propertyType)
@@ -198,23 +198,23 @@ namespace WelsaDex.Powershell.Cmdlets
                         output.ComparisonOperator = ComparisonOperator.Equals;
                     }
 
-                    if (!Boolean.TryParse(valueContext[paramIndex], out var param))
+                    if (!Boolean.TryParse(valueContext[paramIndex], out var booleanValue))
                     {
                         throw new ArgumentException("Unable to parse Boolean from \"" + parameterName + "\"");
                     }
-                    output.Value = param;
+                    output.Value = booleanValue;
 
                     break;
 
                 default:
-                    retVal = false;
+                    matched = false;
                     break;
             }
 
 
             // String, Guid and Boolean are complete at this point; only the ordered types below
             // fall through to the full operator set.
-            if (retVal)
+            if (matched)
             {
                 return output;
             }
@@ -236,14 +236,14 @@ namespace WelsaDex.Powershell.Cmdlets
 
 
             // parse parameter value
-            var param2 = valueContext[paramIndex];
+            var valueText = valueContext[paramIndex];
 
             switch (propertyType)
             {
                 case "DateTime":
                     // Parsing uses the invariant culture so the same typed date means the same
                     // thing on every machine locale.
-                    if (!DateTime.TryParse(param2, CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out var dtParam))
+                    if (!DateTime.TryParse(valueText, CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out var dtParam))
                     {
                         throw new ArgumentException("Unable to parse DateTime from \"" + parameterName + "\"");
                     }
@@ -253,28 +253,28 @@ namespace WelsaDex.Powershell.Cmdlets
                     // NumberStyles.Any with the invariant culture allows signs, thousands
                     // separators and surrounding spaces, so " 1,000" parses as 1000; values
                     // outside the Int16 range fail and throw.
-                    if (!(Int16.TryParse(param2, NumberStyles.Any, CultureInfo.InvariantCulture, out var intParam)))
+                    if (!(Int16.TryParse(valueText, NumberStyles.Any, CultureInfo.InvariantCulture, out var intParam)))
                     {
                         throw new ArgumentException("Unable to parse Int16 from \"" + parameterName + "\"");
                     }
                     output.Value = intParam;
                     break;
                 case "Int32":
-                    if (!(Int32.TryParse(param2, NumberStyles.Any, CultureInfo.InvariantCulture, out var i32Param)))
+                    if (!(Int32.TryParse(valueText, NumberStyles.Any, CultureInfo.InvariantCulture, out var i32Param)))
                     {
                         throw new ArgumentException("Unable to parse Int32 from \"" + parameterName + "\"");
                     }
                     output.Value = i32Param;
                     break;
                 case "Int64":
-                    if (!(Int64.TryParse(param2, NumberStyles.Any, CultureInfo.InvariantCulture, out var i64Param)))
+                    if (!(Int64.TryParse(valueText, NumberStyles.Any, CultureInfo.InvariantCulture, out var i64Param)))
                     {
                         throw new ArgumentException("Unable to parse Int64 from \"" + parameterName + "\"");
                     }
                     output.Value = i64Param;
                     break;
                 case "Double":
-                    if (!(Double.TryParse(param2, NumberStyles.Any, CultureInfo.InvariantCulture, out var dbParam)))
+                    if (!(Double.TryParse(valueText, NumberStyles.Any, CultureInfo.InvariantCulture, out var dbParam)))
                     {
                         throw new ArgumentException("Unable to parse Double from \"" + parameterName + "\"");
                     }
@@ -1175,7 +1175,7 @@ namespace WelsaDex.Powershell.Cmdlets
         }
 
         /// <summary>
-        /// Creates the necessary extended properties and adds them to their respective entity's syncedExtendedPropertyEntityDictionary entry
+        /// Creates the necessary extended properties and adds them to their respective entity's syncedExtendedPropertyEntityDictionary kt
         /// </summary>
         /// <param name="workgroupScopedTicket"></param>
         /// <param name="extendedPropertyToCreateList"></param>
@@ -1205,7 +1205,7 @@ namespace WelsaDex.Powershell.Cmdlets
         }
 
         /// <summary>
-        /// Updates the necessary extended properties and adds them to their respective entity's syncedExtendedPropertyEntityDictionary entry
+        /// Updates the necessary extended properties and adds them to their respective entity's syncedExtendedPropertyEntityDictionary kt
         /// </summary>
         /// <param name="workgroupScopedTicket"></param>
         /// <param name="extendedPropertyToUpdateList"></param>
