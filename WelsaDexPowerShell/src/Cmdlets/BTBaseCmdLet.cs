@@ -1097,28 +1097,28 @@ namespace WelsaDex.Powershell.Cmdlets
 
             // Old keys missing from the new table are deletes, changed values are updates, and
             // unchanged ones are carried over as their existing records.
-            foreach (DictionaryEntry kt in oldExtendedPropertyHashtable)
+            foreach (DictionaryEntry entry in oldExtendedPropertyHashtable)
             {
-                if (!newExtendedPropertyHashtable.ContainsKey(kt.Key))
+                if (!newExtendedPropertyHashtable.ContainsKey(entry.Key))
                 {
-                    keyValuePairsToDelete.Add(kt);
+                    keyValuePairsToDelete.Add(entry);
                 }
-                else if ((string)newExtendedPropertyHashtable[kt.Key] != (string)kt.Value)
+                else if ((string)newExtendedPropertyHashtable[entry.Key] != (string)entry.Value)
                 {
-                    keyValuePairToUpdateList.Add(new DictionaryEntry(kt.Key, newExtendedPropertyHashtable[kt.Key]));
+                    keyValuePairToUpdateList.Add(new DictionaryEntry(entry.Key, newExtendedPropertyHashtable[entry.Key]));
                 }
                 else
                 {
-                    syncedExtendedPropertyEntityDictionary[entityDTO.Id].Add(entityDTO.GetOldExtendedPropertyEntities(new string[] { (string)kt.Key }).First());
+                    syncedExtendedPropertyEntityDictionary[entityDTO.Id].Add(entityDTO.GetOldExtendedPropertyEntities(new string[] { (string)entry.Key }).First());
                 }
             }
 
             // Keys present only in the new table are creates.
-            foreach (DictionaryEntry kt in newExtendedPropertyHashtable)
+            foreach (DictionaryEntry entry in newExtendedPropertyHashtable)
             {
-                if (!oldExtendedPropertyHashtable.ContainsKey(kt.Key))
+                if (!oldExtendedPropertyHashtable.ContainsKey(entry.Key))
                 {
-                    keyValuePairToCreateList.Add(kt);
+                    keyValuePairToCreateList.Add(entry);
                 }
             }
 
@@ -1129,12 +1129,12 @@ namespace WelsaDex.Powershell.Cmdlets
 
             if (Utils.HasData(keyValuePairToUpdateList))
             {
-                foreach (DictionaryEntry kt in keyValuePairToUpdateList)
+                foreach (DictionaryEntry entry in keyValuePairToUpdateList)
                 {
                     // An update starts from the existing record so it keeps its Id and references,
                     // with only the value replaced.
-                    var updateExtendPropertyDTO = new ExtendedPropertyDTO(entityDTO.GetOldExtendedPropertyEntities(new string[] { (string)kt.Key }).First());
-                    updateExtendPropertyDTO.Value = kt.Value;
+                    var updateExtendPropertyDTO = new ExtendedPropertyDTO(entityDTO.GetOldExtendedPropertyEntities(new string[] { (string)entry.Key }).First());
+                    updateExtendPropertyDTO.Value = entry.Value;
                     extendedPropertyToUpdateList.Add((ExtendedProperty)updateExtendPropertyDTO.CreateInternalObject());
                 }
             }
@@ -1160,14 +1160,14 @@ namespace WelsaDex.Powershell.Cmdlets
             Errors.AssertNotEmptyGuid(entityId, "entityId");
             Errors.AssertHasData(keyValueToCreateList);
 
-            foreach (DictionaryEntry kt in keyValueToCreateList)
+            foreach (DictionaryEntry entry in keyValueToCreateList)
             {
                 // Records are built locally without Ids; the service assigns them in
                 // CreateExtendedProperties.
                 yield return (ExtendedProperty)new ExtendedPropertyDTO
                 {
-                    Name = (string)kt.Key,
-                    Value = kt.Value,
+                    Name = (string)entry.Key,
+                    Value = entry.Value,
                     ReferenceEntityId = entityId,
                     ReferenceEntityType = entityName
                 }.CreateInternalObject();
@@ -1175,7 +1175,7 @@ namespace WelsaDex.Powershell.Cmdlets
         }
 
         /// <summary>
-        /// Creates the necessary extended properties and adds them to their respective entity's syncedExtendedPropertyEntityDictionary kt
+        /// Creates the necessary extended properties and adds them to their respective entity's syncedExtendedPropertyEntityDictionary entry
         /// </summary>
         /// <param name="workgroupScopedTicket"></param>
         /// <param name="extendedPropertyToCreateList"></param>
@@ -1205,7 +1205,7 @@ namespace WelsaDex.Powershell.Cmdlets
         }
 
         /// <summary>
-        /// Updates the necessary extended properties and adds them to their respective entity's syncedExtendedPropertyEntityDictionary kt
+        /// Updates the necessary extended properties and adds them to their respective entity's syncedExtendedPropertyEntityDictionary entry
         /// </summary>
         /// <param name="workgroupScopedTicket"></param>
         /// <param name="extendedPropertyToUpdateList"></param>
