@@ -333,7 +333,7 @@ namespace WelsaDex.Powershell.Cmdlets
 			// Single throws unless the service returns exactly one entity, so an empty or
 			// multi-entity reply fails here rather than giving partial output. The "as" cast gives
 			// null if the entity is not a MailboxMigration.
-			ManagementProxy.ManagementService.MailboxMigration entity = ((ManagementProxy.ManagementService.CreateResponse)this.ExecuteRequest((ManagementProxy.ManagementService.Request)request)).Entities.Single<ManagementProxy.ManagementService.Entity>() as ManagementProxy.ManagementService.MailboxMigration;
+			ManagementProxy.ManagementService.MailboxMigration entity = ((ManagementProxy.ManagementService.CreateResponse)this.ExecuteRequest(request)).Entities.Single<ManagementProxy.ManagementService.Entity>() as ManagementProxy.ManagementService.MailboxMigration;
 
 			// The created record comes from the service's reply, so fields the service fills in,
 			// such as Id, show in the output even when they were not supplied.

@@ -257,13 +257,13 @@ namespace WelsaDex.Powershell.Cmdlets
             CreateRequest createRequest = new CreateRequest
             {
                 Ticket = this.Ticket,
-                Entities = new Entity[] { (Subscription)(object)subscriptionDTO.CreateInternalObject() }
+                Entities = new Entity[] { (Subscription)subscriptionDTO.CreateInternalObject() }
             };
 
             // Single throws if the response holds zero or more than one entity, so a create that
             // returns anything but exactly one record fails here instead of writing partial
             // output.
-            var created = ((CreateResponse)(object)this.ExecuteRequest(createRequest)).Entities.Single() as Subscription;
+            var created = ((CreateResponse)this.ExecuteRequest(createRequest)).Entities.Single() as Subscription;
             // The returned record is wrapped in a fresh DTO, so the output reflects what the
             // service stored, not the values passed in.
             this.WriteObject(new SubscriptionDTO(created), true);

@@ -122,7 +122,7 @@ namespace WelsaDex.Powershell.Cmdlets
 
             // The response collection is enumerated, so the created entities are written to the
             // pipeline one by one.
-            this.WriteObject((Object)response.Entities, true);
+            this.WriteObject(response.Entities, true);
         }
     }
 }

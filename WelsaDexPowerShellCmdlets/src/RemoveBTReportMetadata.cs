@@ -45,7 +45,7 @@ namespace WelsaDex.Powershell.Cmdlets
             Mandatory = false, 
             HelpMessage = "This parameter hides the confirmation prompts and force the cmdlet to continue its operation.", 
             DontShow = false)]
-        public SwitchParameter Force = (SwitchParameter) false;
+        public SwitchParameter Force = false;
         #endregion
 
 
