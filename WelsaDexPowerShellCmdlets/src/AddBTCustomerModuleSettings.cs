@@ -128,13 +128,12 @@ namespace WelsaDex.Powershell.Cmdlets
                 customerModuleSettings.AccessLevel = this.AccessLevel;
             }
 
-            var aux = new global::ManagementProxy.ManagementService.CreateRequest {Ticket = this.Ticket};
-            var request = aux;
+            var request = new global::ManagementProxy.ManagementService.CreateRequest {Ticket = this.Ticket};
             // The request always holds exactly one entity, which is what makes the Single call
             // below valid.
             request.Entities = new global::ManagementProxy.ManagementService.Entity[] { (global::ManagementProxy.ManagementService.CustomerModuleSettings)customerModuleSettings.CreateInternalObject() };
 
-            var response = (global::ManagementProxy.ManagementService.CreateResponse)this.ExecuteRequest(aux);
+            var response = (global::ManagementProxy.ManagementService.CreateResponse)this.ExecuteRequest(request);
             // Single throws unless the service returns exactly one entity. If that entity is not
             // CustomerModuleSettings, the as-cast yields null and the record written is built from
             // null.
