@@ -33,7 +33,7 @@ namespace WelsaDex.Powershell.Cmdlets
 				var choices = new System.Collections.ObjectModel.Collection<ChoiceDescription>() { yesChoice, noChoice };
 				// Default choice index 1 is No, so pressing Enter cancels; any answer other than
 				// Yes (index 0) returns before anything is sent.
-				if (this.Host.UI.PromptForChoice("Please Confirm", string.Format("Are you sure you want to delete the Element object?"), choices, 1) != 0)
+				if (this.Host.UI.PromptForChoice("Please Confirm", "Are you sure you want to delete the Element object?", choices, 1) != 0)
 					return;
 			}
 
