@@ -193,12 +193,12 @@ namespace WelsaDex.Powershell.Cmdlets
 
             // The request carries the caller's ticket, which authenticates this create call with
             // the management service.
-            var ticketed = new CreateRequest { Ticket = this.Ticket };
+            var request = new CreateRequest { Ticket = this.Ticket };
             // The service takes an array of entities even though only one gateway is created per
             // call.
-            ticketed.Entities = new Entity[] { (CustomerGateway)dto.CreateInternalObject() };
+            request.Entities = new Entity[] { (CustomerGateway)dto.CreateInternalObject() };
 
-            var response = (CreateResponse)this.ExecuteRequest(ticketed);
+            var response = (CreateResponse)this.ExecuteRequest(request);
             // Single throws unless exactly one entity comes back. The "as" cast yields null
             // instead of throwing if that entity is not a CustomerGateway.
             var item = response.Entities.Single() as CustomerGateway;

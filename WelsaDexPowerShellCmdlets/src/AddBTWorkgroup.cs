@@ -166,127 +166,127 @@ namespace WelsaDex.Powershell.Cmdlets
             // DateTime.MinValue, the enum's zero value), and copying them would send those as real
             // values. For example, omitting -CreditLimit leaves the DTO's own CreditLimit as it is
             // instead of setting it to 0.
-            var business = new WorkgroupDTO();
+            var workgroupDTO = new WorkgroupDTO();
             // The keys are the parameter names as strings, so renaming a field without changing
             // its key here means that value is silently never copied.
             if (this.MyInvocation.BoundParameters.ContainsKey("Id"))
             {
-                business.Id = this.Id;
+                workgroupDTO.Id = this.Id;
             }
 
             // An explicitly passed false is still a bound parameter and is copied; only omission
             // leaves the DTO value alone.
             if (this.MyInvocation.BoundParameters.ContainsKey("IsDeleted"))
             {
-                business.IsDeleted = this.IsDeleted;
+                workgroupDTO.IsDeleted = this.IsDeleted;
             }
 
             if (this.MyInvocation.BoundParameters.ContainsKey("Created"))
             {
-                business.Created = this.Created;
+                workgroupDTO.Created = this.Created;
             }
 
             if (this.MyInvocation.BoundParameters.ContainsKey("Updated"))
             {
-                business.Updated = this.Updated;
+                workgroupDTO.Updated = this.Updated;
             }
 
             if (this.MyInvocation.BoundParameters.ContainsKey("Version"))
             {
-                business.Version = this.Version;
+                workgroupDTO.Version = this.Version;
             }
 
             if (this.MyInvocation.BoundParameters.ContainsKey("CreatedBySystemUserId"))
             {
-                business.CreatedBySystemUserId = this.CreatedBySystemUserId;
+                workgroupDTO.CreatedBySystemUserId = this.CreatedBySystemUserId;
             }
 
             if (this.MyInvocation.BoundParameters.ContainsKey("WorkgroupOrganizationId"))
             {
-                business.WorkgroupOrganizationId = this.WorkgroupOrganizationId;
+                workgroupDTO.WorkgroupOrganizationId = this.WorkgroupOrganizationId;
             }
 
             if (this.MyInvocation.BoundParameters.ContainsKey("Name"))
             {
-                business.Name = this.Name;
+                workgroupDTO.Name = this.Name;
             }
 
             if (this.MyInvocation.BoundParameters.ContainsKey("DefaultPaymentProfileId"))
             {
-                business.DefaultPaymentProfileId = this.DefaultPaymentProfileId;
+                workgroupDTO.DefaultPaymentProfileId = this.DefaultPaymentProfileId;
             }
 
             // Passing -HasHadPaymentProfile:$false is copied just like $true, since only presence
             // in BoundParameters is checked.
             if (this.MyInvocation.BoundParameters.ContainsKey("HasHadPaymentProfile"))
             {
-                business.HasHadPaymentProfile = this.HasHadPaymentProfile;
+                workgroupDTO.HasHadPaymentProfile = this.HasHadPaymentProfile;
             }
 
             if (this.MyInvocation.BoundParameters.ContainsKey("ExchangeRateId"))
             {
-                business.ExchangeRateId = this.ExchangeRateId;
+                workgroupDTO.ExchangeRateId = this.ExchangeRateId;
             }
 
             if (this.MyInvocation.BoundParameters.ContainsKey("CouponReedemingStatus"))
             {
-                business.CouponReedemingStatus = this.CouponReedemingStatus;
+                workgroupDTO.CouponReedemingStatus = this.CouponReedemingStatus;
             }
 
             if (this.MyInvocation.BoundParameters.ContainsKey("HasOptOutDistributorSuggestion"))
             {
-                business.HasOptOutDistributorSuggestion = this.HasOptOutDistributorSuggestion;
+                workgroupDTO.HasOptOutDistributorSuggestion = this.HasOptOutDistributorSuggestion;
             }
 
             // CreditLimit is in USD per its description; a bound 0 is sent as 0, not treated as
             // unset.
             if (this.MyInvocation.BoundParameters.ContainsKey("CreditLimit"))
             {
-                business.CreditLimit = this.CreditLimit;
+                workgroupDTO.CreditLimit = this.CreditLimit;
             }
 
             if (this.MyInvocation.BoundParameters.ContainsKey("NetTermsPaymentDays"))
             {
-                business.NetTermsPaymentDays = this.NetTermsPaymentDays;
+                workgroupDTO.NetTermsPaymentDays = this.NetTermsPaymentDays;
             }
 
             if (this.MyInvocation.BoundParameters.ContainsKey("PlanType"))
             {
-                business.PlanType = this.PlanType;
+                workgroupDTO.PlanType = this.PlanType;
             }
 
             // Dates are copied as given, with no check against each other or against the current
             // time; a bound DateTime.MinValue is sent as such.
             if (this.MyInvocation.BoundParameters.ContainsKey("SkipChargesUntil"))
             {
-                business.SkipChargesUntil = this.SkipChargesUntil;
+                workgroupDTO.SkipChargesUntil = this.SkipChargesUntil;
             }
 
             if (this.MyInvocation.BoundParameters.ContainsKey("BillingStatus"))
             {
-                business.BillingStatus = this.BillingStatus;
+                workgroupDTO.BillingStatus = this.BillingStatus;
             }
 
             if (this.MyInvocation.BoundParameters.ContainsKey("TrialPlanType"))
             {
-                business.TrialPlanType = this.TrialPlanType;
+                workgroupDTO.TrialPlanType = this.TrialPlanType;
             }
 
             if (this.MyInvocation.BoundParameters.ContainsKey("TrialPlanEndDate"))
             {
-                business.TrialPlanEndDate = this.TrialPlanEndDate;
+                workgroupDTO.TrialPlanEndDate = this.TrialPlanEndDate;
             }
 
             if (this.MyInvocation.BoundParameters.ContainsKey("BillingGracePeriodEndDate"))
             {
-                business.BillingGracePeriodEndDate = this.BillingGracePeriodEndDate;
+                workgroupDTO.BillingGracePeriodEndDate = this.BillingGracePeriodEndDate;
             }
 
             // AccessLevel is sent as supplied; whether the server accepts it on create is decided
             // there.
             if (this.MyInvocation.BoundParameters.ContainsKey("AccessLevel"))
             {
-                business.AccessLevel = this.AccessLevel;
+                workgroupDTO.AccessLevel = this.AccessLevel;
             }
 
             // Exactly one workgroup entity is sent, which is what makes the Single() call below
@@ -295,7 +295,7 @@ namespace WelsaDex.Powershell.Cmdlets
             request.Ticket = this.Ticket;
             // The DTO is turned into the service's Workgroup type before sending; the cast throws
             // if CreateInternalObject returns a different entity type.
-            request.Entities = new Entity[] { (Workgroup)business.CreateInternalObject() };
+            request.Entities = new Entity[] { (Workgroup)workgroupDTO.CreateInternalObject() };
 
             // The result is cast to CreateResponse, so a response of any other type throws here
             // instead of going on with a wrong shape.

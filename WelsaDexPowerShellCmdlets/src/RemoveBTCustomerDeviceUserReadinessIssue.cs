@@ -41,10 +41,10 @@ namespace WelsaDex.Powershell.Cmdlets
                 var no = new ChoiceDescription("&No", "This means the object(s) won't be deleted");
 
                 // Create a collection and put the built in types values in it
-                var oneToTen = new System.Collections.ObjectModel.Collection<ChoiceDescription> { yes, no };
+                var choices = new System.Collections.ObjectModel.Collection<ChoiceDescription> { yes, no };
                 // The default choice of 1 means that accepting the prompt without picking cancels
                 // the delete.
-                var choice = this.Host.UI.PromptForChoice("Please Confirm", "Are you sure you want to delete the CustomerDeviceUserReadinessIssue object?", oneToTen, 1);
+                var choice = this.Host.UI.PromptForChoice("Please Confirm", "Are you sure you want to delete the CustomerDeviceUserReadinessIssue object?", choices, 1);
                 // Any answer other than Yes at index 0 returns before any request is built, so
                 // nothing is deleted.
                 if (choice != 0)

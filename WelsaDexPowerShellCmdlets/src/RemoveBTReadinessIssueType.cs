@@ -53,10 +53,10 @@ namespace WelsaDex.Powershell.Cmdlets
             // are.
             foreach (var id in Id)
             {
-                var read = new EntityTarget();
-                read.Id = id;
-                read.EntityName = typeof(ReadinessIssueType).Name;
-                entityTargetList.Add(read);
+                var entityTarget = new EntityTarget();
+                entityTarget.Id = id;
+                entityTarget.EntityName = typeof(ReadinessIssueType).Name;
+                entityTargetList.Add(entityTarget);
             }
             var request = new DeleteRequest()
             {

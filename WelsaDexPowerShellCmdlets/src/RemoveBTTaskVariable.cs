@@ -79,12 +79,12 @@ namespace WelsaDex.Powershell.Cmdlets
 
 			foreach (Guid guid in Id)
 			{
-				EntityTarget deleteRequest = new EntityTarget();
-				deleteRequest.Id = guid;
+				EntityTarget entityTarget = new EntityTarget();
+				entityTarget.Id = guid;
 				// The entity name is taken from the TaskVariable type name, so renaming that type
 				// changes what is sent to the service.
-				deleteRequest.EntityName = typeof (TaskVariable).Name;
-				deleteRequestList.Add(deleteRequest);
+				entityTarget.EntityName = typeof (TaskVariable).Name;
+				deleteRequestList.Add(entityTarget);
 			}
 
 			// Issue SOAP request

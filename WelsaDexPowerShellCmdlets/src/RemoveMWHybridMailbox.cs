@@ -49,10 +49,10 @@ namespace WelsaDex.Powershell.Cmdlets
 
                 // The default choice is 1 (No), so pressing Enter cancels. Any answer other than
                 // Yes (index 0) aborts.
-                int greeting = this.Host.UI.PromptForChoice("Please Confirm", "Are you sure you want to delete the HybridMailbox object?", 
+                int choice = this.Host.UI.PromptForChoice("Please Confirm", "Are you sure you want to delete the HybridMailbox object?", 
                     choices, 1);
 
-                if(greeting != 0)
+                if(choice != 0)
                 {
                     return;
                 }
