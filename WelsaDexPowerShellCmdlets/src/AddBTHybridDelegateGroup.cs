@@ -52,42 +52,42 @@ namespace WelsaDex.Powershell.Cmdlets
         /// </summary>
         protected override void InternalProcess()
         {
-            var temp = new WelsaDex.PowerShell.DTOs.BT.HybridDelegateGroupDTO();
+            var dto = new WelsaDex.PowerShell.DTOs.BT.HybridDelegateGroupDTO();
 
             // Only parameters bound on the command line are copied; an omitted optional parameter
             // leaves the DTO default instead of the field's zero value, so Version 0 or IsDeleted
             // false is sent only when given explicitly.
             if (this.MyInvocation.BoundParameters.ContainsKey(Utils.GetFieldName<WelsaDex.PowerShell.DTOs.BT.HybridDelegateGroupDTO>(_ => Id)))
             {
-                temp.Id = Id;
+                dto.Id = Id;
             }
             if (this.MyInvocation.BoundParameters.ContainsKey(Utils.GetFieldName<WelsaDex.PowerShell.DTOs.BT.HybridDelegateGroupDTO>(_ => ConnectorId)))
             {
-                temp.ConnectorId = ConnectorId;
+                dto.ConnectorId = ConnectorId;
             }
             if (this.MyInvocation.BoundParameters.ContainsKey(Utils.GetFieldName<WelsaDex.PowerShell.DTOs.BT.HybridDelegateGroupDTO>(_ => Relationship)))
             {
-                temp.Relationship = Relationship;
+                dto.Relationship = Relationship;
             }
             if (this.MyInvocation.BoundParameters.ContainsKey(Utils.GetFieldName<WelsaDex.PowerShell.DTOs.BT.HybridDelegateGroupDTO>(_ => CreateDate)))
             {
-                temp.CreateDate = CreateDate;
+                dto.CreateDate = CreateDate;
             }
             if (this.MyInvocation.BoundParameters.ContainsKey(Utils.GetFieldName<WelsaDex.PowerShell.DTOs.BT.HybridDelegateGroupDTO>(_ => UpdateDate)))
             {
-                temp.UpdateDate = UpdateDate;
+                dto.UpdateDate = UpdateDate;
             }
             if (this.MyInvocation.BoundParameters.ContainsKey(Utils.GetFieldName<WelsaDex.PowerShell.DTOs.BT.HybridDelegateGroupDTO>(_ => IsDeleted)))
             {
-                temp.IsDeleted = IsDeleted;
+                dto.IsDeleted = IsDeleted;
             }
             if (this.MyInvocation.BoundParameters.ContainsKey(Utils.GetFieldName<WelsaDex.PowerShell.DTOs.BT.HybridDelegateGroupDTO>(_ => Version)))
             {
-                temp.Version = Version;
+                dto.Version = Version;
             }
             if (this.MyInvocation.BoundParameters.ContainsKey(Utils.GetFieldName<WelsaDex.PowerShell.DTOs.BT.HybridDelegateGroupDTO>(_ => AccessLevel)))
             {
-                temp.AccessLevel = AccessLevel;
+                dto.AccessLevel = AccessLevel;
             }
 
             // The create request always carries exactly one entity, built from the DTO's internal
@@ -95,7 +95,7 @@ namespace WelsaDex.Powershell.Cmdlets
             var request = new CreateRequest()
             {
                 Ticket = this.Ticket,
-                Entities = new HybridDelegateGroup[] { (HybridDelegateGroup)temp.CreateInternalObject() }
+                Entities = new HybridDelegateGroup[] { (HybridDelegateGroup)dto.CreateInternalObject() }
             };
 
             // Single() throws when the response holds zero or more than one entity, so a create

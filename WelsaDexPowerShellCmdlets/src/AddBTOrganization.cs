@@ -144,10 +144,10 @@ namespace WelsaDex.Powershell.Cmdlets
 			// Single throws if the response holds no entity or more than one, so exactly one
 			// created entity is required; a non-Organization entity becomes null through the as
 			// cast.
-			Organization x = ((CreateResponse)this.ExecuteRequest(request)).Entities.Single() as Organization;
+			Organization created = ((CreateResponse)this.ExecuteRequest(request)).Entities.Single() as Organization;
 			// Returns the record as the service created it, so server-set fields appear in the
 			// output instead of the values passed in.
-			this.WriteObject(new OrganizationDTO(x), true);
+			this.WriteObject(new OrganizationDTO(created), true);
 		}
 	}
 }

@@ -38,10 +38,10 @@ namespace WelsaDex.Powershell.Cmdlets
 			}
 
 			List<ManagementProxy.ManagementService.EntityTarget> entityTargets = new List<ManagementProxy.ManagementService.EntityTarget>();
-			foreach (var b in this.Id)
+			foreach (var id in this.Id)
 			{
 				ManagementProxy.ManagementService.EntityTarget entityTarget = new EntityTarget();
-				entityTarget.Id = b;
+				entityTarget.Id = id;
 				// Each target is marked with the Element type name, so these IDs are deleted only
 				// as elements.
 				entityTarget.EntityName = typeof(Element).Name;

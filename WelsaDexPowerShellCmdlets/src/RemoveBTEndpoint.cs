@@ -49,11 +49,11 @@ namespace WelsaDex.Powershell.Cmdlets
 
             var entityTargets = new List<ManagementProxy.ManagementService.EntityTarget>();
 
-            foreach (var d in this.Id)
+            foreach (var id in this.Id)
             {
                 // The entity name comes from the proxy type name, so the target always names the
                 // Endpoint entity type, whatever the Ids refer to.
-                entityTargets.Add(new ManagementProxy.ManagementService.EntityTarget { Id = d, EntityName = typeof(ManagementProxy.ManagementService.Endpoint).Name });
+                entityTargets.Add(new ManagementProxy.ManagementService.EntityTarget { Id = id, EntityName = typeof(ManagementProxy.ManagementService.Endpoint).Name });
             }
 
             var request = new ManagementProxy.ManagementService.DeleteRequest { Ticket = this.Ticket, EntityTargets = entityTargets.ToArray() };

@@ -41,10 +41,10 @@ namespace WelsaDex.Powershell.Cmdlets
             // One target per id, all tagged with the CsvIngestionJob entity name; duplicate ids
             // are passed through as given.
             var entityTargets = new List<EntityTarget>();
-            foreach (var Id in this.Id)
+            foreach (var id in this.Id)
             {
                 var entityTarget = new EntityTarget();
-                entityTarget.Id = Id;
+                entityTarget.Id = id;
                 entityTarget.EntityName = typeof(CsvIngestionJob).Name;
                 entityTargets.Add(entityTarget);
             }
