@@ -43,9 +43,9 @@ namespace WelsaDex.Powershell.Cmdlets
             if (Force.IsPresent == false)
             {
                 // The ampersand marks the following letter as the hotkey for that choice.
-                ChoiceDescription choice1 = new ChoiceDescription("&Yes", "This means the object(s) will be deleted");
-                ChoiceDescription choice2 = new ChoiceDescription("&No", "This means the object(s) won't be deleted");
-                Collection<ChoiceDescription> choices = new Collection<ChoiceDescription>() { choice1, choice2 };
+                ChoiceDescription choiceYes = new ChoiceDescription("&Yes", "This means the object(s) will be deleted");
+                ChoiceDescription choiceNo = new ChoiceDescription("&No", "This means the object(s) won't be deleted");
+                Collection<ChoiceDescription> choices = new Collection<ChoiceDescription>() { choiceYes, choiceNo };
                 // The default choice index is 1 ("No"), so pressing Enter cancels. Only index 0
                 // ("Yes") lets deletion go ahead.
                 if (this.Host.UI.PromptForChoice("Please Confirm", "Are you sure you want to delete the LicensePackMigrationWiz object?", choices, 1) != 0)

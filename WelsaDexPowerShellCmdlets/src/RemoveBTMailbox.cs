@@ -61,9 +61,9 @@ namespace WelsaDex.Powershell.Cmdlets
 		{
 			if (this.Force.IsPresent == false)
 			{
-				ChoiceDescription choice1 = new ChoiceDescription("&Yes", "This means the object(s) will be deleted");
-				ChoiceDescription choice2 = new ChoiceDescription("&No", "This means the object(s) won't be deleted");
-				Collection<ChoiceDescription> options = new Collection<ChoiceDescription>{ choice1, choice2 };
+				ChoiceDescription choiceYes = new ChoiceDescription("&Yes", "This means the object(s) will be deleted");
+				ChoiceDescription choiceNo = new ChoiceDescription("&No", "This means the object(s) won't be deleted");
+				Collection<ChoiceDescription> options = new Collection<ChoiceDescription>{ choiceYes, choiceNo };
 				// The default choice index 1 is No, so just pressing Enter cancels the delete.
 				int choice = this.Host.UI.PromptForChoice("Please Confirm", "Are you sure you want to delete the Mailbox object?", options, 1);
 				// Any answer other than Yes ends the call without sending a request.

@@ -34,9 +34,9 @@ namespace WelsaDex.Powershell.Cmdlets
             //Ask confirmation from user
             if (this.Force.IsPresent == false)
             {
-                var choiceDescription = new System.Management.Automation.Host.ChoiceDescription("&Yes", "This means the object(s) will be deleted");
-                var choiceDescription2 = new System.Management.Automation.Host.ChoiceDescription("&No", "This means the object(s) won't be deleted");
-                var choices = new System.Collections.ObjectModel.Collection<System.Management.Automation.Host.ChoiceDescription> { choiceDescription, choiceDescription2 };
+                var choiceDescriptionYes = new System.Management.Automation.Host.ChoiceDescription("&Yes", "This means the object(s) will be deleted");
+                var choiceDescriptionNo = new System.Management.Automation.Host.ChoiceDescription("&No", "This means the object(s) won't be deleted");
+                var choices = new System.Collections.ObjectModel.Collection<System.Management.Automation.Host.ChoiceDescription> { choiceDescriptionYes, choiceDescriptionNo };
                 // Default choice index 1 is No, so pressing Enter cancels; only choice 0 (Yes)
                 // continues to the delete.
                 if (Host.UI.PromptForChoice("Please Confirm", "Are you sure you want to delete the MailboxStat object?", choices, 1) != 0)

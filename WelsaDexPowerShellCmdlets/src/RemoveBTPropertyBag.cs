@@ -45,12 +45,12 @@ namespace WelsaDex.Powershell.Cmdlets
                 const string nodescription = "This means the object(s) won't be deleted";
                 // The ampersand before a letter marks it as the hotkey for that choice in the
                 // prompt.
-                ChoiceDescription Cd1 = new ChoiceDescription("&Yes", deletedescription);
-                ChoiceDescription Cd2 = new ChoiceDescription("&No", nodescription);
+                ChoiceDescription cdYes = new ChoiceDescription("&Yes", deletedescription);
+                ChoiceDescription cdNo = new ChoiceDescription("&No", nodescription);
 
                 Collection<ChoiceDescription> choices = new Collection<ChoiceDescription>();
-                choices.Add(Cd1);
-                choices.Add(Cd2);
+                choices.Add(cdYes);
+                choices.Add(cdNo);
                 // The default choice index 1 is No, so pressing Enter cancels. Any answer other
                 // than Yes returns without contacting the service.
                 if (this.Host.UI.PromptForChoice("Please Confirm", "Are you sure you want to delete the PropertyBag object?", choices, 1) != 0)

@@ -39,10 +39,10 @@ namespace WelsaDex.Powershell.Cmdlets
         {
             if (!this.Force.IsPresent)
             {
-                var choice1 = new ChoiceDescription("&Yes", "This means the object will be deleted");
-                var choice2 = new ChoiceDescription("&No", "This means the object won't be deleted");
+                var choiceYes = new ChoiceDescription("&Yes", "This means the object will be deleted");
+                var choiceNo = new ChoiceDescription("&No", "This means the object won't be deleted");
 
-                Collection<ChoiceDescription> choices = new Collection<ChoiceDescription> { choice1, choice2 };
+                Collection<ChoiceDescription> choices = new Collection<ChoiceDescription> { choiceYes, choiceNo };
 
                 // Prompt the user with the choices above. The default choice is 1 which means №2 "No"
                 int userChoice = this.Host.UI.PromptForChoice("Please Confirm", "Are you sure you want to delete the MailboxAsset object?", choices, 1);

@@ -43,9 +43,9 @@ namespace WelsaDex.Powershell.Cmdlets
         {
             if (Force.IsPresent == false)
             {
-                ChoiceDescription cd1 = new ChoiceDescription("&Yes", "This means the object will be deleted");
-                ChoiceDescription cd2 = new ChoiceDescription("&No", "This means the object won't be deleted");
-                Collection<ChoiceDescription> choices = new Collection<ChoiceDescription>() { cd1, cd2 };
+                ChoiceDescription cdYes = new ChoiceDescription("&Yes", "This means the object will be deleted");
+                ChoiceDescription cdNo = new ChoiceDescription("&No", "This means the object won't be deleted");
+                Collection<ChoiceDescription> choices = new Collection<ChoiceDescription>() { cdYes, cdNo };
 
                 // The default choice is index 1, "No". Any answer other than "Yes" (index 0)
                 // returns before a request is built, so nothing is deleted.
