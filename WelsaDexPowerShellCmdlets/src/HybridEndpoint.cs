@@ -351,11 +351,11 @@ namespace WelsaDex.Powershell.Cmdlets
 
 			// All Ids go into one delete request, each tagged with the HybridEndpoint entity name.
 			var entityTargets = new List<MigrationProxyDataType.EntityTarget>();
-			foreach (var entity in this.Id)
+			foreach (var id in this.Id)
 			{
 				entityTargets.Add(new MigrationProxyDataType.EntityTarget
 				{
-					Id = entity,
+					Id = id,
 					EntityName = typeof(MigrationProxyDataType.HybridEndpoint).Name
 				});
 			}

@@ -104,7 +104,7 @@ namespace WelsaDex.Powershell.Cmdlets
 			
 		    // Collects the internal entities so the whole batch goes to the service in a single
 		    // request.
-		    var customergatewaiesToUpdate = new List<CustomerGateway>();
+		    var customerGatewaysToUpdate = new List<CustomerGateway>();
             // The loop variable hides the array field of the same name, so inside the loop the
             // name refers to one record.
             foreach (var customergateway in customergateway)
@@ -189,9 +189,9 @@ namespace WelsaDex.Powershell.Cmdlets
             }
 			    // Conversion happens after the overrides so the request carries the merged values.
 			    Entity internalEntity = customergateway.CreateInternalObject();
-                customergatewaiesToUpdate.Add((CustomerGateway)internalEntity);
+                customerGatewaysToUpdate.Add((CustomerGateway)internalEntity);
             }
-            var request = new UpdateRequest {Ticket = this.Ticket, Entities = customergatewaiesToUpdate.ToArray() };
+            var request = new UpdateRequest {Ticket = this.Ticket, Entities = customerGatewaysToUpdate.ToArray() };
 
 			// The cast assumes the service answers an update request with an UpdateResponse; any
 			// other response type throws here.

@@ -67,7 +67,7 @@ namespace WelsaDex.Powershell.Cmdlets
 			List<Element> elements = new List<Element>();
 			// Every element receives the same override values, so binding Id while piping several
 			// elements gives them all one primary ID.
-			foreach (var b in this.element)
+			foreach (var elementDto in this.element)
 			{
 				// BoundParameters is checked rather than the field value because an unbound Guid,
 				// bool, int or DateTime still holds its default; without the check an unbound
@@ -75,53 +75,53 @@ namespace WelsaDex.Powershell.Cmdlets
 				// DateTime.MinValue.
 				if (this.MyInvocation.BoundParameters.ContainsKey("Id"))
 				{
-					b.Id = this.Id;
+					elementDto.Id = this.Id;
 				}
 				if (this.MyInvocation.BoundParameters.ContainsKey("IsDeleted"))
 				{
-					b.IsDeleted = this.IsDeleted;
+					elementDto.IsDeleted = this.IsDeleted;
 				}
 				if (this.MyInvocation.BoundParameters.ContainsKey("Created"))
 				{
-					b.Created = this.Created;
+					elementDto.Created = this.Created;
 				}
 				if (this.MyInvocation.BoundParameters.ContainsKey("Updated"))
 				{
-					b.Updated = this.Updated;
+					elementDto.Updated = this.Updated;
 				}
 				// Version is passed through as given, so whatever version the element or this
 				// parameter carries is what the service receives.
 				if (this.MyInvocation.BoundParameters.ContainsKey("Version"))
 				{
-					b.Version = this.Version;
+					elementDto.Version = this.Version;
 				}
 				if (this.MyInvocation.BoundParameters.ContainsKey("ElementType"))
 				{
-					b.ElementType = this.ElementType;
+					elementDto.ElementType = this.ElementType;
 				}
 				if (this.MyInvocation.BoundParameters.ContainsKey("ElementKey"))
 				{
-					b.ElementKey = this.ElementKey;
+					elementDto.ElementKey = this.ElementKey;
 				}
 				if (this.MyInvocation.BoundParameters.ContainsKey("ElementValue"))
 				{
-					b.ElementValue = this.ElementValue;
+					elementDto.ElementValue = this.ElementValue;
 				}
 				if (this.MyInvocation.BoundParameters.ContainsKey("RelatedId"))
 				{
-					b.RelatedId = this.RelatedId;
+					elementDto.RelatedId = this.RelatedId;
 				}
 				if (this.MyInvocation.BoundParameters.ContainsKey("RelatedEntityName"))
 				{
-					b.RelatedEntityName = this.RelatedEntityName;
+					elementDto.RelatedEntityName = this.RelatedEntityName;
 				}
 				if (this.MyInvocation.BoundParameters.ContainsKey("AccessLevel"))
 				{
-					b.AccessLevel = this.AccessLevel;
+					elementDto.AccessLevel = this.AccessLevel;
 				}
 				// Only the internal proxy Element goes to the service; the DTO is used just to
 				// build it.
-				elements.Add((Element)b.CreateInternalObject());
+				elements.Add((Element)elementDto.CreateInternalObject());
 			}
 
 			// Now perform the actual populate

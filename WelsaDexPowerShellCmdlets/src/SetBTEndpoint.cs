@@ -109,7 +109,7 @@ namespace WelsaDex.Powershell.Cmdlets
 
             // Processing all the passed in endpoints or concatenation of the piped in endpoints.
             var updatedEndpoints = new List<ManagementService.Endpoint>();
-            foreach (var d in this.endpoint)
+            foreach (var endpointDto in this.endpoint)
             {
                 // Checks for each parameter if user calling the cmd wants to modify it. This is to differentiate user deliberatly
                 // passing null vs not passing the parameter at all
@@ -118,84 +118,84 @@ namespace WelsaDex.Powershell.Cmdlets
                     // Changing Id here also changes the key used in the extended-property lookup
                     // after the update. The lookup dictionary is built from the cloned inputs
                     // after this loop.
-                    d.Id = this.Id;
+                    endpointDto.Id = this.Id;
                 }
                 if (this.MyInvocation.BoundParameters.ContainsKey("IsDeleted"))
                 {
-                    d.IsDeleted = this.IsDeleted;
+                    endpointDto.IsDeleted = this.IsDeleted;
                 }
                 if (this.MyInvocation.BoundParameters.ContainsKey("Created"))
                 {
-                    d.Created = this.Created;
+                    endpointDto.Created = this.Created;
                 }
                 if (this.MyInvocation.BoundParameters.ContainsKey("Updated"))
                 {
-                    d.Updated = this.Updated;
+                    endpointDto.Updated = this.Updated;
                 }
                 if (this.MyInvocation.BoundParameters.ContainsKey("Version"))
                 {
-                    d.Version = this.Version;
+                    endpointDto.Version = this.Version;
                 }
                 if (this.MyInvocation.BoundParameters.ContainsKey("SystemUserId"))
                 {
-                    d.SystemUserId = this.SystemUserId;
+                    endpointDto.SystemUserId = this.SystemUserId;
                 }
                 if (this.MyInvocation.BoundParameters.ContainsKey("OrganizationId"))
                 {
-                    d.OrganizationId = this.OrganizationId;
+                    endpointDto.OrganizationId = this.OrganizationId;
                 }
                 if (this.MyInvocation.BoundParameters.ContainsKey("Name"))
                 {
-                    d.Name = this.Name;
+                    endpointDto.Name = this.Name;
                 }
                 if (this.MyInvocation.BoundParameters.ContainsKey("ExternalId"))
                 {
-                    d.ExternalId = this.ExternalId;
+                    endpointDto.ExternalId = this.ExternalId;
                 }
                 if (this.MyInvocation.BoundParameters.ContainsKey("Type"))
                 {
-                    d.Type = this.Type;
+                    endpointDto.Type = this.Type;
                 }
                 if (this.MyInvocation.BoundParameters.ContainsKey("Configuration"))
                 {
-                    d.Configuration = this.Configuration;
+                    endpointDto.Configuration = this.Configuration;
                 }
                 if (this.MyInvocation.BoundParameters.ContainsKey("ConfigurationChecksum"))
                 {
-                    d.ConfigurationChecksum = this.ConfigurationChecksum;
+                    endpointDto.ConfigurationChecksum = this.ConfigurationChecksum;
                 }
                 if (this.MyInvocation.BoundParameters.ContainsKey("TenantId"))
                 {
-                    d.TenantId = this.TenantId;
+                    endpointDto.TenantId = this.TenantId;
                 }
                 if (this.MyInvocation.BoundParameters.ContainsKey("TenantName"))
                 {
-                    d.TenantName = this.TenantName;
+                    endpointDto.TenantName = this.TenantName;
                 }
                 if (this.MyInvocation.BoundParameters.ContainsKey("ClientId"))
                 {
-                    d.ClientId = this.ClientId;
+                    endpointDto.ClientId = this.ClientId;
                 }
                 if (this.MyInvocation.BoundParameters.ContainsKey("SyncMode"))
                 {
-                    d.SyncMode = this.SyncMode;
+                    endpointDto.SyncMode = this.SyncMode;
                 }
                 if (this.MyInvocation.BoundParameters.ContainsKey("IsArchived"))
                 {
-                    d.IsArchived = this.IsArchived;
+                    endpointDto.IsArchived = this.IsArchived;
                 }
                 if (this.MyInvocation.BoundParameters.ContainsKey("ResourceId"))
                 {
-                    d.ResourceId = this.ResourceId;
+                    endpointDto.ResourceId = this.ResourceId;
                 }
                 if (this.MyInvocation.BoundParameters.ContainsKey("AccessLevel"))
                 {
-                    d.AccessLevel = this.AccessLevel;
+                    endpointDto.AccessLevel = this.AccessLevel;
                 }
 
                 // Each DTO is converted to the service entity. The cast uses "as", so a conversion
                 // that yields another type adds null to the batch.
-                updatedEndpoints.Add(d.CreateInternalObject() as ManagementService.Endpoint);
+                updatedEndpoints.Add(endpointDto.CreateInternalObject() as ManagementService.Endpoint);
             }
 
             // All endpoints go in a single request, so the whole batch succeeds or fails together.
@@ -211,18 +211,18 @@ namespace WelsaDex.Powershell.Cmdlets
             var extendedProperties = this.SyncExtendedProperties<ManagementService.Endpoint>(this.endpoint);
             // resync the extended property mapping
             var outputEndpoints = new List<EndpointDTO>();
-            foreach (var d in updateResponse.Entities)
+            foreach (var updatedEntity in updateResponse.Entities)
             {
                 ManagementService.ExtendedProperty[] extendedProperty;
                 // Every returned entity must map to an input by Id. If any one is missing, the
                 // whole call throws and nothing is output, even though the update has already been
                 // applied on the service.
-                if (!extendedProperties.TryGetValue(d.Id, out extendedProperty))
+                if (!extendedProperties.TryGetValue(updatedEntity.Id, out extendedProperty))
                 {
-                    throw new Exception(String.Format("Cannot find {0} in the Extended Properties dictionary. Please contact WelsaDex support.", d.Id));
+                    throw new Exception(String.Format("Cannot find {0} in the Extended Properties dictionary. Please contact WelsaDex support.", updatedEntity.Id));
                 }
 
-                outputEndpoints.Add(new EndpointDTO(d as ManagementService.Endpoint, extendedProperty));
+                outputEndpoints.Add(new EndpointDTO(updatedEntity as ManagementService.Endpoint, extendedProperty));
             }
 
             // Passing true enumerates the array, so each endpoint reaches the pipeline as a

@@ -25,14 +25,14 @@ namespace WelsaDex.Powershell.Cmdlets
             // Each parameter below is checked against BoundParameters instead of its value,
             // because an unbound parameter still holds its type default (Guid.Empty,
             // DateTime.MinValue, 0, null) and would otherwise overwrite real data.
-            foreach (var i_mailboxstat in this.mailboxstat)
+            foreach (var mailboxStat in this.mailboxstat)
             {
                 // fields populated by UI
                 if (this.MyInvocation.BoundParameters.ContainsKey("MailboxId"))
                 {
                     // Only parameters named on the command line are copied, and the same value
                     // goes to every record in the array.
-                    i_mailboxstat.MailboxId = this.MailboxId;
+                    mailboxStat.MailboxId = this.MailboxId;
                 }
 
                 if (this.MyInvocation.BoundParameters.ContainsKey("CreateDate"))
@@ -40,107 +40,107 @@ namespace WelsaDex.Powershell.Cmdlets
                     // A DateTime parameter cannot tell "not given" from DateTime.MinValue by value
                     // alone, so the bound-parameter check is the only thing keeping unspecified
                     // dates intact.
-                    i_mailboxstat.CreateDate = this.CreateDate;
+                    mailboxStat.CreateDate = this.CreateDate;
                 }
 
                 if (this.MyInvocation.BoundParameters.ContainsKey("UpdateDate"))
                 {
-                    i_mailboxstat.UpdateDate = this.UpdateDate;
+                    mailboxStat.UpdateDate = this.UpdateDate;
                 }
 
                 if (this.MyInvocation.BoundParameters.ContainsKey("LastStartDate"))
                 {
-                    i_mailboxstat.LastStartDate = this.LastStartDate;
+                    mailboxStat.LastStartDate = this.LastStartDate;
                 }
 
                 if (this.MyInvocation.BoundParameters.ContainsKey("LastCompleteDate"))
                 {
-                    i_mailboxstat.LastCompleteDate = this.LastCompleteDate;
+                    mailboxStat.LastCompleteDate = this.LastCompleteDate;
                 }
 
                 if (this.MyInvocation.BoundParameters.ContainsKey("LastAssessmentCompleteDate"))
                 {
-                    i_mailboxstat.LastAssessmentCompleteDate = this.LastAssessmentCompleteDate;
+                    mailboxStat.LastAssessmentCompleteDate = this.LastAssessmentCompleteDate;
                 }
 
                 if (this.MyInvocation.BoundParameters.ContainsKey("CurrentlyExportedFolderName"))
                 {
                     // Passing an explicit $null here clears the folder name on the record, because
                     // a bound null still counts as supplied.
-                    i_mailboxstat.CurrentlyExportedFolderName = this.CurrentlyExportedFolderName;
+                    mailboxStat.CurrentlyExportedFolderName = this.CurrentlyExportedFolderName;
                 }
 
                 if (this.MyInvocation.BoundParameters.ContainsKey("CurrentlyImportedFolderName"))
                 {
-                    i_mailboxstat.CurrentlyImportedFolderName = this.CurrentlyImportedFolderName;
+                    mailboxStat.CurrentlyImportedFolderName = this.CurrentlyImportedFolderName;
                 }
 
                 if (this.MyInvocation.BoundParameters.ContainsKey("RemainingTransferSize"))
                 {
                     // Zero is a legitimate value here and is written when bound; an omitted
                     // parameter leaves the stored size alone.
-                    i_mailboxstat.RemainingTransferSize = this.RemainingTransferSize;
+                    mailboxStat.RemainingTransferSize = this.RemainingTransferSize;
                 }
 
                 if (this.MyInvocation.BoundParameters.ContainsKey("DestinationImportSuccessSize"))
                 {
-                    i_mailboxstat.DestinationImportSuccessSize = this.DestinationImportSuccessSize;
+                    mailboxStat.DestinationImportSuccessSize = this.DestinationImportSuccessSize;
                 }
 
                 if (this.MyInvocation.BoundParameters.ContainsKey("DestinationImportSuccessCount"))
                 {
-                    i_mailboxstat.DestinationImportSuccessCount = this.DestinationImportSuccessCount;
+                    mailboxStat.DestinationImportSuccessCount = this.DestinationImportSuccessCount;
                 }
 
                 if (this.MyInvocation.BoundParameters.ContainsKey("ExportDuration"))
                 {
-                    i_mailboxstat.ExportDuration = this.ExportDuration;
+                    mailboxStat.ExportDuration = this.ExportDuration;
                 }
 
                 if (this.MyInvocation.BoundParameters.ContainsKey("WaitExportDuration"))
                 {
-                    i_mailboxstat.WaitExportDuration = this.WaitExportDuration;
+                    mailboxStat.WaitExportDuration = this.WaitExportDuration;
                 }
 
                 if (this.MyInvocation.BoundParameters.ContainsKey("ImportDuration"))
                 {
-                    i_mailboxstat.ImportDuration = this.ImportDuration;
+                    mailboxStat.ImportDuration = this.ImportDuration;
                 }
 
                 if (this.MyInvocation.BoundParameters.ContainsKey("WaitImportDuration"))
                 {
-                    i_mailboxstat.WaitImportDuration = this.WaitImportDuration;
+                    mailboxStat.WaitImportDuration = this.WaitImportDuration;
                 }
 
                 if (this.MyInvocation.BoundParameters.ContainsKey("MailboxSize"))
                 {
-                    i_mailboxstat.MailboxSize = this.MailboxSize;
+                    mailboxStat.MailboxSize = this.MailboxSize;
                 }
 
                 if (this.MyInvocation.BoundParameters.ContainsKey("MigrationSpeedStats"))
                 {
                     // The object reference is assigned as is, so every record in the batch points
                     // at the same MigrationSpeedStats instance.
-                    i_mailboxstat.MigrationSpeedStats = this.MigrationSpeedStats;
+                    mailboxStat.MigrationSpeedStats = this.MigrationSpeedStats;
                 }
 
                 if (this.MyInvocation.BoundParameters.ContainsKey("AssessmentStatsInfo"))
                 {
                     // The array replaces the record's whole collection rather than merging into
                     // it; an empty array leaves the record with no assessment entries.
-                    i_mailboxstat.AssessmentStatsInfo = this.AssessmentStatsInfo;
+                    mailboxStat.AssessmentStatsInfo = this.AssessmentStatsInfo;
                 }
 
                 if (this.MyInvocation.BoundParameters.ContainsKey("MigrationStatsInfos"))
                 {
                     // Also a whole-array replacement shared by all records in the batch.
-                    i_mailboxstat.MigrationStatsInfos = this.MigrationStatsInfos;
+                    mailboxStat.MigrationStatsInfos = this.MigrationStatsInfos;
                 }
 
                 if (this.MyInvocation.BoundParameters.ContainsKey("PerfStatInfos"))
                 {
                     // Also a whole-array replacement shared by all records in the batch.
-                    i_mailboxstat.PerfStatInfos = this.PerfStatInfos;
+                    mailboxStat.PerfStatInfos = this.PerfStatInfos;
                 }
 
                 // fields populated by auto generator
@@ -148,7 +148,7 @@ namespace WelsaDex.Powershell.Cmdlets
                 {
                     // The value is passed through as a string without checking it against any
                     // known level.
-                    i_mailboxstat.AccessLevel = this.AccessLevel;
+                    mailboxStat.AccessLevel = this.AccessLevel;
                 }
             }
 
