@@ -263,15 +263,12 @@ namespace WelsaDex.Powershell.Cmdlets
                 listCustomerDeviceUserModule.Add((global::ManagementProxy.ManagementService.CustomerDeviceUserModule)customerDeviceUserModule.CreateInternalObject());
             }
 
-            // The request is built in aux and filled through request; both names refer to the same
-            // object.
-            var aux = new global::ManagementProxy.ManagementService.UpdateRequest {Ticket = this.Ticket};
-            var request = aux;
+            var request = new global::ManagementProxy.ManagementService.UpdateRequest {Ticket = this.Ticket};
             request.Entities = listCustomerDeviceUserModule.ToArray();
 
             // The cast assumes the service answers an UpdateRequest with an UpdateResponse; any
             // other response type throws InvalidCastException.
-            var response = (global::ManagementProxy.ManagementService.UpdateResponse)this.ExecuteRequest(aux);
+            var response = (global::ManagementProxy.ManagementService.UpdateResponse)this.ExecuteRequest(request);
             var result = new List<WelsaDex.PowerShell.DTOs.BT.CustomerDeviceUserModuleDTO>();
             // Each returned entity is cast to CustomerDeviceUserModule, so a response holding any
             // other entity type throws during this loop.
@@ -338,12 +335,11 @@ namespace WelsaDex.Powershell.Cmdlets
                 listEntityTarget.Add(entityTarget);
             }
 
-            var aux = new global::ManagementProxy.ManagementService.DeleteRequest {Ticket = this.Ticket};
-            var request = aux;
+            var request = new global::ManagementProxy.ManagementService.DeleteRequest {Ticket = this.Ticket};
             request.EntityTargets = listEntityTarget.ToArray();
 
             // The response is discarded; a failure only surfaces if ExecuteRequest throws.
-            this.ExecuteRequest(aux);
+            this.ExecuteRequest(request);
         }
     }
 }
