@@ -263,7 +263,7 @@ namespace WelsaDex.Powershell.Cmdlets
 
             // With enumerate set to true, the array is unrolled, so each saved record goes down
             // the pipeline as its own object.
-            this.WriteObject((object)newList.ToArray(), true);
+            this.WriteObject(newList.ToArray(), true);
         }
     }
 
