@@ -360,11 +360,11 @@ namespace WelsaDex.Powershell.Cmdlets
                 // PowerShell can hand over array items wrapped in PSObject. Unwrapping them to
                 // their base objects lets the filter builder see the real Guid, string or number.
                 // Without this, values piped in or taken from other objects may fail to convert.
-                Id = ( Id as object[] ).Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
+                Id = Id.Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
                 // The Complex kind takes a list of values, matching the _IN alias. The second name
                 // is the parameter, the type name controls how each value is parsed, and the last
                 // name is the Customer property being filtered.
-                filters.AddRange( RetrieveFiltersForParameter( GetCmdletFilterParameterValueType.Complex, @"Id", @"Guid", @"Id", (object[])Id ) );
+                filters.AddRange( RetrieveFiltersForParameter( GetCmdletFilterParameterValueType.Complex, @"Id", @"Guid", @"Id", Id ) );
             }
 
             if (MyInvocation.BoundParameters.ContainsKey(@"IsDeleted"))
@@ -408,8 +408,8 @@ namespace WelsaDex.Powershell.Cmdlets
             
             if (MyInvocation.BoundParameters.ContainsKey(@"Version"))
             {
-                Version = ( Version as object[] ).Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
-                filters.AddRange( RetrieveFiltersForParameter( GetCmdletFilterParameterValueType.Complex, @"Version", @"Int32", @"Version", (object[])Version ) );
+                Version = Version.Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
+                filters.AddRange( RetrieveFiltersForParameter( GetCmdletFilterParameterValueType.Complex, @"Version", @"Int32", @"Version", Version ) );
             }
 
             if (MyInvocation.BoundParameters.ContainsKey(@"SortBy_Version_Ascending"))
@@ -424,20 +424,20 @@ namespace WelsaDex.Powershell.Cmdlets
             
             if (MyInvocation.BoundParameters.ContainsKey(@"SystemUserId"))
             {
-                SystemUserId = ( SystemUserId as object[] ).Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
-                filters.AddRange( RetrieveFiltersForParameter( GetCmdletFilterParameterValueType.Complex, @"SystemUserId", @"Guid", @"SystemUserId", (object[])SystemUserId ) );
+                SystemUserId = SystemUserId.Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
+                filters.AddRange( RetrieveFiltersForParameter( GetCmdletFilterParameterValueType.Complex, @"SystemUserId", @"Guid", @"SystemUserId", SystemUserId ) );
             }
             
             if (MyInvocation.BoundParameters.ContainsKey(@"OrganizationId"))
             {
-                OrganizationId = ( OrganizationId as object[] ).Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
-                filters.AddRange( RetrieveFiltersForParameter( GetCmdletFilterParameterValueType.Complex, @"OrganizationId", @"Guid", @"OrganizationId", (object[])OrganizationId ) );
+                OrganizationId = OrganizationId.Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
+                filters.AddRange( RetrieveFiltersForParameter( GetCmdletFilterParameterValueType.Complex, @"OrganizationId", @"Guid", @"OrganizationId", OrganizationId ) );
             }
             
             if (MyInvocation.BoundParameters.ContainsKey(@"PrimaryDomain"))
             {
-                PrimaryDomain = ( PrimaryDomain as object[] ).Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
-                filters.AddRange( RetrieveFiltersForParameter( GetCmdletFilterParameterValueType.Complex, @"PrimaryDomain", @"String", @"PrimaryDomain", (object[])PrimaryDomain ) );
+                PrimaryDomain = PrimaryDomain.Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
+                filters.AddRange( RetrieveFiltersForParameter( GetCmdletFilterParameterValueType.Complex, @"PrimaryDomain", @"String", @"PrimaryDomain", PrimaryDomain ) );
             }
 
             if (MyInvocation.BoundParameters.ContainsKey(@"SortBy_PrimaryDomain_Ascending"))
@@ -452,8 +452,8 @@ namespace WelsaDex.Powershell.Cmdlets
             
             if (MyInvocation.BoundParameters.ContainsKey(@"CompanyName"))
             {
-                CompanyName = ( CompanyName as object[] ).Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
-                filters.AddRange( RetrieveFiltersForParameter( GetCmdletFilterParameterValueType.Complex, @"CompanyName", @"String", @"CompanyName", (object[])CompanyName ) );
+                CompanyName = CompanyName.Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
+                filters.AddRange( RetrieveFiltersForParameter( GetCmdletFilterParameterValueType.Complex, @"CompanyName", @"String", @"CompanyName", CompanyName ) );
             }
 
             if (MyInvocation.BoundParameters.ContainsKey(@"SortBy_CompanyName_Ascending"))
@@ -468,8 +468,8 @@ namespace WelsaDex.Powershell.Cmdlets
             
             if (MyInvocation.BoundParameters.ContainsKey(@"CountryName"))
             {
-                CountryName = ( CountryName as object[] ).Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
-                filters.AddRange( RetrieveFiltersForParameter( GetCmdletFilterParameterValueType.Complex, @"CountryName", @"String", @"CountryName", (object[])CountryName ) );
+                CountryName = CountryName.Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
+                filters.AddRange( RetrieveFiltersForParameter( GetCmdletFilterParameterValueType.Complex, @"CountryName", @"String", @"CountryName", CountryName ) );
             }
 
             if (MyInvocation.BoundParameters.ContainsKey(@"SortBy_CountryName_Ascending"))
@@ -484,8 +484,8 @@ namespace WelsaDex.Powershell.Cmdlets
             
             if (MyInvocation.BoundParameters.ContainsKey(@"StateProvinceName"))
             {
-                StateProvinceName = ( StateProvinceName as object[] ).Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
-                filters.AddRange( RetrieveFiltersForParameter( GetCmdletFilterParameterValueType.Complex, @"StateProvinceName", @"String", @"StateProvinceName", (object[])StateProvinceName ) );
+                StateProvinceName = StateProvinceName.Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
+                filters.AddRange( RetrieveFiltersForParameter( GetCmdletFilterParameterValueType.Complex, @"StateProvinceName", @"String", @"StateProvinceName", StateProvinceName ) );
             }
 
             if (MyInvocation.BoundParameters.ContainsKey(@"SortBy_StateProvinceName_Ascending"))
@@ -500,8 +500,8 @@ namespace WelsaDex.Powershell.Cmdlets
             
             if (MyInvocation.BoundParameters.ContainsKey(@"CityName"))
             {
-                CityName = ( CityName as object[] ).Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
-                filters.AddRange( RetrieveFiltersForParameter( GetCmdletFilterParameterValueType.Complex, @"CityName", @"String", @"CityName", (object[])CityName ) );
+                CityName = CityName.Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
+                filters.AddRange( RetrieveFiltersForParameter( GetCmdletFilterParameterValueType.Complex, @"CityName", @"String", @"CityName", CityName ) );
             }
 
             if (MyInvocation.BoundParameters.ContainsKey(@"SortBy_CityName_Ascending"))
@@ -529,8 +529,8 @@ namespace WelsaDex.Powershell.Cmdlets
             
             if (MyInvocation.BoundParameters.ContainsKey(@"ShortId"))
             {
-                ShortId = ( ShortId as object[] ).Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
-                filters.AddRange( RetrieveFiltersForParameter( GetCmdletFilterParameterValueType.Complex, @"ShortId", @"String", @"ShortId", (object[])ShortId ) );
+                ShortId = ShortId.Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
+                filters.AddRange( RetrieveFiltersForParameter( GetCmdletFilterParameterValueType.Complex, @"ShortId", @"String", @"ShortId", ShortId ) );
             }
 
             if (MyInvocation.BoundParameters.ContainsKey(@"SortBy_ShortId_Ascending"))
@@ -580,8 +580,8 @@ namespace WelsaDex.Powershell.Cmdlets
             
             if (MyInvocation.BoundParameters.ContainsKey(@"WorkgroupId"))
             {
-                WorkgroupId = ( WorkgroupId as object[] ).Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
-                filters.AddRange( RetrieveFiltersForParameter( GetCmdletFilterParameterValueType.Complex, @"WorkgroupId", @"Guid", @"WorkgroupId", (object[])WorkgroupId ) );
+                WorkgroupId = WorkgroupId.Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
+                filters.AddRange( RetrieveFiltersForParameter( GetCmdletFilterParameterValueType.Complex, @"WorkgroupId", @"Guid", @"WorkgroupId", WorkgroupId ) );
             }
 
             #region Property to other Entities Hard Coded Filters
@@ -601,19 +601,19 @@ namespace WelsaDex.Powershell.Cmdlets
 
             if (MyInvocation.BoundParameters.ContainsKey(@"ProjectStatsSystemUserId"))
             {
-                ProjectStatsSystemUserId = ( ProjectStatsSystemUserId as object[] ).Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
+                ProjectStatsSystemUserId = ProjectStatsSystemUserId.Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
                 ProcessFilterParameterForJoin(new List<string> { @"ProjectStats", @"SystemUserId" }, @"Guid", @"Customer", entityToOtherEntityKeyDictionary, ref joinFilters, null, false, null, ProjectStatsSystemUserId);
             }
 
             if (MyInvocation.BoundParameters.ContainsKey(@"ProjectStatsOrganizationId"))
             {
-                ProjectStatsOrganizationId = ( ProjectStatsOrganizationId as object[] ).Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
+                ProjectStatsOrganizationId = ProjectStatsOrganizationId.Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
                 ProcessFilterParameterForJoin(new List<string> { @"ProjectStats", @"OrganizationId" }, @"Guid", @"Customer", entityToOtherEntityKeyDictionary, ref joinFilters, null, false, null, ProjectStatsOrganizationId);
             }
 
             if (MyInvocation.BoundParameters.ContainsKey(@"ProjectStatsName"))
             {
-                ProjectStatsName = ( ProjectStatsName as object[] ).Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
+                ProjectStatsName = ProjectStatsName.Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
                 ProcessFilterParameterForJoin(new List<string> { @"ProjectStats", @"Name" }, @"String", @"Customer", entityToOtherEntityKeyDictionary, ref joinFilters, null, false, null, ProjectStatsName);
             }
 
@@ -626,7 +626,7 @@ namespace WelsaDex.Powershell.Cmdlets
 
             if (MyInvocation.BoundParameters.ContainsKey(@"ProjectStatsApplicationServiceId"))
             {
-                ProjectStatsApplicationServiceId = ( ProjectStatsApplicationServiceId as object[] ).Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
+                ProjectStatsApplicationServiceId = ProjectStatsApplicationServiceId.Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
                 ProcessFilterParameterForJoin(new List<string> { @"ProjectStats", @"ApplicationServiceId" }, @"Guid", @"Customer", entityToOtherEntityKeyDictionary, ref joinFilters, null, false, null, ProjectStatsApplicationServiceId);
             }
 
@@ -644,13 +644,13 @@ namespace WelsaDex.Powershell.Cmdlets
 
             if (MyInvocation.BoundParameters.ContainsKey(@"ProjectStatsExternalProjectId"))
             {
-                ProjectStatsExternalProjectId = ( ProjectStatsExternalProjectId as object[] ).Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
+                ProjectStatsExternalProjectId = ProjectStatsExternalProjectId.Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
                 ProcessFilterParameterForJoin(new List<string> { @"ProjectStats", @"ExternalProjectId" }, @"Guid", @"Customer", entityToOtherEntityKeyDictionary, ref joinFilters, null, false, null, ProjectStatsExternalProjectId);
             }
 
             if (MyInvocation.BoundParameters.ContainsKey(@"ProjectStatsOfferingInstanceId"))
             {
-                ProjectStatsOfferingInstanceId = ( ProjectStatsOfferingInstanceId as object[] ).Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
+                ProjectStatsOfferingInstanceId = ProjectStatsOfferingInstanceId.Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
                 ProcessFilterParameterForJoin(new List<string> { @"ProjectStats", @"OfferingInstanceId" }, @"Guid", @"Customer", entityToOtherEntityKeyDictionary, ref joinFilters, null, false, null, ProjectStatsOfferingInstanceId);
             }
 
@@ -668,25 +668,25 @@ namespace WelsaDex.Powershell.Cmdlets
 
             if (MyInvocation.BoundParameters.ContainsKey(@"ExtendedPropertySystemUserId"))
             {
-                ExtendedPropertySystemUserId = ( ExtendedPropertySystemUserId as object[] ).Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
+                ExtendedPropertySystemUserId = ExtendedPropertySystemUserId.Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
                 ProcessFilterParameterForJoin(new List<string> { @"ExtendedProperty", @"SystemUserId" }, @"Guid", @"Customer", entityToOtherEntityKeyDictionary, ref joinFilters, null, false, null, ExtendedPropertySystemUserId);
             }
 
             if (MyInvocation.BoundParameters.ContainsKey(@"ExtendedPropertyReferenceEntityType"))
             {
-                ExtendedPropertyReferenceEntityType = ( ExtendedPropertyReferenceEntityType as object[] ).Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
+                ExtendedPropertyReferenceEntityType = ExtendedPropertyReferenceEntityType.Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
                 ProcessFilterParameterForJoin(new List<string> { @"ExtendedProperty", @"ReferenceEntityType" }, @"String", @"Customer", entityToOtherEntityKeyDictionary, ref joinFilters, null, false, null, ExtendedPropertyReferenceEntityType);
             }
 
             if (MyInvocation.BoundParameters.ContainsKey(@"ExtendedPropertyReferenceEntityId"))
             {
-                ExtendedPropertyReferenceEntityId = ( ExtendedPropertyReferenceEntityId as object[] ).Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
+                ExtendedPropertyReferenceEntityId = ExtendedPropertyReferenceEntityId.Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
                 ProcessFilterParameterForJoin(new List<string> { @"ExtendedProperty", @"ReferenceEntityId" }, @"Guid", @"Customer", entityToOtherEntityKeyDictionary, ref joinFilters, null, false, null, ExtendedPropertyReferenceEntityId);
             }
 
             if (MyInvocation.BoundParameters.ContainsKey(@"ExtendedPropertyName"))
             {
-                ExtendedPropertyName = ( ExtendedPropertyName as object[] ).Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
+                ExtendedPropertyName = ExtendedPropertyName.Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
                 ProcessFilterParameterForJoin(new List<string> { @"ExtendedProperty", @"Name" }, @"String", @"Customer", entityToOtherEntityKeyDictionary, ref joinFilters, null, false, null, ExtendedPropertyName);
             }
 
@@ -697,7 +697,7 @@ namespace WelsaDex.Powershell.Cmdlets
 
             if (MyInvocation.BoundParameters.ContainsKey(@"ExtendedPropertyWorkgroupOrganizationId"))
             {
-                ExtendedPropertyWorkgroupOrganizationId = ( ExtendedPropertyWorkgroupOrganizationId as object[] ).Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
+                ExtendedPropertyWorkgroupOrganizationId = ExtendedPropertyWorkgroupOrganizationId.Select( obj => obj is PSObject ? ( (PSObject)obj ).BaseObject : obj ).ToArray();
                 ProcessFilterParameterForJoin(new List<string> { @"ExtendedProperty", @"WorkgroupOrganizationId" }, @"Guid", @"Customer", entityToOtherEntityKeyDictionary, ref joinFilters, null, false, null, ExtendedPropertyWorkgroupOrganizationId);
             }
             #endregion

@@ -208,7 +208,7 @@ namespace WelsaDex.Powershell.Cmdlets
                         return obj is PSObject ? ((PSObject)obj).BaseObject : obj;
                     }).ToArray();
 
-                filters.AddRange(RetrieveFiltersForParameter(GetCmdletFilterParameterValueType.Identifier, "Id", "Guid", "Id", (object[])Id));
+                filters.AddRange(RetrieveFiltersForParameter(GetCmdletFilterParameterValueType.Identifier, "Id", "Guid", "Id", Id));
             }
 
             if (MyInvocation.BoundParameters.ContainsKey("IsDeleted"))
@@ -226,7 +226,7 @@ namespace WelsaDex.Powershell.Cmdlets
                         return obj is PSObject ? ((PSObject)obj).BaseObject : obj;
                     }).ToArray();
 
-                filters.AddRange(RetrieveFiltersForParameter(GetCmdletFilterParameterValueType.Identifier, "EventLogId", "Guid", "EventLogId", (object[])EventLogId));
+                filters.AddRange(RetrieveFiltersForParameter(GetCmdletFilterParameterValueType.Identifier, "EventLogId", "Guid", "EventLogId", EventLogId));
             }
 
             if (MyInvocation.BoundParameters.ContainsKey("ConnectorId"))
@@ -237,7 +237,7 @@ namespace WelsaDex.Powershell.Cmdlets
                         return obj is PSObject ? ((PSObject)obj).BaseObject : obj;
                     }).ToArray();
 
-                filters.AddRange(RetrieveFiltersForParameter(GetCmdletFilterParameterValueType.Identifier, "ConnectorId", "Guid", "ConnectorId", (object[])ConnectorId));
+                filters.AddRange(RetrieveFiltersForParameter(GetCmdletFilterParameterValueType.Identifier, "ConnectorId", "Guid", "ConnectorId", ConnectorId));
             }
 
             if (MyInvocation.BoundParameters.ContainsKey("EntityId"))
@@ -248,7 +248,7 @@ namespace WelsaDex.Powershell.Cmdlets
                         return obj is PSObject ? ((PSObject)obj).BaseObject : obj;
                     }).ToArray();
 
-                filters.AddRange(RetrieveFiltersForParameter(GetCmdletFilterParameterValueType.Identifier, "EntityId", "Guid", "EntityId", (object[])EntityId));
+                filters.AddRange(RetrieveFiltersForParameter(GetCmdletFilterParameterValueType.Identifier, "EntityId", "Guid", "EntityId", EntityId));
             }
 
             if (MyInvocation.BoundParameters.ContainsKey("CreateDate"))
@@ -293,7 +293,7 @@ namespace WelsaDex.Powershell.Cmdlets
 
                 // Version is an Int32 field but goes through the identifier path, so a list of
                 // values gives an IN-style match like the Guid filters.
-                filters.AddRange(RetrieveFiltersForParameter(GetCmdletFilterParameterValueType.Identifier, "Version", "Int32", "Version", (object[])Version));
+                filters.AddRange(RetrieveFiltersForParameter(GetCmdletFilterParameterValueType.Identifier, "Version", "Int32", "Version", Version));
             }
 
             if (MyInvocation.BoundParameters.ContainsKey("SortBy_Version_Ascending"))

@@ -104,7 +104,7 @@ namespace WelsaDex.Powershell.Cmdlets
             // Save the ticket in a default parameter value.
             if (SetDefault.IsPresent)
             {
-                CmdletUtils.AddOrModifyDefaultParameterValue((PSCmdlet)this, "*-BT_*:Ticket", newticket);
+                CmdletUtils.AddOrModifyDefaultParameterValue(this, "*-BT_*:Ticket", newticket);
             }
 
             // Without the switch the returned ticket is always marked unprivileged, whichever

@@ -145,7 +145,7 @@ namespace WelsaDex.Powershell.Cmdlets
 
             if (SetDefault.IsPresent)
             {
-                CmdletUtils.AddOrModifyDefaultParameterValue((PSCmdlet)this, "*-MW_*:Ticket", ticket);
+                CmdletUtils.AddOrModifyDefaultParameterValue(this, "*-MW_*:Ticket", ticket);
             }
 
             // The extra note properties ride on the PSObject only; the default parameter value
