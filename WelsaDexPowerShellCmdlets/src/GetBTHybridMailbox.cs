@@ -542,14 +542,14 @@ namespace WelsaDex.Powershell.Cmdlets {
                 Tuple<String, String> queryEntityNameAliasTuple = keyValuePair.Key;
                 String entityNameAlias = queryEntityNameAliasTuple.Item2;
                 String entityName;
-                String actualEntityName = null;
+                String entityAlias = null;
 
                 // If the alias is a known friendly name, the dictionary supplies the real entity
                 // name and the alias is kept as the join alias. For example, "ActiveSubscription"
                 // joins the Subscription entity under the alias ActiveSubscription.
                 if (this.entityAliasToEntityNameDictionary.TryGetValue(entityNameAlias, out entityName)) {
                     // The query alias passed in is an friendlyName
-                    actualEntityName = entityNameAlias;
+                    entityAlias = entityNameAlias;
                 }
                 else {
                     // The query alias passed in could be an actual entity name
@@ -557,7 +557,7 @@ namespace WelsaDex.Powershell.Cmdlets {
                 }
                 // Every join uses the default type, and its own condition holds only the filters
                 // grouped under that entity/alias pair.
-                joins.Add(new Join { Type = JoinType.Default, OtherEntityName = entityName, OtherEntityAlias = actualEntityName, Condition = new Condition { Filters = keyValuePair.Value.ToArray() } });
+                joins.Add(new Join { Type = JoinType.Default, OtherEntityName = entityName, OtherEntityAlias = entityAlias, Condition = new Condition { Filters = keyValuePair.Value.ToArray() } });
             }
             request.Joins = joins.ToArray();
             request.Orders = orders.ToArray();

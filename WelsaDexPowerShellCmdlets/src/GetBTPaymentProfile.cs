@@ -366,7 +366,7 @@ namespace WelsaDex.Powershell.Cmdlets
             foreach(var joinFilter in joinFilters)
             {
                 var keyTuple = joinFilter.Key;
-                string entityAlias;
+                string entityName;
                 string entityAliasForRequest = null;
 
                 // The join target is Item2 of the key. If it is an alias such as
@@ -375,13 +375,13 @@ namespace WelsaDex.Powershell.Cmdlets
                 // name is used directly and no alias is sent.
                 if(this.entityAliasToEntityNameDictionary.TryGetValue(
                     keyTuple.Item2,
-                    out entityAlias))
+                    out entityName))
                 {
                     entityAliasForRequest = keyTuple.Item2;
                 }
                 else
                 {
-                    entityAlias = keyTuple.Item2;
+                    entityName = keyTuple.Item2;
                 }
 
                 // Left joins keep profiles that have no matching row in the other entity. The join
@@ -389,7 +389,7 @@ namespace WelsaDex.Powershell.Cmdlets
                 joins.Add(new Join
                 {
                     Type = JoinType.Left,
-                    OtherEntityName = entityAlias,
+                    OtherEntityName = entityName,
                     OtherEntityAlias = entityAliasForRequest,
 
                     Condition = new Condition

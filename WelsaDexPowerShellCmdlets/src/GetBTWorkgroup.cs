@@ -978,23 +978,23 @@ namespace WelsaDex.Powershell.Cmdlets
                 Tuple<String, String> entityAndEntityAliasTuple = keyValuePair.Key;
 
                 // Determine Entity and Entity Alias
-                String entityAlias;
-                String entityName = null;
-                if (this.entityAliasToEntityNameDictionary.TryGetValue(entityAndEntityAliasTuple.Item2, out entityAlias))
+                String entityName;
+                String entityAlias = null;
+                if (this.entityAliasToEntityNameDictionary.TryGetValue(entityAndEntityAliasTuple.Item2, out entityName))
                 {
-                    entityName = entityAndEntityAliasTuple.Item2;
+                    entityAlias = entityAndEntityAliasTuple.Item2;
                 }
                 else
                 {
-                    entityAlias = entityAndEntityAliasTuple.Item2;
+                    entityName = entityAndEntityAliasTuple.Item2;
                 }
 
                 // Add Join
                 joins.Add(new Management.Join
                 {
                     Type = Management.JoinType.InnerJoin,
-                    OtherEntityName = entityAlias,
-                    OtherEntityAlias = entityName,
+                    OtherEntityName = entityName,
+                    OtherEntityAlias = entityAlias,
                     Condition = new Management.Condition
                     {
                         Filters = keyValuePair.Value.ToArray(),
