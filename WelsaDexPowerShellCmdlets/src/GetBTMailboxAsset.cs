@@ -494,9 +494,9 @@ namespace WelsaDex.Powershell.Cmdlets
             // Nothing in this method adds to additionalLookup, so this loop never runs here and
             // Joins always ends up an empty array. It and the two lookup dictionaries only matter
             // if keyed filters are put into additionalLookup.
-            foreach (var dic in additionalLookup)
+            foreach (var lookupEntry in additionalLookup)
             {
-                var source = dic.Key;
+                var source = lookupEntry.Key;
                 string entityName;
                 string entityAlias = null;
                 // The key's second item names the joined entity. When it is an alias such as
@@ -515,7 +515,7 @@ namespace WelsaDex.Powershell.Cmdlets
                     OtherEntityAlias = entityAlias,
                     Condition = new ManagementProxy.ManagementService.Condition
                     {
-                        Filters = dic.Value.ToArray()
+                        Filters = lookupEntry.Value.ToArray()
                     }
                 });
             }

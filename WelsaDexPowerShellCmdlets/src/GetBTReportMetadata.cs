@@ -177,7 +177,7 @@ namespace WelsaDex.Powershell.Cmdlets
             List<Filter> filters = new List<Filter>();
             List<Order> orders = new List<Order>();
             List<Join> joins = new List<Join>();
-            Dictionary<Tuple<string, string>, List<Filter>> dictionary = new Dictionary<Tuple<string, string>, List<Filter>>();
+            Dictionary<Tuple<string, string>, List<Filter>> joinFilters = new Dictionary<Tuple<string, string>, List<Filter>>();
             // Parameters are tested through BoundParameters rather than by value. An omitted
             // parameter adds no filter, while one passed explicitly, even as null or an empty
             // array, is still handed to the filter builder.
@@ -408,26 +408,26 @@ namespace WelsaDex.Powershell.Cmdlets
             request.Condition = condition;
             // The dictionary is created empty and nothing in this method adds to it, so this loop
             // adds no joins and the request always goes out with an empty Joins array.
-            foreach (KeyValuePair<Tuple<string, string>, List<Filter>> current in dictionary)
+            foreach (KeyValuePair<Tuple<string, string>, List<Filter>> current in joinFilters)
             {
                 Tuple<string, string> key = current.Key;
-                string text;
+                string otherEntityName;
                 string otherEntityAlias = null;
                 // The key's second item names the joined entity. When it is a known alias, the
                 // alias is kept on the join and the real entity name is looked up from the map.
                 // Otherwise the item is used as the entity name and the alias stays null.
-                if (entityAliasToEntityNameDictionary.TryGetValue(key.Item2, out text))
+                if (entityAliasToEntityNameDictionary.TryGetValue(key.Item2, out otherEntityName))
                 {
                     otherEntityAlias = key.Item2;
                 }
                 else
                 {
-                    text = key.Item2;
+                    otherEntityName = key.Item2;
                 }
                 joins.Add(new Join
                 {
                     Type = JoinType.LeftOuter,
-                    OtherEntityName = text,
+                    OtherEntityName = otherEntityName,
                     OtherEntityAlias = otherEntityAlias,
                     Condition = new Condition
                     {

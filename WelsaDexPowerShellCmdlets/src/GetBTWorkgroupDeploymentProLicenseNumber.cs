@@ -182,12 +182,12 @@ public class GetBTWorkgroupDeploymentProLicenseNumber : WelsaDex.Powershell.Cmdl
 		foreach (var joinKeyValue in dynamicJoinFilters) {
 			var uniqueEntityAlias = joinKeyValue.Key;
 			string entityName;
-			string uniqueEntityAlias2 = null;
+			string otherEntityAlias = null;
 		
 			// An alias such as AssignedToUser joins entity SystemUser under that alias; an
 			// ordinary name is both the entity and, with no alias, its own reference.
 			if (entityAliasToEntityNameDictionary.TryGetValue(uniqueEntityAlias.Item2, out entityName)) {
-				uniqueEntityAlias2 = uniqueEntityAlias.Item2;
+				otherEntityAlias = uniqueEntityAlias.Item2;
 			}
 			else {
 				entityName = uniqueEntityAlias.Item2;
@@ -197,7 +197,7 @@ public class GetBTWorkgroupDeploymentProLicenseNumber : WelsaDex.Powershell.Cmdl
 			joins.Add(new Join() {
 				Type = JoinType.Left,
 				OtherEntityName = entityName,
-				OtherEntityAlias = uniqueEntityAlias2,
+				OtherEntityAlias = otherEntityAlias,
 				Condition = new Condition { Filters = joinKeyValue.Value.ToArray()}
 			});
 		}

@@ -189,14 +189,14 @@ namespace WelsaDex.Powershell.Cmdlets
             {
                 var entityKey = extendedPropertyFilterLocal.Key;
                 string joinEntityName;
-                string joinEntityNameAlias2 = null;
+                string joinEntityAlias = null;
 
                 // An alias key such as "AssignedToUser" maps to the real entity name "SystemUser",
                 // and the alias is kept so the join can be referred to by it; any other key is
                 // used as the entity name with no alias.
                 if (entityAliasToEntityNameDictionary.TryGetValue(entityKey.Item2, out joinEntityName))
                 {
-                    joinEntityNameAlias2 = entityKey.Item2;
+                    joinEntityAlias = entityKey.Item2;
                 }
                 else
                 {
@@ -208,7 +208,7 @@ namespace WelsaDex.Powershell.Cmdlets
                 {
                     Type = JoinType.InnerJoin,
                     OtherEntityName = joinEntityName,
-                    OtherEntityAlias = joinEntityNameAlias2,
+                    OtherEntityAlias = joinEntityAlias,
                     Condition = new Condition { Filters = extendedPropertyFilterLocal.Value.ToArray() }
                 });
             }

@@ -464,11 +464,11 @@ namespace WelsaDex.Powershell.Cmdlets
                 }
 
                 // output the response
-                foreach (var entityT in response.Entities)
+                foreach (var entity in response.Entities)
                 {
                     // Entities are written one at a time as each page arrives, so output starts
                     // before all pages are fetched.
-                    this.WriteObject(entityT);
+                    this.WriteObject(entity);
                 }
 
                 // Paging stops after the first page unless RetrieveAll is set. With RetrieveAll it
