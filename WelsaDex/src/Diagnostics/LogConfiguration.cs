@@ -42,7 +42,7 @@ namespace WelsaDex.Diagnostics
         public ILogExtension LogExtensionInstance { get; private set; }
 
         /// <summary>
-        /// The application name (BZ: 31219) in the log file. 
+        /// The application name in the log file. 
         /// Usage is ApplicationName = LogConfiguration.ApplicationName; after log configuration object is initiated. Beware of async !!!
         /// </summary>
         public static string ApplicationName
@@ -244,7 +244,7 @@ namespace WelsaDex.Diagnostics
                     }
                 }
 
-                // (BZ: 31219) To avoid deadlock problems caused by dependency injection (using "using WelsaDex.Configuration"),  "var readResult = ConfigurationManager.Read<string>("ApplicationName")" is supposed to be used
+                // To avoid deadlock problems caused by dependency injection (using "using WelsaDex.Configuration"),  "var readResult = ConfigurationManager.Read<string>("ApplicationName")" is supposed to be used
                 // after the constructor of LogConfiguration class is finished and applicationName object is created. After that, usage is LogConfiguration.ApplicationName
                 if (!String.IsNullOrEmpty(this.applicationName))
                 {

@@ -139,12 +139,12 @@ namespace WelsaDex.Diagnostics
         public static bool EnableLogShippingOnDevMachine { get; set; }
 
         /// <summary>
-        /// The  name of octopus environment for which the instance is running for. (CTRL-7155)
+        /// The  name of octopus environment for which the instance is running for.
         /// </summary>
         public static string OctopusEnvironmentName { get; private set; }
 
         /// <summary>
-        /// The  name of octopus release channel for which the instance is running for. (CTRL-7155)
+        /// The  name of octopus release channel for which the instance is running for.
         /// </summary>
         public static string OctopusReleaseChannelName { get; private set; }
 
