@@ -13,7 +13,7 @@ namespace WelsaDex
 
         public OverwritableRetryManagerException(Exception exception)
         {
-            Errors.AssertNotNull((object)exception);
+            Errors.AssertNotNull(exception);
 
             // Captured when constructed, so the wrapped exception keeps its original stack trace.
             this.CapturedException = ExceptionDispatchInfo.Capture(exception);

@@ -82,7 +82,7 @@ namespace WelsaDex
                 // ToDictionary throws on a repeated CDO number, and Int32.Parse throws on a
                 // non-numeric type attribute, so each mapZone type must be a unique integer.
                 cdoToDotNetTimeZoneDictionary = (from timeZone in cdoTimeZones.Descendants("mapZone")
-                                                 select timeZone).ToDictionary(timeZone => Int32.Parse((string)timeZone.Attribute("type").Value, CultureInfo.InvariantCulture), timeZone => (string)timeZone.Attribute("other").Value);
+                                                 select timeZone).ToDictionary(timeZone => Int32.Parse(timeZone.Attribute("type").Value, CultureInfo.InvariantCulture), timeZone => timeZone.Attribute("other").Value);
             }
 
             // The Olson and meta time zones work a bit differently. 
@@ -135,7 +135,7 @@ namespace WelsaDex
                 // Lotus ids are compared case-insensitively only through this dictionary's
                 // comparer; ToDictionary throws if two lotusId values differ only by case.
                 lotusToDotNetTimeZoneDictionary = (from timeZone in lotusTimeZones.Descendants("lotusTimeZone")
-                                                   select timeZone).ToDictionary(timeZone => (string)timeZone.Attribute("lotusId").Value, timeZone => (string)timeZone.Attribute("id").Value);
+                                                   select timeZone).ToDictionary(timeZone => timeZone.Attribute("lotusId").Value, timeZone => timeZone.Attribute("id").Value);
             }
         }
 

@@ -191,7 +191,7 @@ namespace WelsaDex.Diagnostics
 
                 // Log the exception - everything else is just filtering
                 Log.ForContext("eventType", "FirstChanceException")
-                    .ForContext("CorrelationId", (object) correlationId)
+                    .ForContext("CorrelationId", correlationId)
                     .Warning("FirstChanceException: {@ex}", exception);
             }
             finally
