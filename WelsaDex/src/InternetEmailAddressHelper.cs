@@ -80,7 +80,6 @@ namespace WelsaDex
 
         private MatchEvaluator GetDomainMapper()
         {
-            InternetEmailAddressHelper thisSave = this;
             return delegate(Match match)
             {
                 IdnMapping mapping = new IdnMapping();
@@ -93,7 +92,7 @@ namespace WelsaDex
                 catch (ArgumentException)
                 {
                     // We have issue with converting to ascii, it is invalid domain.
-                    thisSave.invalidDomain = true;
+                    invalidDomain = true;
                 }
 
                 return match.Groups[1].Value + domainPortion;

@@ -37,8 +37,7 @@ namespace WelsaDex
                 jsonSerializerSettings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.Objects };
             }
 
-            string serializedString = JsonConvert.SerializeObject(target, Formatting.None, jsonSerializerSettings);
-            return serializedString;
+            return JsonConvert.SerializeObject(target, Formatting.None, jsonSerializerSettings);
         }
 
         /// <summary>
@@ -70,8 +69,7 @@ namespace WelsaDex
                 jsonSerializerSettings = new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.Objects };
             }
 
-            var resultObject = JsonConvert.DeserializeObject<T>(contextData, jsonSerializerSettings);
-            return resultObject;
+            return JsonConvert.DeserializeObject<T>(contextData, jsonSerializerSettings);
         }
 
         /// <summary>

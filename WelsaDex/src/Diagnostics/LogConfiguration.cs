@@ -171,8 +171,7 @@ namespace WelsaDex.Diagnostics
                 // sinks, and none of the global handlers are installed.
                 if (!LogInit.SerilogEnabled)
                 {
-                    LoggerConfiguration doNothingLoggerConfiguration = new LoggerConfiguration();
-                    return doNothingLoggerConfiguration;
+                    return new LoggerConfiguration();
                 }
 
                 // Global, one-time initialization of logging and logging shipping.

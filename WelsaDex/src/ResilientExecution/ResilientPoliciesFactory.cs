@@ -99,8 +99,7 @@ namespace WelsaDex.ResilientExecution
                 // Retry is the outer policy and the breaker the inner one, so every attempt,
                 // retries included, counts toward the five failures that open the breaker; once
                 // open, the breaker's rejections are retried too.
-                var policyWrap = ResilientPolicy.Wrap(exponentialBackoffAndJitter, circuitBreaker);
-                return policyWrap;
+                return ResilientPolicy.Wrap(exponentialBackoffAndJitter, circuitBreaker);
             });
         }
         #endregion // HTTP
