@@ -82,17 +82,17 @@ namespace WelsaDex.ResilientExecution
             return policiesRepository.AddOrGetExistingPolicy(HTTP_RESILIENT_POLICY_NAME, () =>
             {
                 var exponentialBackoffAndJitter = CreateExponentialRetryPolicy(
-                    maxNumberOfRetries: 5,
-                    initialRetryIntervalInMs: 1000,
-                    maxRetryIntervalInMs: 1000 * 60
+                    maxNumberOfRetries: StandardHttpResilienceConstants.NUMBER_OF_RETRIES,
+                    initialRetryIntervalInMs: StandardHttpResilienceConstants.INITIAL_RETRY_INTERVAL_IN_MS,
+                    maxRetryIntervalInMs: StandardHttpResilienceConstants.MAX_RETRY_INTERVAL_IN_MS
                     );
 
                 // The retry and the breaker get no service name or exception filter, so every
                 // exception counts toward breaking and retry log lines carry an empty service
                 // name.
                 var circuitBreaker = CreateCircuitBreakerPolicy(
-                    exceptionsAllowedBeforeBreaking: 5,
-                    durationOfBreak: TimeSpan.FromMilliseconds(60 * 1000),
+                    exceptionsAllowedBeforeBreaking: StandardHttpResilienceConstants.CIRCUIT_BREAKER_ERROR_THRESHOLD,
+                    durationOfBreak: TimeSpan.FromMilliseconds(StandardHttpResilienceConstants.CIRCUIT_BREAKER_BREAK_DURATION_IN_MS),
                     onBreak: (ex, ts, ctx) => Log.Error("{serviceName}. {exMessage}, Circuit breaker is open. Break duration {breakDuration} ms.", serviceName, ex.GetDefaultMessageRecursive(), ts.TotalMilliseconds),
                     onReset: ctx => Log.Information("{serviceName}. Circuit breaker is reset.", serviceName)
                     );
