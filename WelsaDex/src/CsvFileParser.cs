@@ -137,9 +137,9 @@ namespace WelsaDex
                             // column position. Header columns with no matching name are ignored.
                             // Names with no column are never set on the record.
                             foreach (var nameOrder in lineValues.Select((name, order) => new { name, order }))
-                                for (var existsInPropName = 0; existsInPropName < propertyNames.Length; existsInPropName++)
-                                    if (string.Equals(propertyNames[existsInPropName], nameOrder.name, StringComparison.OrdinalIgnoreCase))
-                                        columnNames2lineValueIndex.Add(propertyNames[existsInPropName], nameOrder.order);
+                                for (var propIndex = 0; propIndex < propertyNames.Length; propIndex++)
+                                    if (string.Equals(propertyNames[propIndex], nameOrder.name, StringComparison.OrdinalIgnoreCase))
+                                        columnNames2lineValueIndex.Add(propertyNames[propIndex], nameOrder.order);
 
 
                             // The header row itself never becomes a record.
@@ -395,7 +395,7 @@ namespace WelsaDex
                 return truncated;
             }
 
-            var items2 = new List<string>();
+            var values = new List<string>();
 
             // Initialize currentValue
             StringBuilder value = new StringBuilder(line.Length);
@@ -408,8 +408,8 @@ namespace WelsaDex
             {
                 // Parsing stops once MaxColumns values are collected, and the rest of the line is
                 // dropped.
-                if (items2.Count >= MaxColumns)
-                    return items2.ToArray();
+                if (values.Count >= MaxColumns)
+                    return values.ToArray();
                 pos++;
                 Errors.Assert(pos < line.Length);
                 char ch = line[pos];
@@ -423,7 +423,7 @@ namespace WelsaDex
                     else
                     {
                         // Add the value and start a new one
-                        items2.Add(value.ToString().Trim());
+                        values.Add(value.ToString().Trim());
                         value = new StringBuilder();
                     }
                 }
@@ -455,9 +455,9 @@ namespace WelsaDex
             Errors.Assert(!inquotes, "Line missing end quote at: {0}.", line);
 
             // Don't forget the last value
-            items2.Add(value.ToString().Trim());
+            values.Add(value.ToString().Trim());
 
-            return items2.ToArray();
+            return values.ToArray();
         }
 
         /// <summary>
