@@ -159,7 +159,7 @@ namespace WelsaDex.Powershell.Cmdlets
                 }
             };
 
-            // Up to MAX_RETRY_COUNT retries, with 10000 passed as the delay setting.
+            // Up to MAX_RETRY_COUNT retries, with CMDLET_SHORT_RETRY_INTERVAL passed as the delay setting.
             manager.RetryStrategy = RetryStrategies.PowerShellRetryStrategy(MAX_RETRY_COUNT, RetryStrategies.CMDLET_SHORT_RETRY_INTERVAL, false);
             manager.Execute();
 
