@@ -184,6 +184,7 @@ namespace WelsaDex.Tests
                     EndUserByCustomer = (Get-BT_CustomerEndUser -CustomerCompanyName j8join-c2).PrimaryIdentity -join ','
                     EndUserByGroup = (Get-BT_CustomerEndUser -CustomerGroupName j8join-g1).PrimaryIdentity -join ','
                     EndUserByProperty = (Get-BT_CustomerEndUser -ExtendedPropertyName j8join-key).PrimaryIdentity -join ','
+                    EndUserByCustomerEnum = (Get-BT_CustomerEndUser -CustomerCompanySizeBucket None -PrimaryIdentity j8join-e1).PrimaryIdentity -join ','
                     GroupByEndUser = (Get-BT_CustomerGroup -CustomerEndUserPrimaryIdentity j8join-e2).Name -join ','
                     GroupByEndUserDevice = (Get-BT_CustomerGroup -CustomerEndUserCustomerDeviceDeviceName j8join-d).Name -join ','
                     WorkgroupByCustomer = (Get-BT_Workgroup -CustomerCompanyName j8join-c1).Name -join ','
@@ -192,6 +193,7 @@ namespace WelsaDex.Tests
             Assert.Equal("j8join-e2", S(r, "EndUserByCustomer"));
             Assert.Equal("j8join-e1", S(r, "EndUserByGroup"));
             Assert.Equal("j8join-e1", S(r, "EndUserByProperty"));
+            Assert.Equal("j8join-e1", S(r, "EndUserByCustomerEnum"));
             Assert.Equal("j8join-g2", S(r, "GroupByEndUser"));
             Assert.Equal("j8join-g2", S(r, "GroupByEndUserDevice"));
             Assert.Equal("j8join-w", S(r, "WorkgroupByCustomer"));
