@@ -162,7 +162,7 @@ namespace WelsaDex.Tests
         public void ThrottledCallsOfBothServicesWaitTheTimeTheServiceSuggestsPlusTheMargin()
         {
             var culture = CultureInfo.CurrentCulture;
-            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture; // the order the service writes its dates in
+            CultureInfo.CurrentCulture = new CultureInfo("en-GB"); // day first, while the service writes month first
             try
             {
                 var btResponse = new ManagementProxy.ManagementService.FailureResponse { ProcessingError = new ManagementProxy.ManagementService.ProcessingError { ErrorCode = ManagementProxy.ManagementService.ErrorCode.ApiAccessDisabled } };

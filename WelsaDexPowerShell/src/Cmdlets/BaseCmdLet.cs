@@ -196,9 +196,9 @@ namespace WelsaDex.Powershell.Cmdlets
 
             DateTime accessBackOffTime;
             long backOffTimeLeft;
-            // Parsed with the current culture, so the date order in the message must match it or
-            // the default backoff is used.
-            if (!DateTime.TryParse(match.Groups[1].Value, out accessBackOffTime))
+            // The service writes the time month first whatever the user's culture, so it is
+            // parsed with the invariant culture; an unparseable time gives the default backoff.
+            if (!DateTime.TryParse(match.Groups[1].Value, CultureInfo.InvariantCulture, DateTimeStyles.None, out accessBackOffTime))
             {
                 backOffTimeLeft = this.DefaultBackoffTime;
             }

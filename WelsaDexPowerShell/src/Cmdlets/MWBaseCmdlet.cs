@@ -208,7 +208,7 @@ namespace WelsaDex.Powershell.Cmdlets
             DateTime retryAfter;
             long backoffTime;
             // An unparseable timestamp falls back to DefaultBackoffTime.
-            if (!DateTime.TryParse(backoffMatch.Groups[1].Value, out retryAfter))
+            if (!DateTime.TryParse(backoffMatch.Groups[1].Value, CultureInfo.InvariantCulture, DateTimeStyles.None, out retryAfter))
             {
                 backoffTime = DefaultBackoffTime;
             }
