@@ -18,7 +18,7 @@ namespace WelsaDex.Tests
 {
     /// <summary>
     /// The rules of the common library (WelsaDex) the cmdlets rest on: retries and their waits, settings, assertions, file
-    /// versions, the LINQ helpers the cmdlets call, and the throttling message the bases write for the retry strategy.
+    /// versions, the LINQ helpers the cmdlets call, the string tokenizer, and the throttling message the bases write for the retry strategy.
     /// In the "module" collection so that its environment changes never overlap the module tests.
     /// </summary>
     [Collection("module")]
@@ -44,6 +44,14 @@ namespace WelsaDex.Tests
             var calls = 0;
             var failure = Assert.Throws<InvalidOperationException>(() => new RetryManager { Action = _ => throw new InvalidOperationException("try " + ++calls), RetryStrategy = RetryStrategies.PowerShellRetryStrategy(2, 1) }.Execute());
             Assert.Equal((3, "try 1"), (calls, failure.Message));
+        }
+
+        [Fact]
+        public void StringTokenizerSplitGivesBackWhatJoinJoined()
+        {
+            var tokenizer = new Serialization.StringTokenizer(",", "\\");
+            var folders = new[] { @"\Inbox\", "a,b", @"c\,d\\", "e" };
+            Assert.Equal(folders, tokenizer.Split(tokenizer.Join(folders)));
         }
 
         [Fact]

@@ -13,7 +13,7 @@ namespace WelsaDex.Serialization
         /// <summary>
         /// Format for generating the escaped separator regex.
         /// </summary>
-        private const string ESCAPED_SEPARATOR_REGEX_FORMAT = @"(?<!{0}){1}";
+        private const string ESCAPED_SEPARATOR_REGEX_FORMAT = @"(?<=(?<!{0})(?:{0}{0})*){1}";
 
         /// <summary>
         /// The separator to escape in strings
@@ -64,10 +64,9 @@ namespace WelsaDex.Serialization
                 return input;
             }
 
-            // Escape strings already in the input are not escaped, so an input ending in the
-            // escape string can merge with a following separator after Join and stop being split
-            // there.
-            return input.Replace(this.separator, this.escapedSeparator);
+            // Escape strings already in the input are doubled first, so an input ending in the
+            // escape string does not escape the separator that Join puts after it.
+            return input.Replace(this.escapeString, this.escapeString + this.escapeString).Replace(this.separator, this.escapedSeparator);
         }
 
         /// <summary>
@@ -84,8 +83,8 @@ namespace WelsaDex.Serialization
             }
 
             // Every occurrence of escape+separator is collapsed, including ones that were not
-            // produced by Escape.
-            return input.Replace(this.escapedSeparator, this.separator);
+            // produced by Escape, and then every doubled escape string.
+            return input.Replace(this.escapedSeparator, this.separator).Replace(this.escapeString + this.escapeString, this.escapeString);
         }
 
         /// <summary>
@@ -135,8 +134,8 @@ namespace WelsaDex.Serialization
             // We split the string using a regex expression that splits using the separator string but ignoring escaped versions of that string (all instances of the escapedSeparator string).
             if (maxSplitTimeout.HasValue)
             {
-                // The pattern is a negative lookbehind for the escaped escape string followed by
-                // the separator; with "," and "\" it becomes (?<!\\),.
+                // The pattern splits on a separator after an even number of escape strings (a
+                // doubled one is a literal); with "," and "\" it becomes (?<=(?<!\\)(?:\\\\)*),.
                 split = Regex.Split(input, Utils.Format(ESCAPED_SEPARATOR_REGEX_FORMAT, Regex.Escape(this.escapeString), separatorRegex), RegexOptions.None, maxSplitTimeout.Value);
             }
             else
