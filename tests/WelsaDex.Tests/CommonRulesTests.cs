@@ -18,7 +18,8 @@ namespace WelsaDex.Tests
 {
     /// <summary>
     /// The rules of the common library (WelsaDex) the cmdlets rest on: retries and their waits, settings, assertions, file
-    /// versions, the LINQ helpers the cmdlets call, the string tokenizer, and the throttling message the bases write for the retry strategy.
+    /// versions, the LINQ helpers the cmdlets call, and the throttling message the bases write for the retry strategy;
+    /// also the library's string tokenizer, which no cmdlet calls yet.
     /// In the "module" collection so that its environment changes never overlap the module tests.
     /// </summary>
     [Collection("module")]
